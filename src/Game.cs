@@ -27,6 +27,7 @@ namespace BFToolBox
 		private ArrayList gameFilterList = new ArrayList();
 		private ArrayList gameBuddyList = new ArrayList();
 		private ArrayList bfToolBoxFavoriteList = new ArrayList();
+		private ArrayList gamePlayerProfileList = new ArrayList();
 		
 		private bool gameVisible = true;
 		#endregion
@@ -160,6 +161,12 @@ namespace BFToolBox
 		{
 			get{	return gameBuddyList;}						
 			set{ gameBuddyList = value;}			
+		}
+
+		public ArrayList GamePlayerProfileList
+		{
+			get{	return gamePlayerProfileList;}
+			set{ gamePlayerProfileList = value;}
 		}
 		#endregion		
 	}

@@ -19,6 +19,8 @@ public class Language {
 	private ArrayList frmInfoCaptionList = new ArrayList();
 	private ArrayList frmSearchServerCaptionList = new ArrayList();
 	private ArrayList frmMainCaptionList = new ArrayList();
+	private ArrayList frmModLauncherCaptionList = new ArrayList();
+	private ArrayList frmCreateGamePicturesCaptionList = new ArrayList();
    private ArrayList frmMovieDisablerCaptionList = new ArrayList();
 	private ArrayList frmPitcuresCaptionList = new ArrayList();
    private ArrayList frmProgramOptionsCaptionList = new ArrayList();
@@ -110,6 +112,14 @@ public class Language {
    public ArrayList FrmMainCaptionList {
       get { return this.frmMainCaptionList; }
       set { this.frmMainCaptionList = value; }
+   }
+   public ArrayList FrmModLauncherCaptionList {
+      get { return this.frmModLauncherCaptionList; }
+      set { this.frmModLauncherCaptionList = value; }
+   }
+   public ArrayList FrmCreateGamePicturesCaptionList {
+      get { return this.frmCreateGamePicturesCaptionList; }
+      set { this.frmCreateGamePicturesCaptionList = value; }
    }
    public ArrayList FrmMovieDisablerCaptionList {
       get { return this.frmMovieDisablerCaptionList; }

@@ -15,6 +15,7 @@ namespace BFToolBox
 	[XmlInclude(typeof(ServerTableColumn))]
 	[XmlInclude(typeof(FilterItem))]
 	[XmlInclude(typeof(Player))] 
+	[XmlInclude(typeof(GamePlayerProfile))]
 	public class ProgramOptions
 	{		
 		

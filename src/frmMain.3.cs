@@ -26,7 +26,7 @@ namespace BFToolBox
        
 		
 		public TBThreadPool mainThreadPool = new TBThreadPool();
-        public String webserverPath = "http://updates.example/client/";
+        public String webserverPath = System.Configuration.ConfigurationManager.AppSettings["webserverPath"];
         
         public frmMain()
 		{

@@ -535,6 +535,10 @@ namespace BFToolBox
             myfrmTools.ShowDialog(this);
         }
 
+        private void mnuHelp_Click(object sender, System.EventArgs e)
+        {
+        }
+
         private void mnuRegister_Click(object sender, System.EventArgs e)
         {
             frmRegister myfrmRegister = new frmRegister();

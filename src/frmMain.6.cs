@@ -387,7 +387,7 @@ namespace BFToolBox
 					// The loop runs backwards so that RemoveAt does not shift entries that have
 					// not been visited yet. Only the current game's Normal entries are dropped, so
 					// favorites, history and other games stay.
-					if (((GameServer)this.currList[i]).GameType.ToString() == currGameType && (int)((GameServer)this.currList[i]).ServerListType == (int)GameServer.ServerlistType.Normal)
+					if (((GameServer)this.currList[i]).GameType.ToString() == currGameType && (int)((GameServer)this.currList[i]).ServerListType == (int)GameServer.ListType.Normal)
 					{
 						this.currList.RemoveAt(i);
 					}

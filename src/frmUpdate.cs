@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+namespace BFToolBox
+{
+	// TODO: skeleton only, see its issue.
+	public class frmUpdate : System.Windows.Forms.Form
+	{
+		public Language currLanguage = new Language();
+	}
+}

@@ -1,0 +1,120 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace BFToolBox.Tests
+{
+	/// <summary>
+	/// A fresh program folder (config.xml, language\) and Documents folder for one test, and the
+	/// means to drive frmMain and the dialogs it opens.
+	/// </summary>
+	public class TestEnv : IDisposable
+	{
+		public static readonly string Home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+		public readonly string Dir;
+
+		public TestEnv()
+		{
+			Dir = Path.Combine(Path.GetTempPath(), "bftb-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Path.Combine(Dir, "language"));
+			string bin = AppDomain.CurrentDomain.BaseDirectory;
+			foreach (string f in Directory.GetFiles(Path.Combine(bin, "language")))
+				File.Copy(f, Path.Combine(Dir, "language", Path.GetFileName(f)));
+			foreach (string game in new[] { "Battlefield 2", "Battlefield 2142" })
+				if (Directory.Exists(Path.Combine(Home, game))) Directory.Delete(Path.Combine(Home, game), true);
+		}
+
+		public string ConfigFile { get { return Path.Combine(Dir, "config.xml"); } }
+
+		/// <summary>Makes a profile folder with its Profile.con and General.con lines; returns General.con.</summary>
+		public string AddProfile(string game, string folder, string name, params string[] generalLines)
+		{
+			string dir = Path.Combine(Home, game, "Profiles", folder);
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, "Profile.con"), "LocalProfile.setName \"" + name + "\" 2\n");
+			string general = Path.Combine(dir, "General.con");
+			File.WriteAllLines(general, generalLines);
+			return general;
+		}
+
+		/// <summary>Shows the main window as Program does, with its files in this test's folder.</summary>
+		public frmMain LoadMain()
+		{
+			frmMain main = new frmMain();
+			main.configFile = ConfigFile;
+			main.langFilePath = Path.Combine(Dir, "language") + Path.DirectorySeparatorChar;
+			main.Show();
+			Application.DoEvents();
+			return main;
+		}
+
+		public static object Call(object target, string method, params object[] args)
+		{
+			MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+			return m.Invoke(target, args);
+		}
+
+		public static T Field<T>(object target, string name)
+		{
+			return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+		}
+
+		/// <summary>
+		/// Runs action on the UI thread while a modal form that matches opens (a dialog or a
+		/// message box), so a test can fill it in and close it. Returns the form's text at that time.
+		/// </summary>
+		public static Func<string> OnModal(Func<Form, bool> match, Action<Form> action)
+		{
+			string seen = null;
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+				{
+					if (f.Visible && match(f))
+					{
+						timer.Stop();
+						seen = f.Text + "|" + AllText(f);
+						action(f);
+						return;
+					}
+				}
+			};
+			timer.Start();
+			return () => seen;
+		}
+
+		/// <summary>Closes the next message box and returns its caption and text.</summary>
+		public static Func<string> OnMessageBox()
+		{
+			return OnModal(f => f.GetType().Name == "MessageBoxForm", f => f.Close());
+		}
+
+		public static string AllText(Control c)
+		{
+			string s = c.Text;
+			foreach (Control child in c.Controls) s += "|" + AllText(child);
+			return s;
+		}
+
+		/// <summary>Pumps messages until cond holds or the time runs out.</summary>
+		public static bool WaitFor(Func<bool> cond, int ms = 10000)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(ms);
+			while (!cond())
+			{
+				if (DateTime.Now > end) return false;
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+			return true;
+		}
+
+		public void Dispose()
+		{
+			try { Directory.Delete(Dir, true); } catch (Exception) { }
+		}
+	}
+}
