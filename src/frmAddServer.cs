@@ -231,16 +231,37 @@ namespace BFToolBox
 
             if (msg == "")
             {
+                BFToolBoxFavorite currServer = new BFToolBoxFavorite();
+                currServer.ServerIP = txtIP.Text;
+                currServer.ServerGamePort = Convert.ToInt32(txtGamePort.Text);
+                currServer.ServerQueryPort = Convert.ToInt32(txtQueryPort.Text);
+                addServer(currServer);
+                
+                this.Close();
+            }
+            else
+            {
+                // The localized heading goes before the detail lines. getCaption returns "" when
+                // no entry exists.
+                msgCheckCaption = getCaption(currLanguage, currLanguage.FrmAddServerCaptionList, "msgCheckValues");
+                string msgCheckCaption1 = getCaption(currLanguage, currLanguage.FrmAddServerCaptionList, "msgCheckValuesCaption");
+
+                msg = msgCheckCaption + msg;
+                MessageBox.Show(msg, msgCheckCaption1, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+		}
+
+        /// <summary>
+        /// Adds the server to the list that currNode names, in currList and where that list is
+        /// stored. frmAddServerOnlineSearch adds its servers through here too.
+        /// </summary>
+        internal void addServer(BFToolBoxFavorite currServer)
+        {
                 // The node name is "game;list[;profile]". For example,
                 // "bf2;LocalFavorite;Profile1" gives game bf2, list LocalFavorite and profile
                 // Profile1. At least one ';' is required, or tmp[1] throws.
                 string[] tmp = currNode.Name.Split(';');
                 string currGame = tmp[0];
-
-                BFToolBoxFavorite currServer = new BFToolBoxFavorite();
-                currServer.ServerIP = txtIP.Text;
-                currServer.ServerGamePort = Convert.ToInt32(txtGamePort.Text);
-                currServer.ServerQueryPort = Convert.ToInt32(txtQueryPort.Text);
                 string currListName = tmp[1];
                 // An unknown game name leaves GameType at its default value.
                 switch (currGame)
@@ -255,7 +276,10 @@ namespace BFToolBox
                 }
 
                 if (tmp.Length > 2)
+                {
                     currServer.LocalProfileName = tmp[2];
+                    currServer.LocalProfileFile = frmMain.getGeneralFileByProfileName(tmp[2]);
+                }
 
                 // Only the Favorite list is written to the config file. The local lists append to
                 // the game's profile file instead. An unknown list name stores nothing, and the
@@ -278,20 +302,7 @@ namespace BFToolBox
                         addToLocalFile(currServer);
                         break;
                 }                
-                
-                this.Close();
-            }
-            else
-            {
-                // The localized heading goes before the detail lines. getCaption returns "" when
-                // no entry exists.
-                msgCheckCaption = getCaption(currLanguage, currLanguage.FrmAddServerCaptionList, "msgCheckValues");
-                string msgCheckCaption1 = getCaption(currLanguage, currLanguage.FrmAddServerCaptionList, "msgCheckValuesCaption");
-
-                msg = msgCheckCaption + msg;
-                MessageBox.Show(msg, msgCheckCaption1, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-            }
-		}
+        }
 
         /// <summary>
         /// The server is added to the first game whose GameType name matches. If none matches,

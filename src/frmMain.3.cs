@@ -278,7 +278,7 @@ namespace BFToolBox
 						ArrayList currList = this.getLocalServerList(currProfile.FullName, "GeneralSettings.addServerHistory");
 						// The profile name comes from the Profile.con next to General.con. It is
 						// null for the "Default" profile.
-						String currProfileName = this.getProfileName(currProfile.Directory + "\\Profile.con");
+						String currProfileName = getProfileName(currProfile.Directory + "\\Profile.con");
 						
 						foreach (String currLocalLine in currList)
 							{
@@ -417,7 +417,7 @@ namespace BFToolBox
 			}
 		return ProfileList;
 		}
-		private String getProfileName(String ProfileFile)
+		internal static String getProfileName(String ProfileFile)
 		{
 			String[] generalCon =  File.ReadAllLines(ProfileFile);
 			
@@ -571,7 +571,7 @@ namespace BFToolBox
 									{
 									currProfileName 	= currSplitString[1];
 									this.cmnuTrvWriteProtected.Visible	= true;
-									String currGeneralFile 				= this.getGeneralFileByProfileName(currProfileName);
+									String currGeneralFile 				= getGeneralFileByProfileName(currProfileName);
 									this.cmnuTrvWriteProtected.Tag  	= currGeneralFile;
 									this.cmnuTrvWriteProtected.Checked 	= this.generalFileWriteProtected(currGeneralFile);
 									}

@@ -294,7 +294,7 @@ namespace BFToolBox
         /// General.con whose sibling Profile.con carries this name wins. Returns "" when none
         /// matches.
         /// </summary>
-        private string getGeneralFileByProfileName(string ProfileName)
+        internal static string getGeneralFileByProfileName(string ProfileName)
         {
             string cStartDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             string[] UserPath = { "Battlefield 2", "Battlefield 2142" };

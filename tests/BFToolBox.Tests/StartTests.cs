@@ -14,11 +14,12 @@ namespace BFToolBox.Tests
 				env.AddProfile("Battlefield 2", "0001", "Tester",
 					"GeneralSettings.addServerHistory \"10.0.0.5\" 29900 \"History Server\"",
 					"GeneralSettings.addFavouriteServer \"10.0.0.6\" 29901 \"Fav Server\"");
-				frmMain main = env.LoadMain();
+				string configFile = Path.Combine(env.Dir, "config.xml");
+				frmMain main = env.LoadMain(configFile);
 				try
 				{
-					Assert.True(File.Exists(env.ConfigFile));
-					ProgramOptions saved = new ProgramOptions().Deserialization(env.ConfigFile);
+					Assert.True(File.Exists(configFile));
+					ProgramOptions saved = new ProgramOptions().Deserialization(configFile);
 					Assert.Equal(2, saved.GameList.Count);
 					Assert.Equal("English.xml", saved.LanguageFile);
 

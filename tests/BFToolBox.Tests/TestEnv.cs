@@ -6,26 +6,36 @@ using System.Windows.Forms;
 namespace BFToolBox.Tests
 {
 	/// <summary>
-	/// A fresh program folder (config.xml, language\) and Documents folder for one test, and the
-	/// means to drive frmMain and the dialogs it opens.
+	/// A clean program folder and Documents folder for one test, a temporary folder, and the means
+	/// to drive frmMain and the dialogs it opens. The dialogs read config.xml and images\ from
+	/// Application.StartupPath, which in the test host is the host's own folder (AppDir): each test
+	/// starts and ends with the program's files there removed.
 	/// </summary>
 	public class TestEnv : IDisposable
 	{
 		public static readonly string Home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+		public static readonly string AppDir = Application.StartupPath;
+		public static readonly string LanguageDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "language");
 		public readonly string Dir;
 
 		public TestEnv()
 		{
 			Dir = Path.Combine(Path.GetTempPath(), "bftb-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(Path.Combine(Dir, "language"));
-			string bin = AppDomain.CurrentDomain.BaseDirectory;
-			foreach (string f in Directory.GetFiles(Path.Combine(bin, "language")))
-				File.Copy(f, Path.Combine(Dir, "language", Path.GetFileName(f)));
-			foreach (string game in new[] { "Battlefield 2", "Battlefield 2142" })
-				if (Directory.Exists(Path.Combine(Home, game))) Directory.Delete(Path.Combine(Home, game), true);
+			Directory.CreateDirectory(Dir);
+			Clean();
 		}
 
-		public string ConfigFile { get { return Path.Combine(Dir, "config.xml"); } }
+		/// <summary>config.xml beside the program, where frmMain and its dialogs read it.</summary>
+		public string ConfigFile { get { return Path.Combine(AppDir, "config.xml"); } }
+
+		private static void Clean()
+		{
+			foreach (string game in new[] { "Battlefield 2", "Battlefield 2142" })
+				if (Directory.Exists(Path.Combine(Home, game))) Directory.Delete(Path.Combine(Home, game), true);
+			foreach (string file in new[] { "config.xml", "_BFToolBox.exe", "BFToolBox_update.exe" })
+				if (File.Exists(Path.Combine(AppDir, file))) File.Delete(Path.Combine(AppDir, file));
+			if (Directory.Exists(Path.Combine(AppDir, "images"))) Directory.Delete(Path.Combine(AppDir, "images"), true);
+		}
 
 		/// <summary>Makes a profile folder with its Profile.con and General.con lines; returns General.con.</summary>
 		public string AddProfile(string game, string folder, string name, params string[] generalLines)
@@ -38,12 +48,12 @@ namespace BFToolBox.Tests
 			return general;
 		}
 
-		/// <summary>Shows the main window as Program does, with its files in this test's folder.</summary>
-		public frmMain LoadMain()
+		/// <summary>Shows the main window as Program does; configFile null keeps the program's own.</summary>
+		public frmMain LoadMain(string configFile = null)
 		{
 			frmMain main = new frmMain();
-			main.configFile = ConfigFile;
-			main.langFilePath = Path.Combine(Dir, "language") + Path.DirectorySeparatorChar;
+			if (configFile != null) main.configFile = configFile;
+			main.langFilePath = LanguageDir + Path.DirectorySeparatorChar;
 			main.Show();
 			Application.DoEvents();
 			return main;
@@ -115,6 +125,7 @@ namespace BFToolBox.Tests
 		public void Dispose()
 		{
 			try { Directory.Delete(Dir, true); } catch (Exception) { }
+			Clean();
 		}
 	}
 }
