@@ -30,6 +30,13 @@ namespace BFToolBox.Tests
 			main.Close();
 		}
 
+		private static void SelectNode(frmMain main, params string[] path)
+		{
+			TreeNode node = TestEnv.Field<TreeView>(main, "trvGames").Nodes["root"];
+			foreach (string name in path) node = node.Nodes[name];
+			TestEnv.Field<TreeView>(main, "trvGames").SelectedNode = node;
+		}
+
 		private static string[] Buddies(frmMain main)
 		{
 			DataGridView grid = TestEnv.Field<DataGridView>(main, "grdBuddyList");
@@ -77,7 +84,32 @@ namespace BFToolBox.Tests
 						Ctl<Button>(f, "cmdCancel").PerformClick();
 					});
 					Assert.Contains("Check input", box());
+
+					string[] boxes = new string[4];
+					RunDialog(main, "mnuAddBuddyOnlineSearch_Click", "frmAddBuddyOnlineSearch", f =>
+					{
+						box = TestEnv.OnMessageBox();
+						Ctl<Button>(f, "cmdSearch").PerformClick();
+						boxes[0] = box();
+						box = TestEnv.OnMessageBox();
+						Ctl<Button>(f, "cmdOK").PerformClick();
+						boxes[1] = box();
+						Ctl<Button>(f, "cmdCancel").PerformClick();
+					});
 					Assert.Empty(Buddies(main));
+
+					SelectNode(main, "bf2", "bf2;Favorite");
+					RunDialog(main, "mnuAddServerOnlineSearch_Click", "frmAddServerOnlineSearch", f =>
+					{
+						box = TestEnv.OnMessageBox();
+						Ctl<Button>(f, "cmdSearch").PerformClick();
+						boxes[2] = box();
+						box = TestEnv.OnMessageBox();
+						Ctl<Button>(f, "cmdOK").PerformClick();
+						boxes[3] = box();
+						Ctl<Button>(f, "cmdCancel").PerformClick();
+					});
+					Assert.All(boxes, b => Assert.Contains("Check input", b));
 				}
 				finally { Close(main); }
 			}
