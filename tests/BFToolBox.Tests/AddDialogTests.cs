@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using BFToolBox.Stubs;
 using Xunit;
 
 namespace BFToolBox.Tests
@@ -24,8 +25,10 @@ namespace BFToolBox.Tests
 			Assert.NotNull(seen());
 		}
 
+		/// <summary>Lets the buddy check the dialogs start end first: closing aborts it, and it writes config.xml.</summary>
 		private static void Close(frmMain main)
 		{
+			TestEnv.WaitFor(() => main.mainThreadPool.Cast<ThreadPoolThread>().All(t => !t.PoolThread.IsAlive), 30000);
 			main.m_ReallyClose = true;
 			main.Close();
 		}
@@ -112,6 +115,134 @@ namespace BFToolBox.Tests
 					Assert.All(boxes, b => Assert.Contains("Check input", b));
 				}
 				finally { Close(main); }
+			}
+		}
+
+		[Fact]
+		public void BuddyFoundOnlineShowsItsServerIsAddedAndStaysAfterRestart()
+		{
+			CentralServer central = CentralServerTests.StartCentral();
+			using (TestEnv env = new TestEnv())
+			{
+				GameServer server = CentralServerTests.Server("bf2", 29900, "hostname", "Buddy Server");
+				server.PlayerList.Add(new Player { PlayerName = "Online Buddy" });
+				new QueryBFToolBoxServer().updateServerInList(server);
+				frmMain main = env.LoadMain();
+				string status = null;
+				try
+				{
+					RunDialog(main, "mnuAddBuddyOnlineSearch_Click", "frmAddBuddyOnlineSearch", f =>
+					{
+						Ctl<TextBox>(f, "txtPlayerName").Text = "Online Buddy";
+						Ctl<Button>(f, "cmdSearch").PerformClick();
+						status = Ctl<Label>(f, "lblStatus").Text;
+						Ctl<Button>(f, "cmdOK").PerformClick();
+					});
+					Assert.Equal("The player was seen on: 127.0.0.1:30900", status);
+					Assert.Contains("Online Buddy/bf2", Buddies(main));
+				}
+				finally { Close(main); central.Stop(); }
+
+				main = env.LoadMain();
+				try { Assert.Contains("Online Buddy/bf2", Buddies(main)); }
+				finally { Close(main); }
+			}
+		}
+
+		/// <summary>Seeds the stand-in as refreshing clients do, and searches text in the dialog on node.</summary>
+		private static string[] AddServerFoundOnline(frmMain main, string text, params string[] node)
+		{
+			QueryBFToolBoxServer query = new QueryBFToolBoxServer();
+			query.updateServerInList(CentralServerTests.Server("bf2", 29900, "hostname", "Alpha Server"));
+			query.updateServerInList(CentralServerTests.Server("bf2", 29901, "hostname", "Beta Server"));
+			query.updateServerInList(CentralServerTests.Server("bf2142", 29902, "hostname", "Alpha 2142"));
+			SelectNode(main, node);
+			string[] found = null;
+			RunDialog(main, "mnuAddServerOnlineSearch_Click", "frmAddServerOnlineSearch", f =>
+			{
+				Ctl<TextBox>(f, "txtSearch").Text = text;
+				Ctl<Button>(f, "cmdSearch").PerformClick();
+				ListView list = Ctl<ListView>(f, "lvwServer");
+				found = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+				list.Items[0].Selected = true;
+				Ctl<Button>(f, "cmdOK").PerformClick();
+			});
+			return found;
+		}
+
+		[Fact]
+		public void ServerFoundOnlineLandsInFavorites()
+		{
+			CentralServer central = CentralServerTests.StartCentral();
+			using (TestEnv env = new TestEnv())
+			{
+				frmMain main = env.LoadMain();
+				try
+				{
+					Assert.Equal(new[] { "Alpha Server" }, AddServerFoundOnline(main, "alpha", "bf2", "bf2;Favorite"));
+					Game bf2 = (Game)new ProgramOptions().Deserialization(env.ConfigFile).GameList[0];
+					GameServer saved = Assert.IsType<BFToolBoxFavorite>(Assert.Single(bf2.BFToolBoxFavoriteList));
+					Assert.Equal("127.0.0.1:29900:30900", saved.ServerIP + ":" + saved.ServerQueryPort + ":" + saved.ServerGamePort);
+					DataGridView grid = TestEnv.Field<DataGridView>(main, "grdServerList");
+					Assert.Equal("Alpha Server", Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells["Name"].Value);
+				}
+				finally { Close(main); central.Stop(); }
+			}
+		}
+
+		[Fact]
+		public void ServerFoundOnlineLandsInTheProfilesGeneralCon()
+		{
+			CentralServer central = CentralServerTests.StartCentral();
+			using (TestEnv env = new TestEnv())
+			{
+				string general = env.AddProfile("Battlefield 2", "0001", "Tester", "GeneralSettings.setPlayerName \"Tester\"");
+				frmMain main = env.LoadMain();
+				try
+				{
+					Assert.Equal(new[] { "Beta Server" }, AddServerFoundOnline(main, "127.0.0.1:30901", "bf2", "bf2;Profile", "bf2;Tester", "bf2;LocalFavorite;Tester"));
+					Assert.Contains("GeneralSettings.addFavouriteServer \"127.0.0.1\" 29901 \"Beta Server\"", File.ReadAllText(general));
+				}
+				finally { Close(main); central.Stop(); }
+			}
+		}
+
+		[Fact]
+		public void UnknownPlayerAndUnreachableCentralServerSaySo()
+		{
+			CentralServer central = CentralServerTests.StartCentral();
+			using (TestEnv env = new TestEnv())
+			{
+				frmMain main = env.LoadMain();
+				try
+				{
+					string[] said = new string[3];
+					RunDialog(main, "mnuAddBuddyOnlineSearch_Click", "frmAddBuddyOnlineSearch", f =>
+					{
+						Ctl<TextBox>(f, "txtPlayerName").Text = "Nobody";
+						Ctl<Button>(f, "cmdSearch").PerformClick();
+						said[0] = Ctl<Label>(f, "lblStatus").Text;
+						central.Stop();
+						central = null;
+						Func<string> box = TestEnv.OnMessageBox();
+						Ctl<Button>(f, "cmdSearch").PerformClick();
+						said[1] = box();
+						Ctl<Button>(f, "cmdCancel").PerformClick();
+					});
+					SelectNode(main, "bf2", "bf2;Favorite");
+					RunDialog(main, "mnuAddServerOnlineSearch_Click", "frmAddServerOnlineSearch", f =>
+					{
+						Ctl<TextBox>(f, "txtSearch").Text = "alpha";
+						Func<string> box = TestEnv.OnMessageBox();
+						Ctl<Button>(f, "cmdSearch").PerformClick();
+						said[2] = box();
+						Ctl<Button>(f, "cmdCancel").PerformClick();
+					});
+					Assert.Equal("The BFToolBox server does not know this player.", said[0]);
+					Assert.StartsWith("No connection|", said[1]);
+					Assert.StartsWith("No connection|", said[2]);
+				}
+				finally { Close(main); if (central != null) central.Stop(); }
 			}
 		}
 	}
