@@ -485,7 +485,6 @@ namespace BFToolBox
             mnuRegister.Name = "mnuRegister";
             mnuRegister.Size = new Size(199, 22);
             mnuRegister.Text = "Freiwillige Registrierung...";
-            mnuRegister.Visible = false;
             mnuRegister.Click += new System.EventHandler(mnuRegister_Click);
             // mnuInfo
             mnuInfo.Name = "mnuInfo";

@@ -537,6 +537,7 @@ namespace BFToolBox
 
         private void mnuHelp_Click(object sender, System.EventArgs e)
         {
+            Process.Start(webserverPath + "help.php");
         }
 
         private void mnuRegister_Click(object sender, System.EventArgs e)

@@ -25,6 +25,7 @@ namespace BFToolBox.Stubs
 			Folder = folder;
 			listener.Prefixes.Add("http://127.0.0.1:" + port + "/client/");
 			handlers["getServerTime.php"] = q => "ServerTime=" + (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+			AddUpdateHandlers();
 		}
 
 		public static void Main(string[] args)
@@ -61,6 +62,7 @@ namespace BFToolBox.Stubs
 		private void Answer(HttpListenerContext context)
 		{
 			string name = Path.GetFileName(context.Request.Url.AbsolutePath);
+			if (AnswerPage(context, name)) return;
 			byte[] body;
 			Func<NameValueCollection, string> handler;
 			lock (handlers)
