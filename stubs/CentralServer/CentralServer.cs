@@ -24,8 +24,8 @@ namespace BFToolBox.Stubs
 		{
 			Folder = folder;
 			listener.Prefixes.Add("http://127.0.0.1:" + port + "/client/");
-			handlers["getServerTime.php"] = q => "ServerTime=" + (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
 			AddUpdateHandlers();
+			handlers["getServerTime.php"] = q => "ServerTime=" + (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
 		}
 
 		public static void Main(string[] args)
