@@ -24,6 +24,7 @@ namespace BFToolBox.Stubs
 		{
 			Folder = folder;
 			listener.Prefixes.Add("http://127.0.0.1:" + port + "/client/");
+			AddUpdateHandlers();
 			handlers["getServerTime.php"] = q => "ServerTime=" + (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
 			RegisterServerList();
 		}
@@ -62,6 +63,7 @@ namespace BFToolBox.Stubs
 		private void Answer(HttpListenerContext context)
 		{
 			string name = Path.GetFileName(context.Request.Url.AbsolutePath);
+			if (AnswerPage(context, name)) return;
 			byte[] body;
 			Func<NameValueCollection, string> handler;
 			lock (handlers)
