@@ -1,8 +1,13 @@
 // Stand-in for Managed DirectX (Microsoft.DirectX, Microsoft.DirectX.Direct3D), which does not
 // exist on this machine. Only the members that frmModLauncher and frmCreateGamePictures call.
-// TODO(issue 7): decode and encode for real.
+// Device draws nothing; TextureLoader really decodes the file (DDS through Pfim, told apart by its
+// "DDS " magic since the games' menuMap textures are DDS data named *.png; anything else through
+// System.Drawing) and SaveToStream really encodes JPEG.
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace Microsoft.DirectX
@@ -45,10 +50,14 @@ namespace Microsoft.DirectX.Direct3D
 		}
 	}
 
+	/// <summary>The decoded picture.</summary>
 	public class Texture : IDisposable
 	{
+		internal Bitmap Bitmap;
+
 		public void Dispose()
 		{
+			Bitmap.Dispose();
 		}
 	}
 
@@ -56,12 +65,55 @@ namespace Microsoft.DirectX.Direct3D
 	{
 		public static Texture FromFile(Device device, string srcFile)
 		{
-			throw new NotImplementedException();
+			Texture texture = new Texture();
+			using (FileStream file = File.OpenRead(srcFile))
+			{
+				byte[] magic = new byte[4];
+				file.Read(magic, 0, 4);
+				file.Position = 0;
+				if (magic[0] == 'D' && magic[1] == 'D' && magic[2] == 'S' && magic[3] == ' ')
+				{
+					texture.Bitmap = FromDds(Pfim.Pfim.FromStream(file));
+				}
+				else
+				{
+					using (Image image = Image.FromStream(file))
+					{
+						texture.Bitmap = new Bitmap(image);
+					}
+				}
+			}
+			return texture;
+		}
+
+		private static Bitmap FromDds(Pfim.IImage dds)
+		{
+			PixelFormat format;
+			switch (dds.Format)
+			{
+				case Pfim.ImageFormat.Rgb24: format = PixelFormat.Format24bppRgb; break;
+				case Pfim.ImageFormat.Rgba32: format = PixelFormat.Format32bppArgb; break;
+				case Pfim.ImageFormat.R5g6b5: format = PixelFormat.Format16bppRgb565; break;
+				case Pfim.ImageFormat.R5g5b5: format = PixelFormat.Format16bppRgb555; break;
+				default: throw new NotSupportedException("DDS format " + dds.Format);
+			}
+			Bitmap bitmap = new Bitmap(dds.Width, dds.Height, format);
+			BitmapData data = bitmap.LockBits(new Rectangle(0, 0, dds.Width, dds.Height), ImageLockMode.WriteOnly, format);
+			int rowBytes = dds.Width * dds.BitsPerPixel / 8;
+			for (int y = 0; y < dds.Height; y++)
+			{
+				Marshal.Copy(dds.Data, y * dds.Stride, data.Scan0 + y * data.Stride, rowBytes);
+			}
+			bitmap.UnlockBits(data);
+			return bitmap;
 		}
 
 		public static Microsoft.DirectX.GraphicsStream SaveToStream(ImageFileFormat destFormat, Texture srcTexture)
 		{
-			throw new NotImplementedException();
+			GraphicsStream stream = new GraphicsStream();
+			srcTexture.Bitmap.Save(stream, ImageFormat.Jpeg);
+			stream.Position = 0;
+			return stream;
 		}
 	}
 }
