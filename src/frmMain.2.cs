@@ -439,7 +439,6 @@ namespace BFToolBox
             mnuTools.Name = "mnuTools";
             mnuTools.Size = new Size(156, 22);
             mnuTools.Text = "Tools...";
-            mnuTools.Visible = false;
             mnuTools.Click += new System.EventHandler(mnuTools_Click);
             // toolStripMenuItem7
             toolStripMenuItem7.Name = "toolStripMenuItem7";

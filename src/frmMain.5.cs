@@ -532,6 +532,7 @@ namespace BFToolBox
         private void mnuTools_Click(object sender, System.EventArgs e)
         {
             frmTools myfrmTools = new frmTools();
+            myfrmTools.currLanguage = currLanguage;
             myfrmTools.ShowDialog(this);
         }
 
