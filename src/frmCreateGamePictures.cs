@@ -217,7 +217,7 @@ namespace BFToolBox
                 // the name stays empty and the status path ends in a backslash, so File.Exists
                 // skips the preview.
                 FileName = DDSFile.Name.Replace("png", "jpg");
-                picBitmapScaled.Save(savePath + "\\" + FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
+                picBitmapScaled.Save(new FileInfo(savePath + "\\" + FileName).FullName, System.Drawing.Imaging.ImageFormat.Jpeg);
 
                 //Bilder wieder freigeben
                 TmpBitmap.Dispose();
@@ -244,7 +244,7 @@ namespace BFToolBox
                 ProgressBarFileCount.Value = checkZero(fileCount);
                 if (File.Exists(currPic))
                 {
-                    pictureBoxPreview.Load(currPic);
+                    pictureBoxPreview.Load(new FileInfo(currPic).FullName);
                 }
                 lblModInfo.Text = Modname;
                 lblMapNameInfo.Text = Mapname;
