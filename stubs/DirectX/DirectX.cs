@@ -93,8 +93,6 @@ namespace Microsoft.DirectX.Direct3D
 			{
 				case Pfim.ImageFormat.Rgb24: format = PixelFormat.Format24bppRgb; break;
 				case Pfim.ImageFormat.Rgba32: format = PixelFormat.Format32bppArgb; break;
-				case Pfim.ImageFormat.R5g6b5: format = PixelFormat.Format16bppRgb565; break;
-				case Pfim.ImageFormat.R5g5b5: format = PixelFormat.Format16bppRgb555; break;
 				default: throw new NotSupportedException("DDS format " + dds.Format);
 			}
 			Bitmap bitmap = new Bitmap(dds.Width, dds.Height, format);
