@@ -52,7 +52,7 @@ namespace BFToolBox.Stubs
 		{
 			StoredServer server = new StoredServer { Game = q["game"], Ip = q["ip"], QueryPort = q["queryport"], GamePort = q["gameport"], Country = q["country"], Time = DateTime.UtcNow };
 			foreach (string key in q.AllKeys)
-				if (key != null && key.StartsWith("p_"))
+				if (key != null && key.StartsWith("p_") && key.Length > 2)
 					server.Properties[key.Substring(2)] = q[key];
 			server.Players = q.GetValues("player") ?? new string[0];
 			servers[server.Game + "|" + server.Ip + "|" + server.QueryPort] = server;

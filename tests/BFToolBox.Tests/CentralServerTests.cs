@@ -1,8 +1,11 @@
 using System;
+using System.Collections;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BFToolBox.Stubs;
 using Xunit;
+using GameServerStandIn = BFToolBox.Stubs.GameServer;
 
 namespace BFToolBox.Tests
 {
@@ -27,6 +30,40 @@ namespace BFToolBox.Tests
 			for (int i = 0; i < properties.Length; i += 2)
 				server.PropertyList.Add(new GameServerProperty { PropertyName = properties[i], PropertyValue = properties[i + 1] });
 			return server;
+		}
+
+		/// <summary>A game server stand-in on a free port, answering from the given description lines.</summary>
+		private static GameServerStandIn StartGameServer(TestEnv env, params string[] lines)
+		{
+			string file = Path.Combine(env.Dir, "server" + Guid.NewGuid().ToString("N") + ".txt");
+			File.WriteAllLines(file, lines);
+			GameServerStandIn server = new GameServerStandIn(0, file);
+			server.Start();
+			return server;
+		}
+
+		/// <summary>Puts the server into bf2's Favorites, selects that list and runs Server > Update (the refresh).</summary>
+		private static GameServer RefreshFavorite(frmMain main, int queryPort)
+		{
+			GameServer favorite = Server("bf2", queryPort);
+			favorite.ServerListType = GameServer.ListType.Favorite;
+			main.currList.Add(favorite);
+			TreeView tree = TestEnv.Field<TreeView>(main, "trvGames");
+			tree.SelectedNode = tree.Nodes["root"].Nodes["bf2"].Nodes["bf2;Favorite"];
+			TestEnv.Call(main, "mnuListUpdate_Click", null, EventArgs.Empty);
+			Assert.True(TestEnv.WaitFor(() => favorite.Available && TestEnv.Field<ToolStripMenuItem>(main, "mnuListPing").Enabled));
+			return favorite;
+		}
+
+		/// <summary>
+		/// Closes the window once its pool threads have ended: under Mono, the close's
+		/// Thread.Abort of a thread still at work now and then aborts the whole process.
+		/// </summary>
+		private static void Close(frmMain main)
+		{
+			TestEnv.WaitFor(() => main.mainThreadPool.Cast<ThreadPoolThread>().All(t => !t.PoolThread.IsAlive));
+			main.m_ReallyClose = true;
+			main.Close();
 		}
 
 		private static void Check(frmMain main, string name)
@@ -69,8 +106,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					main.m_ReallyClose = true;
-					main.Close();
+					Close(main);
 					central.Stop();
 				}
 			}
@@ -99,8 +135,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					main.m_ReallyClose = true;
-					main.Close();
+					Close(main);
 				}
 			}
 		}
@@ -121,6 +156,109 @@ namespace BFToolBox.Tests
 			finally
 			{
 				central.Stop();
+			}
+		}
+	
+		[Fact]
+		public void SyncAfterRefreshUploadsTheServerAndUpdateOnTheGameNodeListsIt()
+		{
+			CentralServer central = StartCentral();
+			using (TestEnv env = new TestEnv())
+			{
+				GameServerStandIn game = StartGameServer(env, "hostname=Synced Server", "hostport=16567", "numplayers=1", "maxplayers=16", "bf2_ranked=1", "player=Someone;1");
+				frmMain main = env.LoadMain();
+				try
+				{
+					RefreshFavorite(main, game.Port);
+					QueryBFToolBoxServer query = new QueryBFToolBoxServer();
+					Assert.True(TestEnv.WaitFor(() => query.queryServerList("bf2", "").Count == 1));
+
+					TreeView tree = TestEnv.Field<TreeView>(main, "trvGames");
+					tree.SelectedNode = tree.Nodes["root"].Nodes["bf2"];
+					Check(main, "chkRanked");
+					TestEnv.Call(main, "mnuListUpdate_Click", null, EventArgs.Empty);
+					DataGridView grid = TestEnv.Field<DataGridView>(main, "grdServerList");
+					Assert.Equal(1, grid.Rows.Count);
+					Assert.Equal("Synced Server", grid["Name", 0].Value);
+					Assert.Equal(game.Port, grid["QueryPort", 0].Value);
+				}
+				finally
+				{
+					Close(main);
+					game.Stop();
+					central.Stop();
+				}
+			}
+		}
+
+		[Fact]
+		public void JoinReportsThePlayersServer()
+		{
+			CentralServer central = StartCentral();
+			string dir = Directory.GetCurrentDirectory();
+			using (TestEnv env = new TestEnv())
+			{
+				GameServerStandIn game = StartGameServer(env, "hostname=Join Me", "hostport=16567", "numplayers=0", "maxplayers=16");
+				frmMain main = env.LoadMain();
+				try
+				{
+					Game bf2 = main.currProgramOptions.GameList.Cast<Game>().First(g => g.GameType == Game.Gametype.bf2);
+					bf2.GameStartupPath = AppDomain.CurrentDomain.BaseDirectory;
+					bf2.GameExe = "Game.exe";
+					bf2.GamePlayerName = "Joiner";
+					RefreshFavorite(main, game.Port);
+
+					TestEnv.Call(main, "mnuServerJoin_Click", null, EventArgs.Empty);
+
+					QueryBFToolBoxServer query = new QueryBFToolBoxServer();
+					ArrayList status = null;
+					Assert.True(TestEnv.WaitFor(() => (status = query.getPlayerStaus("Joiner", "bf2")) != null));
+					Assert.Equal("127.0.0.1", status[1]);
+					Assert.Equal(game.Port.ToString(), status[3]);
+				}
+				finally
+				{
+					Close(main);
+					game.Stop();
+					central.Stop();
+					Directory.SetCurrentDirectory(dir);
+				}
+			}
+		}
+
+		[Fact]
+		public void BuddyOnNoListedServerIsFoundThroughTheCentralServer()
+		{
+			CentralServer central = StartCentral();
+			using (TestEnv env = new TestEnv())
+			{
+				GameServerStandIn game = StartGameServer(env, "hostname=Buddy Place", "hostport=16567", "numplayers=1", "maxplayers=16", "player=Pal;2");
+				// Another client refreshed that server and uploaded it with its players.
+				GameServer seen = Server("bf2", game.Port);
+				GameServerList other = new GameServerList();
+				other.refreshServer(seen, other.getFilterFields("BFToolBox.Datas.bf2FilterFieldNames.txt"));
+				new QueryBFToolBoxServer().updateServerInList(seen);
+				frmMain main = env.LoadMain();
+				try
+				{
+					Game bf2 = main.currProgramOptions.GameList.Cast<Game>().First(g => g.GameType == Game.Gametype.bf2);
+					bf2.GameBuddyList.Add(new Player { PlayerName = "Pal" });
+					Assert.Empty(main.currList);
+
+					TestEnv.Call(main, "cmnuRefreshBuddyList_Click", null, EventArgs.Empty);
+
+					DataGridView buddies = TestEnv.Field<DataGridView>(main, "grdBuddyList");
+					Assert.True(TestEnv.WaitFor(() => buddies.Rows.Count == 1 && (string)buddies["BuddyListCol_Status", 0].Value == "online"));
+					Assert.Equal("Buddy Place", buddies["BuddyListCol_ServerName", 0].Value);
+					Assert.Equal("127.0.0.1", buddies["BuddyListCol_ServerIP", 0].Value);
+					Assert.Equal((game.Port + 1000).ToString(), buddies["BuddyListCol_ServerGamePort", 0].Value);
+				}
+				finally
+				{
+					Close(main);
+					game.Stop();
+					central.Stop();
+				}
 			}
 		}
 	}
