@@ -55,6 +55,9 @@ namespace BFToolBox.Stubs
 				if (key != null && key.StartsWith("p_") && key.Length > 2)
 					server.Properties[key.Substring(2)] = q[key];
 			server.Players = q.GetValues("player") ?? new string[0];
+			// The game port the server itself reports wins over the client's, which is 0 for a server known only by its query port.
+			if (server.Properties.ContainsKey("hostport"))
+				server.GamePort = server.Properties["hostport"];
 			servers[server.Game + "|" + server.Ip + "|" + server.QueryPort] = server;
 			return "OK";
 		}

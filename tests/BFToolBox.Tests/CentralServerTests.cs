@@ -84,6 +84,7 @@ namespace BFToolBox.Tests
 				query.updateServerInList(Server("bf2", 29901, "hostname", "Unranked", "numplayers", "5", "maxplayers", "32", "bf2_ranked", "0", "bf2_reservedslots", "0"));
 				query.updateServerInList(Server("bf2", 29902, "hostname", "Ranked Empty", "numplayers", "0", "maxplayers", "32", "bf2_ranked", "1", "bf2_reservedslots", "0"));
 				query.updateServerInList(Server("bf2", 29903, "hostname", "Ranked Full", "numplayers", "30", "maxplayers", "32", "bf2_ranked", "1", "bf2_reservedslots", "2"));
+				query.updateServerInList(Server("bf2", 29905, "hostname", "Ranked Big", "numplayers", "10", "maxplayers", "64", "bf2_ranked", "1", "bf2_reservedslots", "0"));
 				query.updateServerInList(Server("bf2142", 29904, "hostname", "Other Game", "numplayers", "10", "maxplayers", "32", "bf2142_ranked", "1"));
 				frmMain main = env.LoadMain();
 				try
@@ -93,6 +94,8 @@ namespace BFToolBox.Tests
 					Check(main, "chkRanked");
 					Check(main, "chkNotEmpty");
 					Check(main, "chkNotFull");
+					TestEnv.Field<ComboBox>(main, "cboMaxPlayers").SelectedItem = "32";
+					Check(main, "chkMaxPlayers");
 
 					TestEnv.Call(main, "mnuListUpdate_Click", null, EventArgs.Empty);
 
@@ -251,7 +254,7 @@ namespace BFToolBox.Tests
 					Assert.True(TestEnv.WaitFor(() => buddies.Rows.Count == 1 && (string)buddies["BuddyListCol_Status", 0].Value == "online"));
 					Assert.Equal("Buddy Place", buddies["BuddyListCol_ServerName", 0].Value);
 					Assert.Equal("127.0.0.1", buddies["BuddyListCol_ServerIP", 0].Value);
-					Assert.Equal((game.Port + 1000).ToString(), buddies["BuddyListCol_ServerGamePort", 0].Value);
+					Assert.Equal("16567", buddies["BuddyListCol_ServerGamePort", 0].Value);
 				}
 				finally
 				{
