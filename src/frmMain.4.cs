@@ -430,6 +430,8 @@ namespace BFToolBox
                 // The web service replies with "ServerTime=<seconds>". The prefix is stripped
                 // before Convert.ToInt32, which throws on any other reply.
                 string currServerTime = currQueryBFToolBoxServer.requestServer(webserverPath + "getServerTime.php" , 5000);
+                // Without an answer from the web service there is nothing to sync with.
+                if (currServerTime == null) return;
                 currServerTime = currServerTime.Replace("ServerTime=", "");
 
                 int NewServerTime = Convert.ToInt32(currServerTime);

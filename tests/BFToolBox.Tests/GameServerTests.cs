@@ -1,0 +1,293 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BFToolBox.Tests
+{
+	/// <summary>
+	/// Two stand-in game servers on free loopback ports, one a game, each in its game's Favorites
+	/// (config.xml) and in a profile's General.con; the stand-in game as each game's executable.
+	/// </summary>
+	public class StandIns : IDisposable
+	{
+		public readonly TestEnv Env = new TestEnv();
+		public readonly string Bf2File, Bf2142File, GameDir;
+		public readonly Stubs.GameServer Bf2, Bf2142;
+
+		public StandIns()
+		{
+			Bf2File = Describe("bf2", "Stand-in BF2", "Strike At Karkand", "Alice;1", "Bob;2", "Carl;2");
+			Bf2142File = Describe("bf2142", "Stand-in 2142", "Suez Canal", "Dora;1");
+			Bf2 = new Stubs.GameServer(0, Bf2File);
+			Bf2142 = new Stubs.GameServer(0, Bf2142File);
+			Bf2.Start();
+			Bf2142.Start();
+			GameDir = Path.Combine(Env.Dir, "game");
+			Directory.CreateDirectory(GameDir);
+			File.Copy(typeof(Stubs.Game).Assembly.Location, Path.Combine(GameDir, "Game.exe"));
+
+			File.WriteAllText(Env.ConfigFile, new StreamReader(typeof(frmMain).Assembly.GetManifestResourceStream("BFToolBox.Datas.standardConfig.xml"), Encoding.GetEncoding("ISO-8859-1")).ReadToEnd(), Encoding.GetEncoding("ISO-8859-1"));
+			ProgramOptions options = new ProgramOptions().Deserialization(Env.ConfigFile);
+			options.LanguageFile = "English.xml";
+			foreach (Game game in options.GameList)
+			{
+				BFToolBoxFavorite fav = new BFToolBoxFavorite();
+				fav.ServerIP = "127.0.0.1";
+				fav.ServerGamePort = game.GameType == Game.Gametype.bf2 ? 16567 : 17567;
+				fav.ServerQueryPort = game.GameType == Game.Gametype.bf2 ? Bf2.Port : Bf2142.Port;
+				fav.GameType = (GameServer.ServerGametype)game.GameType;
+				fav.ServerListType = GameServer.ListType.Favorite;
+				game.BFToolBoxFavoriteList.Add(fav);
+				game.GameExe = "Game.exe";
+				game.GameStartupPath = GameDir;
+				game.GamePlayerName = "Tester";
+				game.GamePlayerPassword = "secret";
+			}
+			options.Serialization(Env.ConfigFile);
+			Env.AddProfile("Battlefield 2", "0001", "Tester", "GeneralSettings.addServerHistory \"127.0.0.1\" " + Bf2.Port + " \"Old name\"");
+			Env.AddProfile("Battlefield 2142", "0001", "Tester", "GeneralSettings.addFavouriteServer \"127.0.0.1\" " + Bf2142.Port + " \"Old name\"");
+		}
+
+		private string Describe(string game, string name, string map, params string[] players)
+		{
+			string file = Path.Combine(Env.Dir, game + ".txt");
+			StringBuilder s = new StringBuilder();
+			s.AppendLine("hostname=" + name).AppendLine("gamever=1.50").AppendLine("mapname=" + map)
+				.AppendLine("gametype=gpm_cq").AppendLine("numplayers=" + players.Length).AppendLine("maxplayers=32")
+				.AppendLine("hostport=16567").AppendLine(game + "_mapsize=64").AppendLine(game + "_ranked=1")
+				.AppendLine(game + "_team1=MEC").AppendLine(game + "_team2=USMC");
+			foreach (string p in players) s.AppendLine("player=" + p);
+			s.AppendLine("team=MEC;10").AppendLine("team=USMC;20");
+			File.WriteAllText(file, s.ToString());
+			return file;
+		}
+
+		public frmMain Main()
+		{
+			return Env.LoadMain(Env.ConfigFile);
+		}
+
+		public static void Select(frmMain main, string node)
+		{
+			TreeView tree = TestEnv.Field<TreeView>(main, "trvGames");
+			string[] keys = node.Split(';');
+			TreeNode n = tree.Nodes["root"].Nodes[keys[0]];
+			if (keys.Length == 3) n = n.Nodes[keys[0] + ";Profile"].Nodes[keys[0] + ";" + keys[2]];
+			tree.SelectedNode = n.Nodes[node];
+		}
+
+		public static object Cell(frmMain main, string column, int row = 0)
+		{
+			return TestEnv.Field<DataGridView>(main, "grdServerList")[column, row].Value;
+		}
+
+		public void Dispose()
+		{
+			Bf2.Stop();
+			Bf2142.Stop();
+			Env.Dispose();
+		}
+	}
+
+	public class GameServerTests
+	{
+		private static void Close(frmMain main)
+		{
+			main.m_ReallyClose = true;
+			main.Close();
+		}
+
+		private static DataGridView Grid(frmMain main, string name)
+		{
+			return TestEnv.Field<DataGridView>(main, name);
+		}
+
+		private static bool Idle(frmMain main)
+		{
+			return !TestEnv.Field<ToolStripMenuItem>(main, "mnuCancel").Enabled && TestEnv.Field<TreeView>(main, "trvGames").Enabled
+				&& TestEnv.Field<ToolStripMenuItem>(main, "mnuListPing").Enabled && !TestEnv.Field<ToolStripProgressBar>(main, "ProgressBar1").Visible;
+		}
+
+		/// <summary>Server > Update on the selected list, waiting until the refresh has ended.</summary>
+		private static void Update(frmMain main, string handler = "mnuListUpdate_Click")
+		{
+			System.Threading.Thread refresh = Start(main, handler);
+			Assert.True(TestEnv.WaitFor(() => !refresh.IsAlive && Idle(main)));
+		}
+
+		/// <summary>Runs the handler and returns the refresh thread it queued in the pool.</summary>
+		private static System.Threading.Thread Start(frmMain main, string handler)
+		{
+			TestEnv.Call(main, handler, null, EventArgs.Empty);
+			System.Threading.Thread refresh = null;
+			foreach (ThreadPoolThread t in main.mainThreadPool)
+				if (t.WorkType == ThreadType.RefreshGameServer) refresh = t.PoolThread;
+			return refresh;
+		}
+
+		private static GameServer Server(frmMain main, int row = 0)
+		{
+			foreach (GameServer g in main.currList)
+				if (g.ServerQueryPort.Equals(StandIns.Cell(main, "QueryPort", row)) && g.ServerListType.ToString() == (string)StandIns.Cell(main, "ServerListType", row)) return g;
+			return null;
+		}
+
+		[Fact]
+		public void RefreshFillsTheColumnsAndAStoppedServerKeepsItsDataMarkedUnavailable()
+		{
+			using (StandIns s = new StandIns())
+			{
+				frmMain main = s.Main();
+				try
+				{
+					StandIns.Select(main, "bf2;Favorite");
+					Update(main);
+					Assert.Equal("Stand-in BF2", StandIns.Cell(main, "Name"));
+					Assert.Equal("Strike At Karkand", StandIns.Cell(main, "Map"));
+					Assert.Equal(3, StandIns.Cell(main, "PlayerNum"));
+					Assert.Equal(32, StandIns.Cell(main, "MaxPlayers"));
+					Assert.Equal(16567, StandIns.Cell(main, "GamePort"));
+					Assert.Equal(64, StandIns.Cell(main, "MapSize"));
+					Assert.Equal(true, StandIns.Cell(main, "Ranked"));
+					Assert.Equal(true, StandIns.Cell(main, "Available"));
+
+					// bf2142's challenge query, for the server in the profile's General.con
+					StandIns.Select(main, "bf2142;LocalFavorite;Tester");
+					Update(main);
+					Assert.Equal("Stand-in 2142", StandIns.Cell(main, "Name"));
+					Assert.Equal("Suez Canal", StandIns.Cell(main, "Map"));
+
+					s.Bf2.Stop();
+					StandIns.Select(main, "bf2;Favorite");
+					Update(main);
+					Assert.Equal("Stand-in BF2", StandIns.Cell(main, "Name"));
+					Assert.Equal(false, StandIns.Cell(main, "Available"));
+
+					TestEnv.Field<ToolStripButton>(main, "bmnuHideNAServer").PerformClick();
+					Assert.Equal(0, Grid(main, "grdServerList").Rows.Count);
+				}
+				finally { Close(main); }
+			}
+		}
+
+		[Fact]
+		public void PingFillsThePingColumnAndCancelDuringARefreshRestoresTheIdleMenus()
+		{
+			using (StandIns s = new StandIns())
+			{
+				frmMain main = s.Main();
+				try
+				{
+					StandIns.Select(main, "bf2;Favorite");
+					Update(main);
+					Server(main).ServerPing = 999;
+					File.WriteAllText(s.Bf2File, "hostname=Renamed\n");
+					Update(main, "mnuListPing_Click");
+					Assert.True((long)StandIns.Cell(main, "Ping") < 500);
+					Assert.Equal("Stand-in BF2", StandIns.Cell(main, "Name"));
+
+					s.Bf2.Stop();
+					System.Threading.Thread refresh = Start(main, "mnuListUpdate_Click");
+					Assert.True(TestEnv.WaitFor(() => TestEnv.Field<ToolStripMenuItem>(main, "mnuCancel").Enabled, 3000));
+					TestEnv.Field<ToolStripButton>(main, "bmnuCancel").PerformClick();
+					Assert.True(Idle(main));
+					Assert.True(TestEnv.WaitFor(() => !refresh.IsAlive));
+					TestEnv.WaitFor(() => false, 200);
+					Assert.True(Idle(main));
+					Assert.Equal("Stand-in BF2", StandIns.Cell(main, "Name"));
+				}
+				finally { Close(main); }
+			}
+		}
+
+		[Fact]
+		public void SelectingAServerShowsItsDetailsPlayersByTeamAndMapPicture()
+		{
+			using (StandIns s = new StandIns())
+			{
+				string maps = Path.Combine(TestEnv.AppDir, "images", "bf2", "Strike At Karkand", "maps");
+				Directory.CreateDirectory(maps);
+				using (Bitmap map = new Bitmap(37, 21)) map.Save(Path.Combine(maps, "64.png"), System.Drawing.Imaging.ImageFormat.Png);
+				frmMain main = s.Main();
+				try
+				{
+					StandIns.Select(main, "bf2;LocalHistory;Tester");
+					Update(main);
+					Grid(main, "grdServerList").Rows[0].Selected = true;
+					TestEnv.Call(main, "grdServerList_SelectionChanged", null, EventArgs.Empty);
+					DataGridView details = Grid(main, "grdServerDetail");
+					bool shown = false;
+					foreach (DataGridViewRow r in details.Rows)
+						shown |= "bf2_team2".Equals(r.Cells[0].Value) && "USMC".Equals(r.Cells[1].Value);
+					Assert.True(shown);
+					DataGridView team1 = Grid(main, "grdTeam1"), team2 = Grid(main, "grdTeam2");
+					Assert.Equal("MEC", team1.Columns[0].HeaderText);
+					Assert.Equal("USMC", team2.Columns[0].HeaderText);
+					Assert.Equal(new[] { "Alice" }, Names(team1));
+					Assert.Equal(new[] { "Bob", "Carl" }, Names(team2));
+					Assert.Equal(37, TestEnv.Field<PictureBox>(main, "PicServerPicture").Image.Width);
+
+					string mapPic = null;
+					Func<string> seen = TestEnv.OnModal(f => f is frmPictures, f => { mapPic = ((frmPictures)f).mapPic; f.Close(); });
+					TestEnv.Call(main, "PicServerPicture_Click", null, EventArgs.Empty);
+					Assert.NotNull(seen());
+					Assert.EndsWith("64.png", mapPic);
+				}
+				finally { Close(main); }
+			}
+		}
+
+		private static string[] Names(DataGridView grid)
+		{
+			string[] names = new string[grid.Rows.Count];
+			for (int i = 0; i < names.Length; i++) names[i] = (string)grid[0, i].Value;
+			return names;
+		}
+
+		private static string[] Log(StandIns s, int lines)
+		{
+			string log = Path.Combine(s.GameDir, "Game.log");
+			Assert.True(TestEnv.WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length >= lines));
+			return File.ReadAllLines(log);
+		}
+
+		[Fact]
+		public void JoinStartsTheGameInItsFolderWithTheFilledTemplate()
+		{
+			string cwd = Environment.CurrentDirectory;
+			using (StandIns s = new StandIns())
+			{
+				frmMain main = s.Main();
+				try
+				{
+					StandIns.Select(main, "bf2;Favorite");
+					Update(main);
+					TestEnv.Call(main, "mnuServerJoin_Click", null, EventArgs.Empty);
+					string[] log = Log(s, 2);
+					Assert.Equal(s.GameDir, log[0]);
+					Assert.EndsWith("Game.exe +menu 1 +fullscreen 1 +joinServer 127.0.0.1 +port 16567 +playerName Tester +playerPassword secret", log[1].TrimEnd());
+
+					TestEnv.Call(main, "grdServerList_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0));
+					Assert.Equal(log[1], Log(s, 4)[3]);
+
+					s.Bf2.Stop();
+					Update(main);
+					Func<string> box = TestEnv.OnMessageBox();
+					TestEnv.Call(main, "grdServerList_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0));
+					Assert.StartsWith("Server not available", box());
+					Assert.Equal(4, File.ReadAllLines(Path.Combine(s.GameDir, "Game.log")).Length);
+				}
+				finally
+				{
+					Close(main);
+					Environment.CurrentDirectory = cwd;
+				}
+			}
+		}
+	}
+}
