@@ -47,6 +47,15 @@ namespace BFToolBox.Tests
 				game.GameStartupPath = GameDir;
 				game.GamePlayerName = "Tester";
 				game.GamePlayerPassword = "secret";
+				if (game.GameType == Game.Gametype.bf2142)
+				{
+					Player buddy = new Player();
+					buddy.PlayerName = "Dora";
+					game.GameBuddyList.Add(buddy);
+					buddy = new Player();
+					buddy.PlayerName = "Zed";
+					game.GameBuddyList.Add(buddy);
+				}
 			}
 			options.Serialization(Env.ConfigFile);
 			Env.AddProfile("Battlefield 2", "0001", "Tester", "GeneralSettings.addServerHistory \"127.0.0.1\" " + Bf2.Port + " \"Old name\"");
@@ -281,6 +290,176 @@ namespace BFToolBox.Tests
 					TestEnv.Call(main, "grdServerList_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0));
 					Assert.StartsWith("Server not available", box());
 					Assert.Equal(4, File.ReadAllLines(Path.Combine(s.GameDir, "Game.log")).Length);
+				}
+				finally
+				{
+					Close(main);
+					Environment.CurrentDirectory = cwd;
+				}
+			}
+		}
+	
+		private static void RefreshBuddies(frmMain main)
+		{
+			TestEnv.Call(main, "cmnuRefreshBuddyList_Click", null, EventArgs.Empty);
+			System.Threading.Thread check = null;
+			foreach (ThreadPoolThread t in main.mainThreadPool)
+				if (t.Name == "BuddyCheck") check = t.PoolThread;
+			Assert.True(TestEnv.WaitFor(() => !check.IsAlive));
+			Application.DoEvents();
+		}
+
+		private static string[] Buddy(frmMain main, string name)
+		{
+			DataGridView grid = Grid(main, "grdBuddyList");
+			for (int i = 0; i < grid.Rows.Count; i++)
+				if (name.Equals(grid["BuddyListCol_Name", i].Value))
+				{
+					grid.Rows[i].Selected = true;
+					return new[] { (string)grid["BuddyListCol_Status", i].Value, (string)grid["BuddyListCol_ServerName", i].Value };
+				}
+			return null;
+		}
+
+		[Fact]
+		public void ABuddyOnAListedServerShowsOnlineWithThatServer()
+		{
+			using (StandIns s = new StandIns())
+			{
+				frmMain main = s.Main();
+				try
+				{
+					TestEnv.Field<TabControl>(main, "tabControl1").SelectedTab = TestEnv.Field<TabPage>(main, "tabBuddyTracker");
+					StandIns.Select(main, "bf2142;Favorite");
+					Update(main);
+					RefreshBuddies(main);
+					Assert.Equal(new[] { "online", "Stand-in 2142" }, Buddy(main, "Dora"));
+					Assert.Equal(new[] { "offline", "" }, Buddy(main, "Zed"));
+				}
+				finally { Close(main); }
+			}
+		}
+
+		[Fact]
+		public void APlayerAddedFromATeamGridBecomesABuddyWhoseServerCanBeJoined()
+		{
+			string cwd = Environment.CurrentDirectory;
+			using (StandIns s = new StandIns())
+			{
+				frmMain main = s.Main();
+				try
+				{
+					StandIns.Select(main, "bf2;Favorite");
+					Update(main);
+					TestEnv.Call(main, "grdServerList_SelectionChanged", null, EventArgs.Empty);
+					DataGridView team2 = Grid(main, "grdTeam2");
+					team2.Rows[1].Selected = true;
+					TestEnv.Call(main, "cmnuPlayerTeam2Add2Buddy_Click", null, EventArgs.Empty);
+					TestEnv.Field<TabControl>(main, "tabControl1").SelectedTab = TestEnv.Field<TabPage>(main, "tabBuddyTracker");
+					RefreshBuddies(main);
+					Assert.Equal(new[] { "online", "Stand-in BF2" }, Buddy(main, "Carl"));
+					Assert.Contains("<PlayerName>Carl</PlayerName>", File.ReadAllText(s.Env.ConfigFile));
+
+					TestEnv.Call(main, "mnuBuddyJoinServer_Click", null, EventArgs.Empty);
+					Assert.Contains("+joinServer 127.0.0.1 +port 16567 ", Log(s, 2)[1]);
+				}
+				finally
+				{
+					Close(main);
+					Environment.CurrentDirectory = cwd;
+				}
+			}
+		}
+	
+		private static GameServer Query(GameServer.ServerGametype game, int port)
+		{
+			GameServer server = new GameServer();
+			server.ServerIP = "127.0.0.1";
+			server.ServerQueryPort = port;
+			server.GameType = game;
+			GameServerList list = new GameServerList();
+			list.refreshServer(server, list.getFilterFields("BFToolBox.Datas." + game + "FilterFieldNames.txt"));
+			return server;
+		}
+
+		private static string Players(GameServer server)
+		{
+			string s = "";
+			foreach (Player p in server.PlayerList) s += p.PlayerName + ":" + p.PlayerTeam + "@" + p.PlayerServerName + ";";
+			return s;
+		}
+
+		[Fact]
+		public void BothQueryFormsGiveTheFilterPropertiesAndThePlayersWithTheirTeams()
+		{
+			using (StandIns s = new StandIns())
+			{
+				File.AppendAllText(s.Bf2File, "bf2_unlisted=1\nplayer=Buddy One;1\n");
+				GameServer bf2 = Query(GameServer.ServerGametype.bf2, s.Bf2.Port);
+				Assert.True(bf2.Available);
+				Assert.Equal("Alice:1@Stand-in BF2;Bob:2@Stand-in BF2;Carl:2@Stand-in BF2;Buddy One:1@Stand-in BF2;", Players(bf2));
+				Assert.Equal("MEC", bf2.getPropertyByName("bf2_team1"));
+				Assert.Equal("", bf2.getPropertyByName("bf2_unlisted"));
+				Assert.Equal(11, bf2.PropertyList.Count);
+
+				GameServer bf2142 = Query(GameServer.ServerGametype.bf2142, s.Bf2142.Port);
+				Assert.True(bf2142.Available);
+				Assert.Equal("Dora:1@Stand-in 2142;", Players(bf2142));
+				Assert.Equal("USMC", bf2142.getPropertyByName("bf2142_team2"));
+			}
+		}
+
+		[Fact]
+		public void AnUnansweredQueryMarksTheServerUnavailableAndKeepsItsData()
+		{
+			using (StandIns s = new StandIns())
+			{
+				int[] ports = { s.Bf2.Port, s.Bf2142.Port };
+				s.Bf2.Stop();
+				s.Bf2142.Stop();
+				foreach (GameServer.ServerGametype game in new[] { GameServer.ServerGametype.bf2, GameServer.ServerGametype.bf2142 })
+				{
+					GameServer server = new GameServer();
+					server.ServerIP = "127.0.0.1";
+					server.ServerQueryPort = ports[(int)game];
+					server.GameType = game;
+					server.Available = true;
+					GameServerProperty name = new GameServerProperty();
+					name.PropertyName = "hostname";
+					name.PropertyValue = "Old";
+					server.PropertyList.Add(name);
+					server.PlayerList.Add(new Player());
+					new GameServerList().refreshServer(server, new ArrayList { "hostname" });
+					Assert.False(server.Available);
+					Assert.Equal("Old", server.getPropertyByName("hostname"));
+					Assert.Single(server.PlayerList);
+				}
+			}
+		}
+
+		[Fact]
+		public void JoinFillsEveryPlaceholderAndNeedsTheGameFolder()
+		{
+			string cwd = Environment.CurrentDirectory;
+			using (StandIns s = new StandIns())
+			{
+				frmMain main = s.Main();
+				try
+				{
+					StandIns.Select(main, "bf2142;Favorite");
+					Update(main);
+					Game game = (Game)main.currProgramOptions.GameList[1];
+					game.GameStartupTemplate = "+joinServer {SERVERIP}:{SERVERPORT} +name {PLAYERNAME} +pass {PLAYERPASSWORD} +soldier {SOLDIERNAME}";
+					game.GameStartupOptions = "+modPath mods/bf2142";
+					game.GameSoldierName = "Sol";
+					TestEnv.Call(main, "mnuServerJoin_Click", null, EventArgs.Empty);
+					Assert.EndsWith("Game.exe +joinServer 127.0.0.1:17567 +name Tester +pass secret +soldier Sol +modPath mods/bf2142", Log(s, 2)[1].TrimEnd());
+
+					game.GameStartupPath = Path.Combine(s.Env.Dir, "missing");
+					Func<string> box = TestEnv.OnMessageBox();
+					TestEnv.Call(main, "mnuServerJoin_Click", null, EventArgs.Empty);
+					Assert.StartsWith("Game not found", box());
+					Assert.Equal(2, File.ReadAllLines(Path.Combine(s.GameDir, "Game.log")).Length);
 				}
 				finally
 				{
