@@ -33,7 +33,9 @@ namespace BFToolBox
 
 		private void grdServerList_SelectionChanged(object sender, System.EventArgs e)
 		{
-                if (grdServerList.SelectedRows.Count > 0 && grdServerList.SelectedRows[0].Index != -1)
+                // While the bound table is being cleared the grid may still hold rows whose
+                // values are gone (null); such a row counts as no selection.
+                if (grdServerList.SelectedRows.Count > 0 && grdServerList.SelectedRows[0].Index != -1 && grdServerList["IP", grdServerList.SelectedRows[0].Index].Value != null)
                 {
                     string ServerIP = grdServerList["IP", grdServerList.SelectedRows[0].Index].Value.ToString(); ;
                     int ServerQueryPort = checkZero(grdServerList["QueryPort", grdServerList.SelectedRows[0].Index].Value.ToString()); ;

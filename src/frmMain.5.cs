@@ -908,9 +908,9 @@ namespace BFToolBox
         {
             ArrayList List = new ArrayList();
 
-            // Only lines for the selected game are read, for example "Server=BF2" for bf2, so one
-            // file can hold several games.
-            string itemServer = "Server=" + cGameType.ToUpper();
+            // Only lines for the selected game are read, for example "Server=BF2 " for bf2, so one
+            // file can hold several games (the space keeps "Server=BF2142" lines out of bf2).
+            string itemServer = "Server=" + cGameType.ToUpper() + " ";
                
             string[] HLSWProfile = File.ReadAllLines(HLSWFile);
 

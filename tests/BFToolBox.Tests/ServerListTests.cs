@@ -1,0 +1,146 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BFToolBox.Tests
+{
+	/// <summary>Adding, importing, deleting and copying servers in the games tree's lists.</summary>
+	public class ServerListTests
+	{
+		internal static TreeNode Select(frmMain main, string nodeName)
+		{
+			TreeView tree = TestEnv.Field<TreeView>(main, "trvGames");
+			TreeNode node = tree.Nodes.Find(nodeName, true)[0];
+			tree.SelectedNode = node;
+			Application.DoEvents();
+			return node;
+		}
+
+		internal static void Click(object form, string item)
+		{
+			TestEnv.Field<ToolStripItem>(form, item).PerformClick();
+			Application.DoEvents();
+		}
+
+		/// <summary>Opens frmAddServer from the Server menu, fills it and presses OK.</summary>
+		static void AddByHand(frmMain main, string ip, string gamePort, string queryPort)
+		{
+			Func<string> dialog = TestEnv.OnModal(f => f is frmAddServer, f =>
+			{
+				TestEnv.Field<TextBox>(f, "txtIP").Text = ip;
+				TestEnv.Field<TextBox>(f, "txtGamePort").Text = gamePort;
+				TestEnv.Field<TextBox>(f, "txtQueryPort").Text = queryPort;
+				TestEnv.Field<Button>(f, "cmdOK").PerformClick();
+				if (f.Visible) f.Close();
+			});
+			Click(main, "mnuAddServerManual");
+			Assert.NotNull(dialog());
+		}
+
+		/// <summary>Closes the next message box; gives its caption and text (Mono draws the text, no Label holds it).</summary>
+		internal static Func<string> OnBox()
+		{
+			string text = null;
+			TestEnv.OnModal(f => f.GetType().Name == "MessageBoxForm", f =>
+			{
+				text = f.Text + "|" + TestEnv.Field<string>(f, "msgbox_text");
+				f.Close();
+			});
+			return () => text;
+		}
+
+		internal static DataGridView Grid(frmMain main)
+		{
+			return TestEnv.Field<DataGridView>(main, "grdServerList");
+		}
+
+		[Fact]
+		public void AddByHandToFavoritesAndToAProfileKeepingItsReadOnlyFlag()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				string general = env.AddProfile("Battlefield 2", "0001", "Tester", "GeneralSettings.setName \"x\"");
+				File.SetAttributes(general, FileAttributes.ReadOnly);
+				frmMain main = env.LoadMain();
+				try
+				{
+					Select(main, "bf2;Favorite");
+					AddByHand(main, "10.0.0.7", "16567", "29900");
+					Assert.Equal("10.0.0.7", Grid(main)["IP", 0].Value);
+					BFToolBoxFavorite fav = (BFToolBoxFavorite)((Game)new ProgramOptions().Deserialization(env.ConfigFile).GameList[0]).BFToolBoxFavoriteList[0];
+					Assert.Equal(29900, fav.ServerQueryPort);
+
+					Select(main, "bf2;LocalFavorite;Tester");
+					AddByHand(main, "10.0.0.8", "16567", "29901");
+					Assert.Contains("GeneralSettings.addFavouriteServer \"10.0.0.8\" 29901 \"\"", File.ReadAllText(general));
+					Assert.True(new FileInfo(general).IsReadOnly);
+					Assert.Equal("10.0.0.8", Grid(main)["IP", 0].Value);
+
+					Func<string> box = OnBox();
+					AddByHand(main, "10.0.0.9", "", "29x");
+					Assert.Contains("Game-Port - keine Leereingabe", box());
+					Assert.Contains("Query-Port - nur Zahlen", box());
+					Assert.DoesNotContain("10.0.0.9", File.ReadAllText(general));
+				}
+				finally
+				{
+					main.m_ReallyClose = true;
+					main.Close();
+				}
+			}
+		}
+	
+		/// <summary>Picks file in the program's open-file dialog as a user does: types its path and presses Open.</summary>
+		internal static Func<string> OnOpenFile(frmMain main, string file)
+		{
+			OpenFileDialog dialog = TestEnv.Field<OpenFileDialog>(main, "openFileDialog1");
+			return TestEnv.OnModal(f => f.GetType().Name == "DialogForm", f =>
+			{
+				System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+				((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog)).Text = file;
+				((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog)).PerformClick();
+			});
+		}
+
+		static string Import(frmMain main, string node, string file)
+		{
+			Select(main, node);
+			OnOpenFile(main, file);
+			Func<string> box = OnBox();
+			Click(main, "mnuImportHLSW");
+			return box();
+		}
+
+		[Fact]
+		public void ImportHlswListIntoFavoritesAndAProfileSkippingListedServers()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				string general = env.AddProfile("Battlefield 2", "0001", "Tester", "GeneralSettings.addServerHistory \"10.0.0.1\" 29900 \"Old\"");
+				string sslf = Path.Combine(env.Dir, "list.sslf");
+				File.WriteAllLines(sslf, new[] {
+					"[Servers]",
+					"Server=BF2 10.0.0.1:16567:29900 \"BF2\" \"Old\"",
+					"Server=BF2 10.0.0.2:16567:29901 \"BF2\" \"New\"",
+					"Server=BF2142 10.0.0.3:17567:29902 \"BF2142\" \"Other game\"" });
+				frmMain main = env.LoadMain();
+				try
+				{
+					Assert.Equal("HLSW import|1 servers were imported.", Import(main, "bf2;LocalHistory;Tester", sslf));
+					Assert.Contains("GeneralSettings.addServerHistory \"10.0.0.2\" 29901 \"New\"", File.ReadAllText(general));
+					Assert.Equal(2, Grid(main).Rows.Count);
+
+					Assert.Equal("HLSW import|2 servers were imported.", Import(main, "bf2;Favorite", sslf));
+					Assert.Equal("HLSW import|0 servers were imported.", Import(main, "bf2;Favorite", sslf));
+					Assert.Equal(new[] { "New", "Old" }, new[] { Grid(main)["Name", 0].Value, Grid(main)["Name", 1].Value });
+				}
+				finally
+				{
+					main.m_ReallyClose = true;
+					main.Close();
+				}
+			}
+		}
+	}
+}
