@@ -852,6 +852,7 @@ namespace BFToolBox
 				else if (ServerListType == "Favorite")
 				{
 					removeFromFavorite(currServer, currProgramOptions);
+					currProgramOptions.Serialization(configFile);
 				}
 			}
 		}

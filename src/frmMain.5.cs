@@ -810,6 +810,7 @@ namespace BFToolBox
                 string[] cNodeSplitValue = cSelectedValue.Split(';');
 
                 int serverCount = importHLSWList(openFileDialog1.FileName, cNodeSplitValue, currList, currProgramOptions);
+                currProgramOptions.Serialization(configFile);
 
                 string cMessage = getCaption(currLanguage, currLanguage.FrmMainCaptionList, "msgHLSWServerImport");
                 string cCaption = getCaption(currLanguage, currLanguage.FrmMainCaptionList, "msgHLSWServerImportCaption");

@@ -693,6 +693,7 @@ namespace BFToolBox
 			// config file while it was open is picked up before the list is rebuilt.
 			this.currProgramOptions = this.currProgramOptions.Deserialization(this.configFile);
 			this.LoadServerList();
+			this.setMenuButtons(this.grdServerList);
 		}
 
 		private void cmnuAddServerManuell_Click(object sender, System.EventArgs e)

@@ -132,8 +132,63 @@ namespace BFToolBox.Tests
 					Assert.Equal(2, Grid(main).Rows.Count);
 
 					Assert.Equal("HLSW import|2 servers were imported.", Import(main, "bf2;Favorite", sslf));
+					Assert.Equal(2, Favorites(env));
 					Assert.Equal("HLSW import|0 servers were imported.", Import(main, "bf2;Favorite", sslf));
 					Assert.Equal(new[] { "New", "Old" }, new[] { Grid(main)["Name", 0].Value, Grid(main)["Name", 1].Value });
+				}
+				finally
+				{
+					main.m_ReallyClose = true;
+					main.Close();
+				}
+			}
+		}
+	
+		internal static int Row(frmMain main, string ip)
+		{
+			foreach (DataGridViewRow row in Grid(main).Rows)
+				if ((string)row.Cells["IP"].Value == ip) return row.Index;
+			return -1;
+		}
+
+		static void Delete(frmMain main, string ip)
+		{
+			Grid(main).CurrentCell = Grid(main)["Name", Row(main, ip)];
+			Click(main, "mnuServerDelete");
+			Assert.Equal(-1, Row(main, ip));
+		}
+
+		internal static int Favorites(TestEnv env)
+		{
+			return ((Game)new ProgramOptions().Deserialization(env.ConfigFile).GameList[0]).BFToolBoxFavoriteList.Count;
+		}
+
+		[Fact]
+		public void DeleteFromFavoritesAndFromAProfileWritingTheBackupOnce()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				string general = env.AddProfile("Battlefield 2", "0001", "Tester",
+					"GeneralSettings.addServerHistory \"10.0.0.1\" 29900 \"One\"", "",
+					"GeneralSettings.addServerHistory \"10.0.0.2\" 29901 \"Two\"",
+					"GeneralSettings.setName \"x\"");
+				string original = File.ReadAllText(general);
+				frmMain main = env.LoadMain();
+				try
+				{
+					Select(main, "bf2;LocalHistory;Tester");
+					Delete(main, "10.0.0.2");
+					Assert.Equal(new[] { "GeneralSettings.addServerHistory \"10.0.0.1\" 29900 \"One\"", "GeneralSettings.setName \"x\"" }, File.ReadAllLines(general));
+					Delete(main, "10.0.0.1");
+					Assert.Equal(new[] { "GeneralSettings.setName \"x\"" }, File.ReadAllLines(general));
+					Assert.Equal(original, File.ReadAllText(general + ".bak"));
+
+					Select(main, "bf2;Favorite");
+					AddByHand(main, "10.0.0.7", "16567", "29900");
+					AddByHand(main, "10.0.0.8", "16567", "29900");
+					Delete(main, "10.0.0.7");
+					Assert.Equal(1, Favorites(env));
+					Assert.Equal(0, Row(main, "10.0.0.8"));
 				}
 				finally
 				{
