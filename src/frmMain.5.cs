@@ -261,6 +261,7 @@ namespace BFToolBox
                         case 2:
                             currServer.ServerListType = GameServer.ListType.Favorite;
                             addToFavorite(currServer, currProgramOptions);
+                            currProgramOptions.Serialization(configFile);
                             break;
 
                         case 3:
@@ -319,7 +320,7 @@ namespace BFToolBox
         /// <summary>
         /// A copy is allowed only onto a node of the same game (its name starts with the row's game
         /// type and ";") and not onto the node being shown. It must also be a list node. The
-        /// "Favorite" test also matches "LocalFavorite".
+        /// "Favorite" test also matches "LocalFavorite". Empty space below the nodes takes nothing.
         /// </summary>
         private void trvGames_DragOver(object sender, DragEventArgs e)
         {
@@ -328,7 +329,7 @@ namespace BFToolBox
             DataRowView drv = ((DataRowView)e.Data.GetData(typeof(DataRowView)));
             string cDrvGameType = drv.Row["ToolBoxGameType"].ToString();
 
-            if (trvGames.SelectedNode.Name != tn.Name && tn.Name.IndexOf(cDrvGameType + ";") != -1)
+            if (tn != null && trvGames.SelectedNode.Name != tn.Name && tn.Name.IndexOf(cDrvGameType + ";") != -1)
             {
                 if ((tn.Name.IndexOf("LocalFavorite") != -1) | (tn.Name.IndexOf("LocalHistory") != -1) | (tn.Name.IndexOf("Favorite") != -1))
                 {

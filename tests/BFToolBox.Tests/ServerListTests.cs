@@ -197,5 +197,59 @@ namespace BFToolBox.Tests
 				}
 			}
 		}
+	
+		/// <summary>Drags the grid's row for ip over the tree to point (tree client coordinates) and drops it there if allowed.</summary>
+		static DragDropEffects Drag(frmMain main, string ip, System.Drawing.Point point)
+		{
+			TreeView tree = TestEnv.Field<TreeView>(main, "trvGames");
+			System.Drawing.Point screen = tree.PointToScreen(point);
+			DataObject data = new DataObject(Grid(main).Rows[Row(main, ip)].DataBoundItem);
+			DragEventArgs e = new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.None);
+			TestEnv.Call(main, "trvGames_DragEnter", tree, e);
+			TestEnv.Call(main, "trvGames_DragOver", tree, e);
+			if (e.Effect != DragDropEffects.None) TestEnv.Call(main, "trvGames_DragDrop", tree, e);
+			Application.DoEvents();
+			return e.Effect;
+		}
+
+		static DragDropEffects Drag(frmMain main, string ip, string nodeName)
+		{
+			TreeNode node = TestEnv.Field<TreeView>(main, "trvGames").Nodes.Find(nodeName, true)[0];
+			return Drag(main, ip, new System.Drawing.Point(node.Bounds.X + 5, node.Bounds.Y + node.Bounds.Height / 2));
+		}
+
+		[Fact]
+		public void DragARowOntoAnotherListOfTheSameGameCopiesItOnce()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				string general = env.AddProfile("Battlefield 2", "0001", "Tester", "GeneralSettings.addServerHistory \"10.0.0.1\" 29900 \"One\"");
+				env.AddProfile("Battlefield 2142", "0002", "Other", "GeneralSettings.setName \"x\"");
+				frmMain main = env.LoadMain();
+				try
+				{
+					Select(main, "bf2;LocalHistory;Tester");
+					Assert.Equal(DragDropEffects.None, Drag(main, "10.0.0.1", "bf2142;Favorite"));
+					Assert.Equal(DragDropEffects.None, Drag(main, "10.0.0.1", new System.Drawing.Point(5, TestEnv.Field<TreeView>(main, "trvGames").Height - 5)));
+
+					Assert.Equal(DragDropEffects.Copy, Drag(main, "10.0.0.1", "bf2;Favorite"));
+					Assert.Equal(1, Favorites(env));
+					Assert.Equal(DragDropEffects.Copy, Drag(main, "10.0.0.1", "bf2;LocalFavorite;Tester"));
+					Assert.Contains("GeneralSettings.addFavouriteServer \"10.0.0.1\" 29900 \"One\"", File.ReadAllText(general));
+
+					Func<string> box = OnBox();
+					Drag(main, "10.0.0.1", "bf2;Favorite");
+					Assert.Equal("Server exists|The server already exists in this list.", box());
+					Select(main, "bf2;Favorite");
+					Assert.Equal(1, Grid(main).Rows.Count);
+					Assert.Equal("One", Grid(main)["Name", 0].Value);
+				}
+				finally
+				{
+					main.m_ReallyClose = true;
+					main.Close();
+				}
+			}
+		}
 	}
 }
