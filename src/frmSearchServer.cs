@@ -73,6 +73,8 @@ namespace BFToolBox
 
                     if ((detailServerName.IndexOf(searchFor) != -1) | (detailQueryIP.IndexOf(searchFor) != -1))
                     {
+                        // Mono keeps the rows selected before even without MultiSelect.
+                        currGrid.ClearSelection();
                         currGrid.Rows[x].Selected = true;
                         currGrid.FirstDisplayedScrollingRowIndex = x;
 
