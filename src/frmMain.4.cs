@@ -816,12 +816,15 @@ namespace BFToolBox
 					filter += " and";
 				}
 				mDT.DefaultView.RowFilter = filter + " Available = 'True'";
+				// The table name is the base the Filters tab rebuilds the view from (setDefaultView).
+				mDT.TableName += " and Available = 'True'";
 			}
 			else
 			{
 				// The form with "and" is removed first. The bare form handles the case where it
 				// was the only condition.
 				mDT.DefaultView.RowFilter = mDT.DefaultView.RowFilter.Replace(" and Available = 'True'", "").Replace(" Available = 'True'", "");
+				mDT.TableName = mDT.TableName.Replace(" and Available = 'True'", "");
 			}
 			currProgramOptions.HideNAServers = bmnuHideNAServer.Checked;
 			// The choice is saved at once, so it persists across restarts.

@@ -27,7 +27,7 @@ namespace BFToolBox.Tests
 					{
 						TestEnv.Field<TextBox>(search, "txtSearchFor").Text = text;
 						TestEnv.Field<Button>(search, "cmdNext").PerformClick();
-						Assert.Equal(1, grid.SelectedRows.Count);
+						Assert.Single(grid.SelectedRows);
 						return (string)grid.SelectedRows[0].Cells["Name"].Value;
 					};
 					// Rows sort by name: Alpha One, alpha two, beta. The click past the last match
