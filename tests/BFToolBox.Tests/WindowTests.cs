@@ -69,5 +69,34 @@ namespace BFToolBox.Tests
 				}
 			}
 		}
+	
+		[Fact]
+		public void WriteProtectAProfilesGeneralConFromTheTreeMenu()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				string general = env.AddProfile("Battlefield 2", "0001", "Tester", "GeneralSettings.setName \"x\"");
+				frmMain main = env.LoadMain();
+				try
+				{
+					ToolStripMenuItem protect = TestEnv.Field<ToolStripMenuItem>(main, "cmnuTrvWriteProtected");
+					ServerListTests.Select(main, "bf2;Tester");
+					Assert.False(protect.Checked);
+					ServerListTests.Click(main, "cmnuTrvWriteProtected");
+					Assert.True(new FileInfo(general).IsReadOnly);
+					ServerListTests.Select(main, "bf2;LocalHistory;Tester");
+					ServerListTests.Select(main, "bf2;Tester");
+					Assert.True(protect.Checked);
+					ServerListTests.Click(main, "cmnuTrvWriteProtected");
+					Assert.False(new FileInfo(general).IsReadOnly);
+					Assert.False(protect.Checked);
+				}
+				finally
+				{
+					main.m_ReallyClose = true;
+					main.Close();
+				}
+			}
+		}
 	}
 }

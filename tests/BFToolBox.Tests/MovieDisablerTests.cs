@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BFToolBox.Tests
+{
+	public class MovieDisablerTests
+	{
+		[Fact]
+		public void UncheckingRenamesAMovieToBakCheckingRenamesItBackAndAMissingFolderWarns()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				string movies = Path.Combine(env.Dir, "BF2", "mods", "bf2", "Movies");
+				Directory.CreateDirectory(movies);
+				foreach (string movie in new[] { "Dice.bik", "EA.bik.bak", "Intro.bik" }) File.WriteAllText(Path.Combine(movies, movie), movie);
+				frmMain main = env.LoadMain();
+				ProgramOptions options = new ProgramOptions().Deserialization(env.ConfigFile);
+				((Game)options.GameList[0]).GameStartupPath = Path.Combine(env.Dir, "BF2");
+				options.Serialization(env.ConfigFile);
+				try
+				{
+					Func<string> box = null;
+					Func<string> dialog = TestEnv.OnModal(f => f is frmMovieDisabler, f =>
+					{
+						Assert.True(TestEnv.Field<CheckBox>(f, "chkBF2DiceLogo").Checked);
+						Assert.False(TestEnv.Field<CheckBox>(f, "chkBF2EAGamesLogo").Checked);
+						Assert.False(TestEnv.Field<CheckBox>(f, "chkBF2142DiceLogo").Enabled);
+						TestEnv.Field<CheckBox>(f, "chkBF2DiceLogo").Checked = false;
+						TestEnv.Field<CheckBox>(f, "chkBF2EAGamesLogo").Checked = true;
+						box = ServerListTests.OnBox();
+						TabControl tabs = TestEnv.Field<TabControl>(f, "tabControl1");
+						tabs.SelectedTab = TestEnv.Field<TabPage>(f, "tabBF2142");
+						TestEnv.Field<Button>(f, "cmdOK").PerformClick();
+					});
+					ServerListTests.Click(main, "movieDisablerToolStripMenuItem");
+					Assert.NotNull(dialog());
+					Assert.StartsWith("Folder missing|Battlefield 2142 - the Movies folder was not found.", box());
+					string[] files = Array.ConvertAll(Directory.GetFiles(movies), Path.GetFileName);
+					Array.Sort(files, StringComparer.Ordinal);
+					Assert.Equal(new[] { "Dice.bik.bak", "EA.bik", "Intro.bik" }, files);
+					Assert.Equal("Intro.bik", File.ReadAllText(Path.Combine(movies, "Intro.bik")));
+				}
+				finally
+				{
+					main.m_ReallyClose = true;
+					main.Close();
+				}
+			}
+		}
+	}
+}
