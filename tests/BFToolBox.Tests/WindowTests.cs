@@ -98,5 +98,71 @@ namespace BFToolBox.Tests
 				}
 			}
 		}
+	
+		static GameServerProperty Property(string name, string value)
+		{
+			GameServerProperty p = new GameServerProperty();
+			p.PropertyName = name;
+			p.PropertyValue = value;
+			return p;
+		}
+
+		static MenuItem TrayItem(frmMain main, int index)
+		{
+			Assert.True(main.m_NotifyIcon.Visible);
+			return main.m_NotifyIcon.ContextMenu.MenuItems[index];
+		}
+
+		[Fact]
+		public void TrayHidesOnMinimiseAndCloseRestoresAndExitsSavingTheOptions()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				// The default config with the tray options set and a favourite a refresh has filled.
+				using (Stream s = typeof(frmMain).Assembly.GetManifestResourceStream("BFToolBox.Datas.standardConfig.xml"))
+				using (FileStream f = File.Create(env.ConfigFile)) s.CopyTo(f);
+				ProgramOptions options = new ProgramOptions().Deserialization(env.ConfigFile);
+				options.CloseAppToTray = true;
+				options.MinimizeAppToTray = true;
+				BFToolBoxFavorite fav = new BFToolBoxFavorite();
+				fav.ServerIP = "10.0.0.1";
+				fav.ServerListType = GameServer.ListType.Favorite;
+				fav.PropertyList.Add(Property("hostname", "Fav"));
+				fav.PropertyList.Add(Property("hostport", "16567"));
+				fav.PropertyList.Add(Property("mapname", "Gulf of Oman"));
+				fav.PlayerList.Add(new Player());
+				((Game)options.GameList[0]).BFToolBoxFavoriteList.Add(fav);
+				options.Serialization(env.ConfigFile);
+
+				frmMain main = env.LoadMain();
+				try
+				{
+					// Xvfb has no window manager to minimise a window, so the close button takes
+					// the tray here; the restore and exit items are the tray menu's own.
+					main.Close();
+					Application.DoEvents();
+					Assert.False(main.Visible);
+					TrayItem(main, 0).PerformClick();
+					Assert.True(main.Visible);
+					Assert.Equal(FormWindowState.Normal, main.WindowState);
+					main.Close();
+					Application.DoEvents();
+					Assert.False(main.formClosed);
+					TrayItem(main, 2).PerformClick();
+					Assert.True(main.formClosed);
+				}
+				finally
+				{
+					main.m_ReallyClose = true;
+					main.Close();
+				}
+				ProgramOptions saved = new ProgramOptions().Deserialization(env.ConfigFile);
+				Assert.True(saved.CloseAppToTray);
+				BFToolBoxFavorite savedFav = (BFToolBoxFavorite)((Game)saved.GameList[0]).BFToolBoxFavoriteList[0];
+				Assert.Equal("hostname=Fav;hostport=16567;", string.Concat(Array.ConvertAll(savedFav.PropertyList.ToArray(), p => ((GameServerProperty)p).PropertyName + "=" + ((GameServerProperty)p).PropertyValue + ";")));
+				Assert.Empty(savedFav.PlayerList);
+				Assert.Equal(options.ServerTableColumns.Count, saved.ServerTableColumns.Count);
+			}
+		}
 	}
 }
