@@ -855,7 +855,6 @@ namespace BFToolBox
 				else if (ServerListType == "Favorite")
 				{
 					removeFromFavorite(currServer, currProgramOptions);
-					currProgramOptions.Serialization(configFile);
 				}
 			}
 		}

@@ -261,7 +261,6 @@ namespace BFToolBox
                         case 2:
                             currServer.ServerListType = GameServer.ListType.Favorite;
                             addToFavorite(currServer, currProgramOptions);
-                            currProgramOptions.Serialization(configFile);
                             break;
 
                         case 3:
@@ -811,7 +810,6 @@ namespace BFToolBox
                 string[] cNodeSplitValue = cSelectedValue.Split(';');
 
                 int serverCount = importHLSWList(openFileDialog1.FileName, cNodeSplitValue, currList, currProgramOptions);
-                currProgramOptions.Serialization(configFile);
 
                 string cMessage = getCaption(currLanguage, currLanguage.FrmMainCaptionList, "msgHLSWServerImport");
                 string cCaption = getCaption(currLanguage, currLanguage.FrmMainCaptionList, "msgHLSWServerImportCaption");

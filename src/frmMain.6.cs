@@ -684,6 +684,9 @@ namespace BFToolBox
 
 		private void mnuAddServerManual_Click(object sender, System.EventArgs e)
 		{
+			// The dialog reads the options from the config file and saves its server there, so
+			// what changed since the last save (favourites, filters, layout) is written first.
+			this.currProgramOptions.Serialization(this.configFile);
 			frmAddServer frmAddServer = new frmAddServer();
 			frmAddServer.currNode = this.trvGames.SelectedNode;
 			frmAddServer.currList = this.currList;

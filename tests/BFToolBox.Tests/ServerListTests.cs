@@ -132,7 +132,6 @@ namespace BFToolBox.Tests
 					Assert.Equal(2, Grid(main).Rows.Count);
 
 					Assert.Equal("HLSW import|2 servers were imported.", Import(main, "bf2;Favorite", sslf));
-					Assert.Equal(2, Favorites(env));
 					Assert.Equal("HLSW import|0 servers were imported.", Import(main, "bf2;Favorite", sslf));
 					Assert.Equal(new[] { "New", "Old" }, new[] { Grid(main)["Name", 0].Value, Grid(main)["Name", 1].Value });
 				}
@@ -187,8 +186,10 @@ namespace BFToolBox.Tests
 					AddByHand(main, "10.0.0.7", "16567", "29900");
 					AddByHand(main, "10.0.0.8", "16567", "29900");
 					Delete(main, "10.0.0.7");
-					Assert.Equal(1, Favorites(env));
-					Assert.Equal(0, Row(main, "10.0.0.8"));
+					// The next add by hand reloads the options from config.xml: the deleted one stays gone.
+					AddByHand(main, "10.0.0.9", "16567", "29900");
+					Assert.Equal(2, Favorites(env));
+					Assert.Equal(-1, Row(main, "10.0.0.7"));
 				}
 				finally
 				{
@@ -233,7 +234,6 @@ namespace BFToolBox.Tests
 					Assert.Equal(DragDropEffects.None, Drag(main, "10.0.0.1", new System.Drawing.Point(5, TestEnv.Field<TreeView>(main, "trvGames").Height - 5)));
 
 					Assert.Equal(DragDropEffects.Copy, Drag(main, "10.0.0.1", "bf2;Favorite"));
-					Assert.Equal(1, Favorites(env));
 					Assert.Equal(DragDropEffects.Copy, Drag(main, "10.0.0.1", "bf2;LocalFavorite;Tester"));
 					Assert.Contains("GeneralSettings.addFavouriteServer \"10.0.0.1\" 29900 \"One\"", File.ReadAllText(general));
 
