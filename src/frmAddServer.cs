@@ -278,7 +278,7 @@ namespace BFToolBox
                 if (tmp.Length > 2)
                 {
                     currServer.LocalProfileName = tmp[2];
-                    currServer.LocalProfileFile = frmMain.getGeneralFileByProfileName(tmp[2]);
+                    currServer.LocalProfileFile = frmMain.getGeneralFileByProfileName(tmp[2], currGame);
                 }
 
                 // Only the Favorite list is written to the config file. The local lists append to

@@ -571,7 +571,7 @@ namespace BFToolBox
 									{
 									currProfileName 	= currSplitString[1];
 									this.cmnuTrvWriteProtected.Visible	= true;
-									String currGeneralFile 				= getGeneralFileByProfileName(currProfileName);
+									String currGeneralFile 				= getGeneralFileByProfileName(currProfileName, currGameType);
 									this.cmnuTrvWriteProtected.Tag  	= currGeneralFile;
 									this.cmnuTrvWriteProtected.Checked 	= this.generalFileWriteProtected(currGeneralFile);
 									}

@@ -264,7 +264,7 @@ namespace BFToolBox
                             break;
 
                         case 3:
-                            string cLocalProfileFile = getGeneralFileByProfileName(cLocalProfile);
+                            string cLocalProfileFile = getGeneralFileByProfileName(cLocalProfile, cGameType);
                             // When no General.con is found for the profile, the drop does nothing
                             // and shows no message.
                             if (cLocalProfileFile != "")
@@ -290,16 +290,19 @@ namespace BFToolBox
         }
 
         /// <summary>
-        /// Searches the profile folders of both games under the user's Documents folder. The first
-        /// General.con whose sibling Profile.con carries this name wins. Returns "" when none
-        /// matches.
+        /// Searches the profile folders of the game (bf2: "Battlefield 2", bf2142: "Battlefield
+        /// 2142"; both when GameType is "") under the user's Documents folder, so a profile name
+        /// used in both games finds its own game's file. The first General.con whose sibling
+        /// Profile.con carries this name wins. Returns "" when none matches.
         /// </summary>
-        internal static string getGeneralFileByProfileName(string ProfileName)
+        internal static string getGeneralFileByProfileName(string ProfileName, string GameType = "")
         {
             string cStartDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             string[] UserPath = { "Battlefield 2", "Battlefield 2142" };
             foreach (string itemUserPath in UserPath)
             {
+                if (GameType != "" && itemUserPath.Replace("Battlefield ", "bf") != GameType)
+                    continue;
                 DirectoryInfo cProfileDir = new DirectoryInfo(cStartDir + "\\" + itemUserPath);
                 if (cProfileDir.Exists)
                 {
@@ -884,7 +887,7 @@ namespace BFToolBox
                             // be found the path is "", and addToLocalFile then writes nothing
                             // although the count still grows.
                             currServer.LocalProfileName = cLocalProfile;
-                            currServer.LocalProfileFile = getGeneralFileByProfileName(cLocalProfile);
+                            currServer.LocalProfileFile = getGeneralFileByProfileName(cLocalProfile, cGameType);
 
                             GameServer existServer = getServerFromServerList(currServerList, currServer.ServerIP, currServer.ServerQueryPort, cGameType, ((System.Object) currServer.ServerListType).ToString(), currServer.LocalProfileName);
 

@@ -62,6 +62,7 @@ namespace BFToolBox.Tests
 			{
 				string general = env.AddProfile("Battlefield 2", "0001", "Tester", "GeneralSettings.setName \"x\"");
 				File.SetAttributes(general, FileAttributes.ReadOnly);
+				string general2142 = env.AddProfile("Battlefield 2142", "0001", "Tester", "GeneralSettings.setName \"y\"");
 				frmMain main = env.LoadMain();
 				try
 				{
@@ -76,6 +77,12 @@ namespace BFToolBox.Tests
 					Assert.Contains("GeneralSettings.addFavouriteServer \"10.0.0.8\" 29901 \"\"", File.ReadAllText(general));
 					Assert.True(new FileInfo(general).IsReadOnly);
 					Assert.Equal("10.0.0.8", Grid(main)["IP", 0].Value);
+
+					// The same profile name in the other game: its own General.con takes the server.
+					Select(main, "bf2142;LocalHistory;Tester");
+					AddByHand(main, "10.0.0.6", "17567", "29902");
+					Assert.Contains("GeneralSettings.addServerHistory \"10.0.0.6\" 29902", File.ReadAllText(general2142));
+					Assert.DoesNotContain("10.0.0.6", File.ReadAllText(general));
 
 					Func<string> box = OnBox();
 					AddByHand(main, "10.0.0.9", "", "29x");
