@@ -33,7 +33,9 @@ namespace BFToolBox
 
 		private void grdServerList_SelectionChanged(object sender, System.EventArgs e)
 		{
-                if (grdServerList.SelectedRows.Count > 0 && grdServerList.SelectedRows[0].Index != -1)
+                // While the bound table is being cleared the grid may still hold rows whose
+                // values are gone (null); such a row counts as no selection.
+                if (grdServerList.SelectedRows.Count > 0 && grdServerList.SelectedRows[0].Index != -1 && grdServerList["IP", grdServerList.SelectedRows[0].Index].Value != null)
                 {
                     string ServerIP = grdServerList["IP", grdServerList.SelectedRows[0].Index].Value.ToString(); ;
                     int ServerQueryPort = checkZero(grdServerList["QueryPort", grdServerList.SelectedRows[0].Index].Value.ToString()); ;
@@ -816,12 +818,15 @@ namespace BFToolBox
 					filter += " and";
 				}
 				mDT.DefaultView.RowFilter = filter + " Available = 'True'";
+				// The table name is the base the Filters tab rebuilds the view from (setDefaultView).
+				mDT.TableName += " and Available = 'True'";
 			}
 			else
 			{
 				// The form with "and" is removed first. The bare form handles the case where it
 				// was the only condition.
 				mDT.DefaultView.RowFilter = mDT.DefaultView.RowFilter.Replace(" and Available = 'True'", "").Replace(" Available = 'True'", "");
+				mDT.TableName = mDT.TableName.Replace(" and Available = 'True'", "");
 			}
 			currProgramOptions.HideNAServers = bmnuHideNAServer.Checked;
 			// The choice is saved at once, so it persists across restarts.

@@ -264,7 +264,7 @@ namespace BFToolBox
                             break;
 
                         case 3:
-                            string cLocalProfileFile = getGeneralFileByProfileName(cLocalProfile);
+                            string cLocalProfileFile = getGeneralFileByProfileName(cLocalProfile, cGameType);
                             // When no General.con is found for the profile, the drop does nothing
                             // and shows no message.
                             if (cLocalProfileFile != "")
@@ -290,16 +290,19 @@ namespace BFToolBox
         }
 
         /// <summary>
-        /// Searches the profile folders of both games under the user's Documents folder. The first
-        /// General.con whose sibling Profile.con carries this name wins. Returns "" when none
-        /// matches.
+        /// Searches the profile folders of the game (bf2: "Battlefield 2", bf2142: "Battlefield
+        /// 2142"; both when GameType is "") under the user's Documents folder, so a profile name
+        /// used in both games finds its own game's file. The first General.con whose sibling
+        /// Profile.con carries this name wins. Returns "" when none matches.
         /// </summary>
-        internal static string getGeneralFileByProfileName(string ProfileName)
+        internal static string getGeneralFileByProfileName(string ProfileName, string GameType = "")
         {
             string cStartDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             string[] UserPath = { "Battlefield 2", "Battlefield 2142" };
             foreach (string itemUserPath in UserPath)
             {
+                if (GameType != "" && itemUserPath.Replace("Battlefield ", "bf") != GameType)
+                    continue;
                 DirectoryInfo cProfileDir = new DirectoryInfo(cStartDir + "\\" + itemUserPath);
                 if (cProfileDir.Exists)
                 {
@@ -319,7 +322,7 @@ namespace BFToolBox
         /// <summary>
         /// A copy is allowed only onto a node of the same game (its name starts with the row's game
         /// type and ";") and not onto the node being shown. It must also be a list node. The
-        /// "Favorite" test also matches "LocalFavorite".
+        /// "Favorite" test also matches "LocalFavorite". Empty space below the nodes takes nothing.
         /// </summary>
         private void trvGames_DragOver(object sender, DragEventArgs e)
         {
@@ -328,7 +331,7 @@ namespace BFToolBox
             DataRowView drv = ((DataRowView)e.Data.GetData(typeof(DataRowView)));
             string cDrvGameType = drv.Row["ToolBoxGameType"].ToString();
 
-            if (trvGames.SelectedNode.Name != tn.Name && tn.Name.IndexOf(cDrvGameType + ";") != -1)
+            if (tn != null && trvGames.SelectedNode.Name != tn.Name && tn.Name.IndexOf(cDrvGameType + ";") != -1)
             {
                 if ((tn.Name.IndexOf("LocalFavorite") != -1) | (tn.Name.IndexOf("LocalHistory") != -1) | (tn.Name.IndexOf("Favorite") != -1))
                 {
@@ -886,7 +889,7 @@ namespace BFToolBox
                             // be found the path is "", and addToLocalFile then writes nothing
                             // although the count still grows.
                             currServer.LocalProfileName = cLocalProfile;
-                            currServer.LocalProfileFile = getGeneralFileByProfileName(cLocalProfile);
+                            currServer.LocalProfileFile = getGeneralFileByProfileName(cLocalProfile, cGameType);
 
                             GameServer existServer = getServerFromServerList(currServerList, currServer.ServerIP, currServer.ServerQueryPort, cGameType, ((System.Object) currServer.ServerListType).ToString(), currServer.LocalProfileName);
 
@@ -910,9 +913,9 @@ namespace BFToolBox
         {
             ArrayList List = new ArrayList();
 
-            // Only lines for the selected game are read, for example "Server=BF2" for bf2, so one
-            // file can hold several games.
-            string itemServer = "Server=" + cGameType.ToUpper();
+            // Only lines for the selected game are read, for example "Server=BF2 " for bf2, so one
+            // file can hold several games (the space keeps "Server=BF2142" lines out of bf2).
+            string itemServer = "Server=" + cGameType.ToUpper() + " ";
                
             string[] HLSWProfile = File.ReadAllLines(HLSWFile);
 
