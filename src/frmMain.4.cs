@@ -339,9 +339,10 @@ namespace BFToolBox
 				string localProfileName = curMDT.DefaultView[i].Row["localProfileName"].ToString();
 				string ServerListType = curMDT.DefaultView[i].Row["ServerListType"].ToString();
 				string country = curMDT.DefaultView[i].Row["Country"].ToString();
-				// Returns null when no GameServer matches all five keys, and the lines after it
-				// then dereference it. The copied table and currList must therefore stay in step.
+				// Returns null when the server was deleted from currList after the table was
+				// copied; it then only counts on the progress bar.
 				GameServer currServer = getServerFromServerList(currList,ServerIP, ServerQueryPort, currGameType, ServerListType, localProfileName);
+				if (currServer == null) { this.Invoke(new changeProgressBar(updateProgressbar), new object[] { "Value", 0, 1, ""}); continue; }
 				// refreshChecked false means a full re-query marked for syncing. True only
 				// re-pings and marks the server as not to be uploaded.
 				if (!refreshChecked)
@@ -546,6 +547,8 @@ namespace BFToolBox
 			{
 				// The existing table is cleared rather than recreated, so its
 				// DefaultView.RowFilter, such as the hide-unavailable filter, is kept.
+				// Nothing stays selected while the rows go, or SelectionChanged reads a cleared row.
+				grdServerList.ClearSelection();
 				mDT.Rows.Clear();
 			}
 			else

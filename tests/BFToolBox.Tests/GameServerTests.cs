@@ -76,6 +76,18 @@ namespace BFToolBox.Tests
 			return file;
 		}
 
+		/// <summary>Puts a server first in bf2's Favorites.</summary>
+		public void AddBf2Favorite(int port)
+		{
+			ProgramOptions options = new ProgramOptions().Deserialization(Env.ConfigFile);
+			BFToolBoxFavorite fav = new BFToolBoxFavorite();
+			fav.ServerIP = "127.0.0.1";
+			fav.ServerQueryPort = port;
+			fav.ServerListType = GameServer.ListType.Favorite;
+			((Game)options.GameList[0]).BFToolBoxFavoriteList.Insert(0, fav);
+			options.Serialization(Env.ConfigFile);
+		}
+
 		public frmMain Main()
 		{
 			return Env.LoadMain(Env.ConfigFile);
@@ -465,6 +477,43 @@ namespace BFToolBox.Tests
 				{
 					Close(main);
 					Environment.CurrentDirectory = cwd;
+				}
+			}
+		}
+	
+		[Fact]
+		public void ARefreshOfSeveralServersEndsIdleWhenRunAgainOrWhenAServerIsDeletedMeanwhile()
+		{
+			using (StandIns s = new StandIns())
+			using (System.Net.Sockets.UdpClient silent = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
+			{
+				Stubs.GameServer other = new Stubs.GameServer(0, s.Bf2142File);
+				other.Start();
+				// listed other, silent, bf2: not in the grid's order by name
+				s.AddBf2Favorite(((System.Net.IPEndPoint)silent.Client.LocalEndPoint).Port);
+				s.AddBf2Favorite(other.Port);
+				frmMain main = s.Main();
+				try
+				{
+					StandIns.Select(main, "bf2;Favorite");
+					Update(main);
+					Update(main);
+					Assert.Equal(3, Grid(main, "grdServerList").Rows.Count);
+					Assert.Equal("Stand-in BF2", StandIns.Cell(main, "Name", 2));
+
+					System.Threading.Thread refresh = Start(main, "mnuListUpdate_Click");
+					Assert.True(TestEnv.WaitFor(() => TestEnv.Field<ToolStripMenuItem>(main, "mnuCancel").Enabled, 3000));
+					Grid(main, "grdServerList").Rows[2].Selected = true;
+					TestEnv.Call(main, "mnuServerDelete_Click", null, EventArgs.Empty);
+					Assert.True(TestEnv.WaitFor(() => !refresh.IsAlive));
+					Application.DoEvents();
+					Assert.True(Idle(main));
+					Assert.Equal(2, Grid(main, "grdServerList").Rows.Count);
+				}
+				finally
+				{
+					Close(main);
+					other.Stop();
 				}
 			}
 		}
