@@ -57,18 +57,18 @@ namespace BFToolBox
 		}
 
 		/// <summary>
-		/// Every entry visited is removed, not only the matches. Removing while i rises skips the
-		/// following element.
+		/// Aborts and removes the entries with this name; runs from the end so that removing
+		/// does not skip an entry.
 		/// </summary>
 		public void StopThread(ThreadPoolThread Thread2Stop)
 		{
-			for (int i = 0; i < Count; i++)
+			for (int i = Count - 1; i >= 0; i--)
 			{				
 				if (((ThreadPoolThread)this[i]).Name ==Thread2Stop.Name)
 				{					
 					((ThreadPoolThread)this[i]).PoolThread.Abort();
+					base.Remove((ThreadPoolThread)this[i]);
 				}
-				base.Remove((ThreadPoolThread)this[i]);
 			}
 		}
 		

@@ -482,7 +482,7 @@ namespace BFToolBox.Tests
 		}
 	
 		[Fact]
-		public void ARefreshOfSeveralServersEndsIdleWhenRunAgainOrWhenAServerIsDeletedMeanwhile()
+		public void ARefreshOfSeveralServersEndsIdleAfterACancelledOneOrWhenAServerIsDeletedMeanwhile()
 		{
 			using (StandIns s = new StandIns())
 			using (System.Net.Sockets.UdpClient silent = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
@@ -497,11 +497,17 @@ namespace BFToolBox.Tests
 				{
 					StandIns.Select(main, "bf2;Favorite");
 					Update(main);
-					Update(main);
+					// cancelled while it waits for the silent server: the next Update stops it
+					System.Threading.Thread cancelled = Start(main, "mnuListUpdate_Click");
+					Assert.True(TestEnv.WaitFor(() => TestEnv.Field<ToolStripProgressBar>(main, "ProgressBar1").Value == 1, 3000));
+					TestEnv.Field<ToolStripButton>(main, "bmnuCancel").PerformClick();
+					System.Threading.Thread refresh = Start(main, "mnuListUpdate_Click");
+					Assert.True(TestEnv.WaitFor(() => !cancelled.IsAlive, 200));
+					Assert.True(TestEnv.WaitFor(() => !refresh.IsAlive && Idle(main)));
 					Assert.Equal(3, Grid(main, "grdServerList").Rows.Count);
 					Assert.Equal("Stand-in BF2", StandIns.Cell(main, "Name", 2));
 
-					System.Threading.Thread refresh = Start(main, "mnuListUpdate_Click");
+					refresh = Start(main, "mnuListUpdate_Click");
 					Assert.True(TestEnv.WaitFor(() => TestEnv.Field<ToolStripMenuItem>(main, "mnuCancel").Enabled, 3000));
 					Grid(main, "grdServerList").Rows[2].Selected = true;
 					TestEnv.Call(main, "mnuServerDelete_Click", null, EventArgs.Empty);
