@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -10,16 +9,16 @@ using Xunit;
 namespace BFToolBox.Tests
 {
 	/// <summary>
-	/// Two stand-in game servers on free loopback ports, one a game, each in its game's Favorites
+	/// Two stand-in game servers on free loopback ports, one per game, each in its game's Favorites
 	/// (config.xml) and in a profile's General.con; the stand-in game as each game's executable.
 	/// </summary>
-	public class StandIns : IDisposable
+	public class GameServerStandIns : IDisposable
 	{
 		public readonly TestEnv Env = new TestEnv();
 		public readonly string Bf2File, Bf2142File, GameDir;
 		public readonly Stubs.GameServer Bf2, Bf2142;
 
-		public StandIns()
+		public GameServerStandIns()
 		{
 			Bf2File = Describe("bf2", "Stand-in BF2", "Strike At Karkand", "Alice;1", "Bob;2", "Carl;2");
 			Bf2142File = Describe("bf2142", "Stand-in 2142", "Suez Canal", "Dora;1");
@@ -154,40 +153,40 @@ namespace BFToolBox.Tests
 		private static GameServer Server(frmMain main, int row = 0)
 		{
 			foreach (GameServer g in main.currList)
-				if (g.ServerQueryPort.Equals(StandIns.Cell(main, "QueryPort", row)) && g.ServerListType.ToString() == (string)StandIns.Cell(main, "ServerListType", row)) return g;
+				if (g.ServerQueryPort.Equals(GameServerStandIns.Cell(main, "QueryPort", row)) && g.ServerListType.ToString() == (string)GameServerStandIns.Cell(main, "ServerListType", row)) return g;
 			return null;
 		}
 
 		[Fact]
 		public void RefreshFillsTheColumnsAndAStoppedServerKeepsItsDataMarkedUnavailable()
 		{
-			using (StandIns s = new StandIns())
+			using (GameServerStandIns s = new GameServerStandIns())
 			{
 				frmMain main = s.Main();
 				try
 				{
-					StandIns.Select(main, "bf2;Favorite");
+					GameServerStandIns.Select(main, "bf2;Favorite");
 					Update(main);
-					Assert.Equal("Stand-in BF2", StandIns.Cell(main, "Name"));
-					Assert.Equal("Strike At Karkand", StandIns.Cell(main, "Map"));
-					Assert.Equal(3, StandIns.Cell(main, "PlayerNum"));
-					Assert.Equal(32, StandIns.Cell(main, "MaxPlayers"));
-					Assert.Equal(16567, StandIns.Cell(main, "GamePort"));
-					Assert.Equal(64, StandIns.Cell(main, "MapSize"));
-					Assert.Equal(true, StandIns.Cell(main, "Ranked"));
-					Assert.Equal(true, StandIns.Cell(main, "Available"));
+					Assert.Equal("Stand-in BF2", GameServerStandIns.Cell(main, "Name"));
+					Assert.Equal("Strike At Karkand", GameServerStandIns.Cell(main, "Map"));
+					Assert.Equal(3, GameServerStandIns.Cell(main, "PlayerNum"));
+					Assert.Equal(32, GameServerStandIns.Cell(main, "MaxPlayers"));
+					Assert.Equal(16567, GameServerStandIns.Cell(main, "GamePort"));
+					Assert.Equal(64, GameServerStandIns.Cell(main, "MapSize"));
+					Assert.Equal(true, GameServerStandIns.Cell(main, "Ranked"));
+					Assert.Equal(true, GameServerStandIns.Cell(main, "Available"));
 
 					// bf2142's challenge query, for the server in the profile's General.con
-					StandIns.Select(main, "bf2142;LocalFavorite;Tester");
+					GameServerStandIns.Select(main, "bf2142;LocalFavorite;Tester");
 					Update(main);
-					Assert.Equal("Stand-in 2142", StandIns.Cell(main, "Name"));
-					Assert.Equal("Suez Canal", StandIns.Cell(main, "Map"));
+					Assert.Equal("Stand-in 2142", GameServerStandIns.Cell(main, "Name"));
+					Assert.Equal("Suez Canal", GameServerStandIns.Cell(main, "Map"));
 
 					s.Bf2.Stop();
-					StandIns.Select(main, "bf2;Favorite");
+					GameServerStandIns.Select(main, "bf2;Favorite");
 					Update(main);
-					Assert.Equal("Stand-in BF2", StandIns.Cell(main, "Name"));
-					Assert.Equal(false, StandIns.Cell(main, "Available"));
+					Assert.Equal("Stand-in BF2", GameServerStandIns.Cell(main, "Name"));
+					Assert.Equal(false, GameServerStandIns.Cell(main, "Available"));
 
 					TestEnv.Field<ToolStripButton>(main, "bmnuHideNAServer").PerformClick();
 					Assert.Equal(0, Grid(main, "grdServerList").Rows.Count);
@@ -199,18 +198,18 @@ namespace BFToolBox.Tests
 		[Fact]
 		public void PingFillsThePingColumnAndCancelDuringARefreshRestoresTheIdleMenus()
 		{
-			using (StandIns s = new StandIns())
+			using (GameServerStandIns s = new GameServerStandIns())
 			{
 				frmMain main = s.Main();
 				try
 				{
-					StandIns.Select(main, "bf2;Favorite");
+					GameServerStandIns.Select(main, "bf2;Favorite");
 					Update(main);
 					Server(main).ServerPing = 999;
 					File.WriteAllText(s.Bf2File, "hostname=Renamed\n");
 					Update(main, "mnuListPing_Click");
-					Assert.True((long)StandIns.Cell(main, "Ping") < 500);
-					Assert.Equal("Stand-in BF2", StandIns.Cell(main, "Name"));
+					Assert.True((long)GameServerStandIns.Cell(main, "Ping") < 500);
+					Assert.Equal("Stand-in BF2", GameServerStandIns.Cell(main, "Name"));
 
 					s.Bf2.Stop();
 					System.Threading.Thread refresh = Start(main, "mnuListUpdate_Click");
@@ -220,7 +219,7 @@ namespace BFToolBox.Tests
 					Assert.True(TestEnv.WaitFor(() => !refresh.IsAlive));
 					TestEnv.WaitFor(() => false, 200);
 					Assert.True(Idle(main));
-					Assert.Equal("Stand-in BF2", StandIns.Cell(main, "Name"));
+					Assert.Equal("Stand-in BF2", GameServerStandIns.Cell(main, "Name"));
 				}
 				finally { Close(main); }
 			}
@@ -229,7 +228,7 @@ namespace BFToolBox.Tests
 		[Fact]
 		public void SelectingAServerShowsItsDetailsPlayersByTeamAndMapPicture()
 		{
-			using (StandIns s = new StandIns())
+			using (GameServerStandIns s = new GameServerStandIns())
 			{
 				string maps = Path.Combine(TestEnv.AppDir, "images", "bf2", "Strike At Karkand", "maps");
 				Directory.CreateDirectory(maps);
@@ -237,7 +236,7 @@ namespace BFToolBox.Tests
 				frmMain main = s.Main();
 				try
 				{
-					StandIns.Select(main, "bf2;LocalHistory;Tester");
+					GameServerStandIns.Select(main, "bf2;LocalHistory;Tester");
 					Update(main);
 					Grid(main, "grdServerList").Rows[0].Selected = true;
 					TestEnv.Call(main, "grdServerList_SelectionChanged", null, EventArgs.Empty);
@@ -270,7 +269,7 @@ namespace BFToolBox.Tests
 			return names;
 		}
 
-		private static string[] Log(StandIns s, int lines)
+		private static string[] Log(GameServerStandIns s, int lines)
 		{
 			string log = Path.Combine(s.GameDir, "Game.log");
 			Assert.True(TestEnv.WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length >= lines));
@@ -281,12 +280,12 @@ namespace BFToolBox.Tests
 		public void JoinStartsTheGameInItsFolderWithTheFilledTemplate()
 		{
 			string cwd = Environment.CurrentDirectory;
-			using (StandIns s = new StandIns())
+			using (GameServerStandIns s = new GameServerStandIns())
 			{
 				frmMain main = s.Main();
 				try
 				{
-					StandIns.Select(main, "bf2;Favorite");
+					GameServerStandIns.Select(main, "bf2;Favorite");
 					Update(main);
 					TestEnv.Call(main, "mnuServerJoin_Click", null, EventArgs.Empty);
 					string[] log = Log(s, 2);
@@ -336,13 +335,13 @@ namespace BFToolBox.Tests
 		[Fact]
 		public void ABuddyOnAListedServerShowsOnlineWithThatServer()
 		{
-			using (StandIns s = new StandIns())
+			using (GameServerStandIns s = new GameServerStandIns())
 			{
 				frmMain main = s.Main();
 				try
 				{
 					TestEnv.Field<TabControl>(main, "tabControl1").SelectedTab = TestEnv.Field<TabPage>(main, "tabBuddyTracker");
-					StandIns.Select(main, "bf2142;Favorite");
+					GameServerStandIns.Select(main, "bf2142;Favorite");
 					Update(main);
 					RefreshBuddies(main);
 					Assert.Equal(new[] { "online", "Stand-in 2142" }, Buddy(main, "Dora"));
@@ -356,12 +355,12 @@ namespace BFToolBox.Tests
 		public void APlayerAddedFromATeamGridBecomesABuddyWhoseServerCanBeJoined()
 		{
 			string cwd = Environment.CurrentDirectory;
-			using (StandIns s = new StandIns())
+			using (GameServerStandIns s = new GameServerStandIns())
 			{
 				frmMain main = s.Main();
 				try
 				{
-					StandIns.Select(main, "bf2;Favorite");
+					GameServerStandIns.Select(main, "bf2;Favorite");
 					Update(main);
 					TestEnv.Call(main, "grdServerList_SelectionChanged", null, EventArgs.Empty);
 					DataGridView team2 = Grid(main, "grdTeam2");
@@ -404,7 +403,7 @@ namespace BFToolBox.Tests
 		[Fact]
 		public void BothQueryFormsGiveTheFilterPropertiesAndThePlayersWithTheirTeams()
 		{
-			using (StandIns s = new StandIns())
+			using (GameServerStandIns s = new GameServerStandIns())
 			{
 				File.AppendAllText(s.Bf2File, "bf2_unlisted=1\nplayer=Buddy One;1\n");
 				GameServer bf2 = Query(GameServer.ServerGametype.bf2, s.Bf2.Port);
@@ -424,7 +423,7 @@ namespace BFToolBox.Tests
 		[Fact]
 		public void AnUnansweredQueryMarksTheServerUnavailableAndKeepsItsData()
 		{
-			using (StandIns s = new StandIns())
+			using (GameServerStandIns s = new GameServerStandIns())
 			{
 				int[] ports = { s.Bf2.Port, s.Bf2142.Port };
 				s.Bf2.Stop();
@@ -453,12 +452,12 @@ namespace BFToolBox.Tests
 		public void JoinFillsEveryPlaceholderAndNeedsTheGameFolder()
 		{
 			string cwd = Environment.CurrentDirectory;
-			using (StandIns s = new StandIns())
+			using (GameServerStandIns s = new GameServerStandIns())
 			{
 				frmMain main = s.Main();
 				try
 				{
-					StandIns.Select(main, "bf2142;Favorite");
+					GameServerStandIns.Select(main, "bf2142;Favorite");
 					Update(main);
 					Game game = (Game)main.currProgramOptions.GameList[1];
 					game.GameStartupTemplate = "+joinServer {SERVERIP}:{SERVERPORT} +name {PLAYERNAME} +pass {PLAYERPASSWORD} +soldier {SOLDIERNAME}";
@@ -484,7 +483,7 @@ namespace BFToolBox.Tests
 		[Fact]
 		public void ARefreshOfSeveralServersEndsIdleAfterACancelledOneOrWhenAServerIsDeletedMeanwhile()
 		{
-			using (StandIns s = new StandIns())
+			using (GameServerStandIns s = new GameServerStandIns())
 			using (System.Net.Sockets.UdpClient silent = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0)))
 			{
 				Stubs.GameServer other = new Stubs.GameServer(0, s.Bf2142File);
@@ -495,7 +494,7 @@ namespace BFToolBox.Tests
 				frmMain main = s.Main();
 				try
 				{
-					StandIns.Select(main, "bf2;Favorite");
+					GameServerStandIns.Select(main, "bf2;Favorite");
 					Update(main);
 					// cancelled while it waits for the silent server: the next Update stops it
 					System.Threading.Thread cancelled = Start(main, "mnuListUpdate_Click");
@@ -505,7 +504,7 @@ namespace BFToolBox.Tests
 					Assert.True(TestEnv.WaitFor(() => !cancelled.IsAlive, 200));
 					Assert.True(TestEnv.WaitFor(() => !refresh.IsAlive && Idle(main)));
 					Assert.Equal(3, Grid(main, "grdServerList").Rows.Count);
-					Assert.Equal("Stand-in BF2", StandIns.Cell(main, "Name", 2));
+					Assert.Equal("Stand-in BF2", GameServerStandIns.Cell(main, "Name", 2));
 
 					refresh = Start(main, "mnuListUpdate_Click");
 					Assert.True(TestEnv.WaitFor(() => TestEnv.Field<ToolStripMenuItem>(main, "mnuCancel").Enabled, 3000));
