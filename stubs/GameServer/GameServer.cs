@@ -11,8 +11,10 @@
 //   name=value          a server property (hostname, mapname, numplayers, bf2_team1, ...)
 //   player=name;team[;score[;ping]]
 //   team=name[;score]
-// '#' starts a comment line. The reply is one packet (number 0x80): the properties, then the
-// players' lists (player_, score_, ping_, team_), then the teams' (team_t, score_t).
+// '#' starts a comment line. The reply is one packet (number 0x80, which QuerySocket takes as
+// complete; decoded as UTF-8 it is U+FFFD, which its default branch takes as complete too): the
+// properties, then the players' lists (player_, score_, ping_, team_), then the teams' (team_t,
+// score_t).
 // Start: mono GameServer.exe <port> <description file>
 using System;
 using System.Collections.Generic;
