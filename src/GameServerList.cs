@@ -63,7 +63,7 @@ namespace BFToolBox
 				for(int i = 1; i < SplittedData.Length; i++)
 				{
 					// Fügt alle Container zur Property List hinzu, die in der FilterFields liste vorkommen.
-					if(SplittedData[i] != "" && FilterFields.IndexOf(SplittedData[i]) != -1)
+					if(FilterFields.IndexOf(SplittedData[i]) != -1)
 					{
 						GameServerProperty tempServerProp = new GameServerProperty();
 						tempServerProp.PropertyName = SplittedData[i].Trim();
