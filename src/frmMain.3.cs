@@ -222,6 +222,10 @@ namespace BFToolBox
 						}
 					}
 				    
+				// Worker threads are stopped first: a buddy check still at work would otherwise
+				// write the config file at the same time as the close below.
+				mainThreadPool.StopAllThreads();
+
 				// Serialization runs after the favourites are trimmed, so the trimmed form is what
 				// ends up in the config file.
 				currProgramOptions.Serialization(configFile);
@@ -236,10 +240,6 @@ namespace BFToolBox
 						}
 					}
 						
-				// Worker threads are stopped before the tray icon is disposed, as the last steps
-				// of a real close.
-				mainThreadPool.StopAllThreads();
-					
 				if (this.m_NotifyIcon != null)
 					{
 					m_NotifyIcon.Dispose();
