@@ -26,13 +26,6 @@ namespace BFToolBox.Tests
 		}
 
 		/// <summary>Lets the buddy check the dialogs start end first: closing aborts it, and it writes config.xml.</summary>
-		private static void Close(frmMain main)
-		{
-			TestEnv.WaitFor(() => main.mainThreadPool.Cast<ThreadPoolThread>().All(t => !t.PoolThread.IsAlive), 30000);
-			main.m_ReallyClose = true;
-			main.Close();
-		}
-
 		private static void SelectNode(frmMain main, params string[] path)
 		{
 			TreeNode node = TestEnv.Field<TreeView>(main, "trvGames").Nodes["root"];
@@ -62,11 +55,11 @@ namespace BFToolBox.Tests
 					});
 					Assert.Contains("Hand Buddy/bf2142", Buddies(main));
 				}
-				finally { Close(main); }
+				finally { TestEnv.CloseMain(main); }
 
 				main = env.LoadMain();
 				try { Assert.Contains("Hand Buddy/bf2142", Buddies(main)); }
-				finally { Close(main); }
+				finally { TestEnv.CloseMain(main); }
 			}
 		}
 
@@ -114,7 +107,7 @@ namespace BFToolBox.Tests
 					});
 					Assert.All(boxes, b => Assert.Contains("Check input", b));
 				}
-				finally { Close(main); }
+				finally { TestEnv.CloseMain(main); }
 			}
 		}
 
@@ -141,11 +134,11 @@ namespace BFToolBox.Tests
 					Assert.Equal("The player was seen on: 127.0.0.1:30900", status);
 					Assert.Contains("Online Buddy/bf2", Buddies(main));
 				}
-				finally { Close(main); central.Stop(); }
+				finally { TestEnv.CloseMain(main); central.Stop(); }
 
 				main = env.LoadMain();
 				try { Assert.Contains("Online Buddy/bf2", Buddies(main)); }
-				finally { Close(main); }
+				finally { TestEnv.CloseMain(main); }
 			}
 		}
 
@@ -186,7 +179,7 @@ namespace BFToolBox.Tests
 					DataGridView grid = TestEnv.Field<DataGridView>(main, "grdServerList");
 					Assert.Equal("Alpha Server", Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells["Name"].Value);
 				}
-				finally { Close(main); central.Stop(); }
+				finally { TestEnv.CloseMain(main); central.Stop(); }
 			}
 		}
 
@@ -203,7 +196,7 @@ namespace BFToolBox.Tests
 					Assert.Equal(new[] { "Beta Server" }, AddServerFoundOnline(main, "127.0.0.1:30901", "bf2", "bf2;Profile", "bf2;Tester", "bf2;LocalFavorite;Tester"));
 					Assert.Contains("GeneralSettings.addFavouriteServer \"127.0.0.1\" 29901 \"Beta Server\"", File.ReadAllText(general));
 				}
-				finally { Close(main); central.Stop(); }
+				finally { TestEnv.CloseMain(main); central.Stop(); }
 			}
 		}
 
@@ -242,7 +235,7 @@ namespace BFToolBox.Tests
 					Assert.StartsWith("No connection|", said[1]);
 					Assert.StartsWith("No connection|", said[2]);
 				}
-				finally { Close(main); if (central != null) central.Stop(); }
+				finally { TestEnv.CloseMain(main); if (central != null) central.Stop(); }
 			}
 		}
 	}

@@ -59,13 +59,6 @@ namespace BFToolBox.Tests
 		/// Closes the window once its pool threads have ended: under Mono, the close's
 		/// Thread.Abort of a thread still at work now and then aborts the whole process.
 		/// </summary>
-		private static void Close(frmMain main)
-		{
-			TestEnv.WaitFor(() => main.mainThreadPool.Cast<ThreadPoolThread>().All(t => !t.PoolThread.IsAlive));
-			main.m_ReallyClose = true;
-			main.Close();
-		}
-
 		private static void Check(frmMain main, string name)
 		{
 			CheckBox box = TestEnv.Field<CheckBox>(main, name);
@@ -109,7 +102,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					Close(main);
+					TestEnv.CloseMain(main);
 					central.Stop();
 				}
 			}
@@ -138,7 +131,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					Close(main);
+					TestEnv.CloseMain(main);
 				}
 			}
 		}
@@ -187,7 +180,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					Close(main);
+					TestEnv.CloseMain(main);
 					game.Stop();
 					central.Stop();
 				}
@@ -221,7 +214,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					Close(main);
+					TestEnv.CloseMain(main);
 					game.Stop();
 					central.Stop();
 					Directory.SetCurrentDirectory(dir);
@@ -258,7 +251,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					Close(main);
+					TestEnv.CloseMain(main);
 					game.Stop();
 					central.Stop();
 				}

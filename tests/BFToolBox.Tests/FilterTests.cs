@@ -35,12 +35,6 @@ namespace BFToolBox.Tests
 			return main;
 		}
 
-		static void Close(frmMain main)
-		{
-			main.m_ReallyClose = true;
-			main.Close();
-		}
-
 		static string Names(frmMain main)
 		{
 			string names = "";
@@ -77,7 +71,7 @@ namespace BFToolBox.Tests
 					Check(main, "chkRanked");
 					Assert.Equal("Up;", Names(main));
 				}
-				finally { Close(main); }
+				finally { TestEnv.CloseMain(main); }
 
 				main = Start(env);
 				try
@@ -90,7 +84,7 @@ namespace BFToolBox.Tests
 					Check(main, "chkRanked");
 					Assert.Equal("Down;Up;", Names(main));
 				}
-				finally { Close(main); }
+				finally { TestEnv.CloseMain(main); }
 			}
 		}
 
@@ -122,7 +116,7 @@ namespace BFToolBox.Tests
 					ServerListTests.Select(main, "bf2");
 					Assert.Equal("Down;", Names(main));
 				}
-				finally { Close(main); }
+				finally { TestEnv.CloseMain(main); }
 
 				main = Start(env);
 				try
@@ -135,7 +129,7 @@ namespace BFToolBox.Tests
 					Check(main, "chkMap");
 					Assert.Equal("Down;Up;", Names(main));
 				}
-				finally { Close(main); }
+				finally { TestEnv.CloseMain(main); }
 			}
 		}
 	}

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections;
 using System.Drawing;
 using System.IO;
@@ -116,12 +117,6 @@ namespace BFToolBox.Tests
 
 	public class GameServerTests
 	{
-		private static void Close(frmMain main)
-		{
-			main.m_ReallyClose = true;
-			main.Close();
-		}
-
 		private static DataGridView Grid(frmMain main, string name)
 		{
 			return TestEnv.Field<DataGridView>(main, name);
@@ -191,7 +186,7 @@ namespace BFToolBox.Tests
 					TestEnv.Field<ToolStripButton>(main, "bmnuHideNAServer").PerformClick();
 					Assert.Equal(0, Grid(main, "grdServerList").Rows.Count);
 				}
-				finally { Close(main); }
+				finally { TestEnv.CloseMain(main); }
 			}
 		}
 
@@ -221,7 +216,7 @@ namespace BFToolBox.Tests
 					Assert.True(Idle(main));
 					Assert.Equal("Stand-in BF2", GameServerStandIns.Cell(main, "Name"));
 				}
-				finally { Close(main); }
+				finally { TestEnv.CloseMain(main); }
 			}
 		}
 
@@ -258,7 +253,7 @@ namespace BFToolBox.Tests
 					Assert.NotNull(seen());
 					Assert.EndsWith("64.png", mapPic);
 				}
-				finally { Close(main); }
+				finally { TestEnv.CloseMain(main); }
 			}
 		}
 
@@ -304,7 +299,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					Close(main);
+					TestEnv.CloseMain(main);
 					Environment.CurrentDirectory = cwd;
 				}
 			}
@@ -312,6 +307,8 @@ namespace BFToolBox.Tests
 	
 		private static void RefreshBuddies(frmMain main)
 		{
+			// A check still at work would be aborted by the new one, maybe halfway through saving.
+			TestEnv.WaitFor(() => main.mainThreadPool.Cast<ThreadPoolThread>().All(t => !t.PoolThread.IsAlive), 30000);
 			TestEnv.Call(main, "cmnuRefreshBuddyList_Click", null, EventArgs.Empty);
 			System.Threading.Thread check = null;
 			foreach (ThreadPoolThread t in main.mainThreadPool)
@@ -347,7 +344,7 @@ namespace BFToolBox.Tests
 					Assert.Equal(new[] { "online", "Stand-in 2142" }, Buddy(main, "Dora"));
 					Assert.Equal(new[] { "offline", "" }, Buddy(main, "Zed"));
 				}
-				finally { Close(main); }
+				finally { TestEnv.CloseMain(main); }
 			}
 		}
 
@@ -376,7 +373,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					Close(main);
+					TestEnv.CloseMain(main);
 					Environment.CurrentDirectory = cwd;
 				}
 			}
@@ -474,7 +471,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					Close(main);
+					TestEnv.CloseMain(main);
 					Environment.CurrentDirectory = cwd;
 				}
 			}
@@ -517,7 +514,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					Close(main);
+					TestEnv.CloseMain(main);
 					other.Stop();
 				}
 			}

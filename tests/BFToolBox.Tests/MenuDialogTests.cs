@@ -19,13 +19,6 @@ namespace BFToolBox.Tests
 			TestEnv.Field<ToolStripMenuItem>(main, menu).PerformClick();
 		}
 
-		private static void CloseMain(frmMain main)
-		{
-			if (main.IsDisposed) return;
-			main.m_ReallyClose = true;
-			main.Close();
-		}
-
 		private static void Press(Form f, string button)
 		{
 			TestEnv.Field<Button>(f, button).PerformClick();
@@ -81,7 +74,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					CloseMain(main);
+					TestEnv.CloseMain(main);
 					if (madeLanguageFolder) Directory.Delete(Path.Combine(TestEnv.AppDir, "language"), true);
 				}
 			}
@@ -108,7 +101,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					CloseMain(main);
+					TestEnv.CloseMain(main);
 				}
 			}
 		}
@@ -128,7 +121,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					CloseMain(main);
+					TestEnv.CloseMain(main);
 				}
 			}
 		}
@@ -165,7 +158,7 @@ namespace BFToolBox.Tests
 				finally
 				{
 					Environment.CurrentDirectory = cwd;
-					CloseMain(main);
+					TestEnv.CloseMain(main);
 					server.Stop();
 				}
 			}
@@ -216,7 +209,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					CloseMain(main);
+					TestEnv.CloseMain(main);
 					server.Stop();
 				}
 			}
@@ -250,7 +243,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					CloseMain(main);
+					TestEnv.CloseMain(main);
 					try { server.Stop(); } catch (Exception) { }
 				}
 			}
@@ -293,7 +286,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					CloseMain(main);
+					TestEnv.CloseMain(main);
 					server.Stop();
 				}
 			}
@@ -314,7 +307,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					CloseMain(main);
+					TestEnv.CloseMain(main);
 					server.Stop();
 				}
 			}

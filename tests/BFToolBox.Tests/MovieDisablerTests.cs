@@ -44,8 +44,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					main.m_ReallyClose = true;
-					main.Close();
+					TestEnv.CloseMain(main);
 				}
 			}
 		}

@@ -43,8 +43,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					main.m_ReallyClose = true;
-					main.Close();
+					TestEnv.CloseMain(main);
 				}
 			}
 		}

@@ -92,8 +92,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					main.m_ReallyClose = true;
-					main.Close();
+					TestEnv.CloseMain(main);
 				}
 			}
 		}
@@ -144,8 +143,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					main.m_ReallyClose = true;
-					main.Close();
+					TestEnv.CloseMain(main);
 				}
 			}
 		}
@@ -200,8 +198,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					main.m_ReallyClose = true;
-					main.Close();
+					TestEnv.CloseMain(main);
 				}
 			}
 		}
@@ -253,8 +250,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					main.m_ReallyClose = true;
-					main.Close();
+					TestEnv.CloseMain(main);
 				}
 			}
 		}

@@ -39,8 +39,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					main.m_ReallyClose = true;
-					main.Close();
+					TestEnv.CloseMain(main);
 				}
 			}
 		}

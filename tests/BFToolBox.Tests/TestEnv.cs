@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -57,6 +58,18 @@ namespace BFToolBox.Tests
 			main.Show();
 			Application.DoEvents();
 			return main;
+		}
+
+		/// <summary>
+		/// Closes the main window for good once its pool threads have ended: Mono can abort the
+		/// whole test host when a close aborts a thread that is still at work.
+		/// </summary>
+		public static void CloseMain(frmMain main)
+		{
+			if (main.IsDisposed) return;
+			WaitFor(() => main.mainThreadPool.Cast<ThreadPoolThread>().All(t => !t.PoolThread.IsAlive), 30000);
+			main.m_ReallyClose = true;
+			main.Close();
 		}
 
 		public static object Call(object target, string method, params object[] args)

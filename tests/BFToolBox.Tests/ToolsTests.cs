@@ -70,8 +70,7 @@ namespace BFToolBox.Tests
 
 		static void Close(frmMain main)
 		{
-			main.m_ReallyClose = true;
-			main.Close();
+			TestEnv.CloseMain(main);
 		}
 
 		/// <summary>The game stand-in (stubs/Game), built beside the tests.</summary>
@@ -111,7 +110,7 @@ namespace BFToolBox.Tests
 				finally
 				{
 					Environment.CurrentDirectory = cwd;
-					Close(main);
+					TestEnv.CloseMain(main);
 				}
 			}
 		}
@@ -143,7 +142,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					Close(main);
+					TestEnv.CloseMain(main);
 				}
 			}
 		}
@@ -193,7 +192,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					Close(main);
+					TestEnv.CloseMain(main);
 				}
 			}
 		}
@@ -226,7 +225,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					Close(main);
+					TestEnv.CloseMain(main);
 				}
 			}
 		}

@@ -43,8 +43,7 @@ namespace BFToolBox.Tests
 				TestEnv.Call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(grid.Columns["IP"].Index, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
 				Assert.Equal("Two", grid["Name", 0].Value);
 				int modPosition = grid.Columns["Mod"].DisplayIndex;
-				main.m_ReallyClose = true;
-				main.Close();
+				TestEnv.CloseMain(main);
 
 				ProgramOptions saved = new ProgramOptions().Deserialization(env.ConfigFile);
 				Assert.False(Column(saved, "Ping").Visible);
@@ -64,8 +63,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					main.m_ReallyClose = true;
-					main.Close();
+					TestEnv.CloseMain(main);
 				}
 			}
 		}
@@ -93,8 +91,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					main.m_ReallyClose = true;
-					main.Close();
+					TestEnv.CloseMain(main);
 				}
 			}
 		}
@@ -153,8 +150,7 @@ namespace BFToolBox.Tests
 				}
 				finally
 				{
-					main.m_ReallyClose = true;
-					main.Close();
+					TestEnv.CloseMain(main);
 				}
 				ProgramOptions saved = new ProgramOptions().Deserialization(env.ConfigFile);
 				Assert.True(saved.CloseAppToTray);
