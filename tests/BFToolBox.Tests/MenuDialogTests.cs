@@ -256,14 +256,7 @@ namespace BFToolBox.Tests
 			{
 				TestEnv.Field<TextBox>(f, "txtName").Text = name;
 				TestEnv.Field<TextBox>(f, "txtEmail").Text = email;
-				// Mono draws a message box's text itself; it keeps it in msgbox_text.
-				string text = null;
-				Func<string> caption = TestEnv.OnModal(m => m.GetType().Name == "MessageBoxForm", m =>
-				{
-					text = TestEnv.Field<string>(m, "msgbox_text");
-					m.Close();
-				});
-				message = () => caption() + "|" + text;
+				message = TestEnv.OnMessageBox();
 				Press(f, "cmdOK");
 				if (f.Visible) f.Close();
 			});

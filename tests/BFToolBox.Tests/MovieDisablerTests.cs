@@ -29,7 +29,7 @@ namespace BFToolBox.Tests
 						Assert.False(TestEnv.Field<CheckBox>(f, "chkBF2142DiceLogo").Enabled);
 						TestEnv.Field<CheckBox>(f, "chkBF2DiceLogo").Checked = false;
 						TestEnv.Field<CheckBox>(f, "chkBF2EAGamesLogo").Checked = true;
-						box = ServerListTests.OnBox();
+						box = TestEnv.OnMessageBox();
 						TabControl tabs = TestEnv.Field<TabControl>(f, "tabControl1");
 						tabs.SelectedTab = TestEnv.Field<TabPage>(f, "tabBF2142");
 						TestEnv.Field<Button>(f, "cmdOK").PerformClick();

@@ -38,18 +38,6 @@ namespace BFToolBox.Tests
 			Assert.NotNull(dialog());
 		}
 
-		/// <summary>Closes the next message box; gives its caption and text (Mono draws the text, no Label holds it).</summary>
-		internal static Func<string> OnBox()
-		{
-			string text = null;
-			TestEnv.OnModal(f => f.GetType().Name == "MessageBoxForm", f =>
-			{
-				text = f.Text + "|" + TestEnv.Field<string>(f, "msgbox_text");
-				f.Close();
-			});
-			return () => text;
-		}
-
 		internal static DataGridView Grid(frmMain main)
 		{
 			return TestEnv.Field<DataGridView>(main, "grdServerList");
@@ -84,7 +72,7 @@ namespace BFToolBox.Tests
 					Assert.Contains("GeneralSettings.addServerHistory \"10.0.0.6\" 29902", File.ReadAllText(general2142));
 					Assert.DoesNotContain("10.0.0.6", File.ReadAllText(general));
 
-					Func<string> box = OnBox();
+					Func<string> box = TestEnv.OnMessageBox();
 					AddByHand(main, "10.0.0.9", "", "29x");
 					Assert.Contains("Game-Port - keine Leereingabe", box());
 					Assert.Contains("Query-Port - nur Zahlen", box());
@@ -113,7 +101,7 @@ namespace BFToolBox.Tests
 		{
 			Select(main, node);
 			OnOpenFile(main, file);
-			Func<string> box = OnBox();
+			Func<string> box = TestEnv.OnMessageBox();
 			Click(main, "mnuImportHLSW");
 			return box();
 		}
@@ -241,7 +229,7 @@ namespace BFToolBox.Tests
 					Assert.Equal(DragDropEffects.Copy, Drag(main, "10.0.0.1", "bf2;LocalFavorite;Tester"));
 					Assert.Contains("GeneralSettings.addFavouriteServer \"10.0.0.1\" 29900 \"One\"", File.ReadAllText(general));
 
-					Func<string> box = OnBox();
+					Func<string> box = TestEnv.OnMessageBox();
 					Drag(main, "10.0.0.1", "bf2;Favorite");
 					Assert.Equal("Server exists|The server already exists in this list.", box());
 					Select(main, "bf2;Favorite");

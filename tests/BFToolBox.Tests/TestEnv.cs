@@ -109,10 +109,16 @@ namespace BFToolBox.Tests
 			return () => seen;
 		}
 
-		/// <summary>Closes the next message box and returns its caption and text.</summary>
+		/// <summary>Closes the next message box; gives its caption and text (Mono draws the text, no Label holds it).</summary>
 		public static Func<string> OnMessageBox()
 		{
-			return OnModal(f => f.GetType().Name == "MessageBoxForm", f => f.Close());
+			string text = null;
+			OnModal(f => f.GetType().Name == "MessageBoxForm", f =>
+			{
+				text = f.Text + "|" + Field<string>(f, "msgbox_text");
+				f.Close();
+			});
+			return () => text;
 		}
 
 		public static string AllText(Control c)

@@ -137,8 +137,8 @@ namespace BFToolBox.Tests
 						TestEnv.WaitFor(() => box() != null);
 						noFolder = box();
 					});
-					Assert.Equal("Player options|Player options|OK", noProfile);
-					Assert.Equal("Game folder missing|Game folder missing|OK", noFolder);
+					Assert.Equal("Player options|Please check the player options.", noProfile);
+					Assert.Equal("Game folder missing|Battlefield 2142 - the game folder was not found. Please check it in the options.", noFolder);
 				}
 				finally
 				{
@@ -180,7 +180,7 @@ namespace BFToolBox.Tests
 					});
 					Assert.Equal("newmod Title/2", checkedMods);
 					Assert.Matches("^1 / 2 1/2 map(1|2)_menuMap.jpg 361;2 / 2 2/2 map(1|2)_menuMap.jpg 361;$", progress);
-					Assert.Equal("Import finished|Import finished|OK", finished);
+					Assert.Equal("Import finished|The picture import has finished.", finished);
 					string jpg = Path.Combine(TestEnv.AppDir, "images", "bf2", "newmod", "map2", "maps", "map2_menuMap.jpg");
 					using (Bitmap bitmap = new Bitmap(jpg))
 					{
