@@ -31,7 +31,8 @@ namespace BFToolBox.Tests
 
 		private static void Clean()
 		{
-			foreach (string game in new[] { "Battlefield 2", "Battlefield 2142" })
+			// .mono holds the file dialog's last folder, which a later test would open in.
+			foreach (string game in new[] { "Battlefield 2", "Battlefield 2142", ".mono" })
 				if (Directory.Exists(Path.Combine(Home, game))) Directory.Delete(Path.Combine(Home, game), true);
 			foreach (string file in new[] { "config.xml", "_BFToolBox.exe", "BFToolBox_update.exe" })
 				if (File.Exists(Path.Combine(AppDir, file))) File.Delete(Path.Combine(AppDir, file));
@@ -90,6 +91,7 @@ namespace BFToolBox.Tests
 		public static Func<string> OnModal(Func<Form, bool> match, Action<Form> action)
 		{
 			string seen = null;
+			System.Collections.Generic.List<Form> shown = new System.Collections.Generic.List<Form>();
 			Timer timer = new Timer();
 			timer.Interval = 50;
 			timer.Tick += delegate
@@ -98,6 +100,12 @@ namespace BFToolBox.Tests
 				{
 					if (f.Visible && match(f))
 					{
+						// Acts a tick after the form shows, once it has settled in its modal loop.
+						if (!shown.Contains(f))
+						{
+							shown.Add(f);
+							continue;
+						}
 						timer.Stop();
 						seen = f.Text + "|" + AllText(f);
 						action(f);
