@@ -33,6 +33,8 @@ namespace BFToolBox
 				currGameServer.Available = true;
 				// Filtert die Daten aus der Antwort raus.				
 				createGameServerProperties(ref currGameServer, newGameServer,FilterFields);		
+				// The game port is the one the server reports, as the grid shows it.
+				currGameServer.ServerGamePort = checkZero(currGameServer.getPropertyByName("hostport"));
 				
 				// liest alle Spieler aus der Serverabfrage und fügt sie der Playerliste des ServerObjektes hinzu
 				createGameServerPlayerList(ref currGameServer, newGameServer);	

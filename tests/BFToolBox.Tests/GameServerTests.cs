@@ -68,7 +68,7 @@ namespace BFToolBox.Tests
 			StringBuilder s = new StringBuilder();
 			s.AppendLine("hostname=" + name).AppendLine("gamever=1.50").AppendLine("mapname=" + map)
 				.AppendLine("gametype=gpm_cq").AppendLine("numplayers=" + players.Length).AppendLine("maxplayers=32")
-				.AppendLine("hostport=16567").AppendLine(game + "_mapsize=64").AppendLine(game + "_ranked=1")
+				.AppendLine("hostport=" + (game == "bf2" ? 16567 : 17567)).AppendLine(game + "_mapsize=64").AppendLine(game + "_ranked=1")
 				.AppendLine(game + "_team1=MEC").AppendLine(game + "_team2=USMC");
 			foreach (string p in players) s.AppendLine("player=" + p);
 			s.AppendLine("team=MEC;10").AppendLine("team=USMC;20");
@@ -280,7 +280,8 @@ namespace BFToolBox.Tests
 				frmMain main = s.Main();
 				try
 				{
-					GameServerStandIns.Select(main, "bf2;Favorite");
+					// A profile's list knows only the query port: the game port is the one the server reports.
+					GameServerStandIns.Select(main, "bf2;LocalHistory;Tester");
 					Update(main);
 					TestEnv.Call(main, "mnuServerJoin_Click", null, EventArgs.Empty);
 					string[] log = Log(s, 2);
@@ -357,7 +358,7 @@ namespace BFToolBox.Tests
 				frmMain main = s.Main();
 				try
 				{
-					GameServerStandIns.Select(main, "bf2;Favorite");
+					GameServerStandIns.Select(main, "bf2;LocalHistory;Tester");
 					Update(main);
 					TestEnv.Call(main, "grdServerList_SelectionChanged", null, EventArgs.Empty);
 					DataGridView team2 = Grid(main, "grdTeam2");
