@@ -207,6 +207,11 @@ namespace BFToolBox
 					{
 					foreach (BFToolBoxFavorite cFavorite in cGame.BFToolBoxFavoriteList) 
 						{
+						// After a dialog the options are read anew from the config file, which parts
+						// them from the listed servers: the listed server holds the refreshed values.
+						GameServer cServer = getServerFromServerList(this.currList, cFavorite.ServerIP, cFavorite.ServerQueryPort, cFavorite.GameType.ToString(), cFavorite.ServerListType.ToString(), cFavorite.LocalProfileName);
+						if (cServer != null)
+							cFavorite.PropertyList = cServer.PropertyList;
 						GameServerProperty currGameServerProperty = new GameServerProperty();
 						currGameServerProperty.PropertyName  = "hostname";
 						currGameServerProperty.PropertyValue = cFavorite.getPropertyByName("hostname");

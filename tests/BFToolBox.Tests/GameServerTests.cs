@@ -257,6 +257,26 @@ namespace BFToolBox.Tests
 			}
 		}
 
+		[Fact]
+		public void FavoritesAddedByHandAndRefreshedAreSavedWithTheirNamesOnClose()
+		{
+			using (GameServerStandIns s = new GameServerStandIns())
+			{
+				frmMain main = s.Main();
+				try
+				{
+					GameServerStandIns.Select(main, "bf2;Favorite");
+					ServerListTests.AddByHand(main, "127.0.0.1", "1", s.Bf2142.Port.ToString());
+					Update(main);
+				}
+				finally { TestEnv.CloseMain(main); }
+				string saved = "";
+				foreach (BFToolBoxFavorite fav in ((Game)new ProgramOptions().Deserialization(s.Env.ConfigFile).GameList[0]).BFToolBoxFavoriteList)
+					saved += fav.getPropertyByName("hostname") + ":" + fav.getPropertyByName("hostport") + ";";
+				Assert.Equal("Stand-in BF2:16567;Stand-in 2142:17567;", saved);
+			}
+		}
+
 		private static string[] Names(DataGridView grid)
 		{
 			string[] names = new string[grid.Rows.Count];

@@ -24,7 +24,7 @@ namespace BFToolBox.Tests
 		}
 
 		/// <summary>Opens frmAddServer from the Server menu, fills it and presses OK.</summary>
-		static void AddByHand(frmMain main, string ip, string gamePort, string queryPort)
+		internal static void AddByHand(frmMain main, string ip, string gamePort, string queryPort)
 		{
 			Func<string> dialog = TestEnv.OnModal(f => f is frmAddServer, f =>
 			{
