@@ -924,6 +924,8 @@ namespace BFToolBox
 
 		private void mnuAddServerOnlineSearch_Click(object sender, System.EventArgs e)
 		{
+			// As for the add by hand, the dialog works on the config file, which is brought up to date first.
+			this.currProgramOptions.Serialization(this.configFile);
 			frmAddServerOnlineSearch addServer = new frmAddServerOnlineSearch();
 			addServer.currNode = this.trvGames.SelectedNode;
 			addServer.currList = this.currList;

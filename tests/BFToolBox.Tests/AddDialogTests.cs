@@ -178,8 +178,14 @@ namespace BFToolBox.Tests
 					Assert.Equal("127.0.0.1:29900:30900", saved.ServerIP + ":" + saved.ServerQueryPort + ":" + saved.ServerGamePort);
 					DataGridView grid = TestEnv.Field<DataGridView>(main, "grdServerList");
 					Assert.Equal("Alpha Server", Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells["Name"].Value);
+
+					// A delete not yet saved stays deleted through the next add.
+					TestEnv.Call(main, "mnuServerDelete_Click", null, EventArgs.Empty);
+					AddServerFoundOnline(main, "beta", "bf2", "bf2;Favorite");
 				}
 				finally { TestEnv.CloseMain(main); central.Stop(); }
+				GameServer kept = (GameServer)Assert.Single(((Game)new ProgramOptions().Deserialization(env.ConfigFile).GameList[0]).BFToolBoxFavoriteList);
+				Assert.Equal(29901, kept.ServerQueryPort);
 			}
 		}
 
