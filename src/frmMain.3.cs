@@ -531,6 +531,8 @@ namespace BFToolBox
 						this.panelFilter.Enabled = true;
 						this.panelFilter.Visible = true;
 						this.lblFilterInformation.Visible = false;
+						// Filling the combo boxes runs their handlers, which write into the game currGameType names.
+						this.currGameType = currGameType;
 						this.loadFilterSettings(currGameType, this.currProgramOptions);
 						}
 					else

@@ -132,5 +132,37 @@ namespace BFToolBox.Tests
 				finally { TestEnv.CloseMain(main); }
 			}
 		}
+
+		/// <summary>The active values of a game's Max players and Rounds filters in config.xml.</summary>
+		static string ActiveValues(TestEnv env, int game)
+		{
+			string active = "";
+			Game saved = (Game)new ProgramOptions().Deserialization(env.ConfigFile).GameList[game];
+			foreach (string filter in new[] { "MaxPlayers", "Rounds" })
+				foreach (FilterItemValue v in saved.getFilterItem(filter).ValueList)
+					if (v.Active) active += filter + "=" + v.ItemValue + ";";
+			return active;
+		}
+
+		[Fact]
+		public void ComboChoicesStayWithTheirGameWhenTheOtherGameIsChosen()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				frmMain main = Start(env);
+				try
+				{
+					TestEnv.Field<ComboBox>(main, "cboMaxPlayers").SelectedItem = "16";
+					TestEnv.Field<ComboBox>(main, "cboRounds").SelectedItem = "3";
+					ServerListTests.Select(main, "bf2142");
+					Assert.Equal("", TestEnv.Field<ComboBox>(main, "cboMaxPlayers").Text);
+					ServerListTests.Select(main, "bf2");
+					Assert.Equal("16", TestEnv.Field<ComboBox>(main, "cboMaxPlayers").Text);
+				}
+				finally { TestEnv.CloseMain(main); }
+				Assert.Equal("MaxPlayers=16;Rounds=3;", ActiveValues(env, 0));
+				Assert.Equal("", ActiveValues(env, 1));
+			}
+		}
 	}
 }
