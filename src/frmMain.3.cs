@@ -768,7 +768,7 @@ namespace BFToolBox
 			for (int i = 0; i < this.grdBuddyList.Rows.Count; i++)
 				{
 				if (this.grdBuddyList["BuddyListCol_Status", i].Value.ToString() == "offline") 
-					this.grdBuddyList.Rows[i].InheritedStyle.ForeColor = System.Drawing.Color.DarkSalmon;
+					this.grdBuddyList.Rows[i].DefaultCellStyle.ForeColor = System.Drawing.Color.DarkSalmon;
 				}
 			}
 		

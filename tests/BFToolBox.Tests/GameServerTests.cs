@@ -364,6 +364,8 @@ namespace BFToolBox.Tests
 					RefreshBuddies(main);
 					Assert.Equal(new[] { "online", "Stand-in 2142" }, Buddy(main, "Dora"));
 					Assert.Equal(new[] { "offline", "" }, Buddy(main, "Zed"));
+					foreach (DataGridViewRow r in Grid(main, "grdBuddyList").Rows)
+						Assert.Equal("offline".Equals(r.Cells["BuddyListCol_Status"].Value), r.InheritedStyle.ForeColor == Color.DarkSalmon);
 				}
 				finally { TestEnv.CloseMain(main); }
 			}
