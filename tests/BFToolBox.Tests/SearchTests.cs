@@ -47,5 +47,27 @@ namespace BFToolBox.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void SearchDialogShowsEnglishCaptionsUnderEnglish()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				frmMain main = env.LoadMain();
+				try
+				{
+					ServerListTests.Click(main, "mnuServerSearch");
+					frmSearchServer search = null;
+					foreach (Form f in Application.OpenForms) if (f is frmSearchServer) search = (frmSearchServer)f;
+					Assert.Equal("Search", search.Text);
+					Assert.Equal("Match case", TestEnv.Field<CheckBox>(search, "chkCaseSensitive").Text);
+					search.Close();
+				}
+				finally
+				{
+					TestEnv.CloseMain(main);
+				}
+			}
+		}
 	}
 }
