@@ -739,6 +739,8 @@ namespace BFToolBox
 
 		private void mnuProgramOptions_Click(object sender, System.EventArgs e)
 		{
+			// The dialog reads and writes the config file, which is brought up to date first.
+			currProgramOptions.Serialization(configFile);
 			frmProgramOptions curForm = new frmProgramOptions();
 			curForm.ShowDialog(this);
 			// The language file is compared before and after reloading, so captions and grids are

@@ -866,6 +866,8 @@ namespace BFToolBox
 
 		private void mnuAddBuddyManual_Click(object sender, System.EventArgs e)
 		{
+			// The dialog saves its buddy to the config file, which is brought up to date first.
+			this.currProgramOptions.Serialization(this.configFile);
 			frmAddBuddy addBuddy = new frmAddBuddy();
 			addBuddy.currLanguage = this.currLanguage;
 			addBuddy.ShowDialog(this);
@@ -907,6 +909,8 @@ namespace BFToolBox
 
 		private void mnuAddBuddyOnlineSearch_Click(object sender, System.EventArgs e)
 		{
+			// As for the add by hand, the config file is brought up to date first.
+			this.currProgramOptions.Serialization(this.configFile);
 			frmAddBuddyOnlineSearch addBuddy = new frmAddBuddyOnlineSearch();
 			addBuddy.currLanguage = this.currLanguage;
 			addBuddy.ShowDialog(this);

@@ -164,5 +164,31 @@ namespace BFToolBox.Tests
 				Assert.Equal("", ActiveValues(env, 1));
 			}
 		}
+
+		[Fact]
+		public void FilterChoiceStaysThroughTheBuddyAndOptionsDialogs()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				frmMain main = Start(env);
+				try
+				{
+					Check(main, "chkRanked");
+					TestEnv.OnModal(f => f is frmAddBuddy, f =>
+					{
+						TestEnv.Field<TextBox>(f, "txtPlayerName").Text = "Hand Buddy";
+						TestEnv.Field<Button>(f, "cmdOK").PerformClick();
+					});
+					ServerListTests.Click(main, "mnuAddBuddyManual");
+					TestEnv.OnModal(f => f is frmProgramOptions, f => TestEnv.Field<Button>(f, "cmdCancel").PerformClick());
+					ServerListTests.Click(main, "mnuProgramOptions");
+					Assert.True(TestEnv.Field<CheckBox>(main, "chkRanked").Checked);
+				}
+				finally { TestEnv.CloseMain(main); }
+				Game saved = (Game)new ProgramOptions().Deserialization(env.ConfigFile).GameList[0];
+				Assert.True(saved.getFilterItem("Ranked").Active);
+				Assert.Single(saved.GameBuddyList);
+			}
+		}
 	}
 }

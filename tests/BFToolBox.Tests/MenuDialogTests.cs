@@ -88,9 +88,10 @@ namespace BFToolBox.Tests
 				frmMain main = env.LoadMain();
 				try
 				{
-					byte[] before = File.ReadAllBytes(env.ConfigFile);
+					byte[] before = null;
 					TestEnv.OnModal(f => f is frmProgramOptions, f =>
 					{
+						before = File.ReadAllBytes(env.ConfigFile);
 						TestEnv.Field<TextBox>(f, "txtGameStartupPath").Text = "/games/other";
 						TestEnv.Field<CheckBox>(f, "chkCloseAppToTray").Checked = true;
 						Press(f, "cmdCancel");
