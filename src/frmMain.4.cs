@@ -742,6 +742,7 @@ namespace BFToolBox
 			// The dialog reads and writes the config file, which is brought up to date first.
 			currProgramOptions.Serialization(configFile);
 			frmProgramOptions curForm = new frmProgramOptions();
+			curForm.currLanguage = currLanguage;
 			curForm.ShowDialog(this);
 			// The language file is compared before and after reloading, so captions and grids are
 			// rebuilt only when it really changed.

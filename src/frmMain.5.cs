@@ -547,6 +547,7 @@ namespace BFToolBox
         private void mnuRegister_Click(object sender, System.EventArgs e)
         {
             frmRegister myfrmRegister = new frmRegister();
+            myfrmRegister.currLanguage = currLanguage;
             myfrmRegister.ShowDialog(this);
         }
  

@@ -16,6 +16,7 @@ namespace BFToolBox
         private string langFilePath = System.Windows.Forms.Application.StartupPath + "\\language\\";
         /// <summary>The game whose values the fields on the games tab show.</summary>
         private Game shownGame;
+        public Language currLanguage = new Language();
 
         private System.ComponentModel.Container components;
         private System.Windows.Forms.TabControl tabControl1;
@@ -451,6 +452,7 @@ namespace BFToolBox
 
         private void frmProgramOptions_Load(object sender, EventArgs e)
         {
+            setLanguage();
             currProgramOptions = currProgramOptions.Deserialization(configFile);
 
             foreach (Game currGame in currProgramOptions.GameList)
@@ -532,5 +534,31 @@ namespace BFToolBox
             this.Close();
 		}
 		#endregion
+
+        #region Sprachelemente
+        private void setLanguage()
+        {
+            CaptionItem currCaption = currLanguage.getControlCaption(currLanguage.FrmProgramOptionsCaptionList, this.Name);
+            if (currCaption != null)
+                this.Text = currCaption.ControlCaption;
+
+            Control nextControl = (Control)this;
+            while (nextControl != null)
+            {
+                try
+                {
+                    currCaption = currLanguage.getControlCaption(currLanguage.FrmProgramOptionsCaptionList, this.GetNextControl(nextControl, true).Name);
+                    if (currCaption != null)
+                        this.GetNextControl(nextControl, true).Text = currCaption.ControlCaption;
+
+                    nextControl = (Control)this.GetNextControl(nextControl, true);
+                }
+                catch (Exception)
+                {
+                    nextControl = null;  
+                }
+            }
+        }
+        #endregion
 	}
 }

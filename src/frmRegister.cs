@@ -10,6 +10,7 @@ namespace BFToolBox
 	public class frmRegister : System.Windows.Forms.Form
 	{
         private String webserverPath = System.Configuration.ConfigurationManager.AppSettings["webserverPath"];
+        public Language currLanguage = new Language();
 
         private System.ComponentModel.Container components;
         private System.Windows.Forms.Label lblName;
@@ -132,11 +133,17 @@ namespace BFToolBox
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Freiwillige Registrierung";
+            this.Load += new System.EventHandler(this.frmRegister_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 
         }
         #endregion
+
+        private void frmRegister_Load(object sender, EventArgs e)
+        {
+            setLanguage();
+        }
 
 		private void cmdOK_Click(object sender, System.EventArgs e)
 		{
@@ -173,5 +180,31 @@ namespace BFToolBox
                 MessageBox.Show("Der BFToolBox-Server ist nicht erreichbar. Bitte später erneut versuchen.", "Freiwillige Registrierung", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
 		}
+
+        #region Sprachelemente
+        private void setLanguage()
+        {
+            CaptionItem currCaption = currLanguage.getControlCaption(currLanguage.FrmRegisterCaptionList, this.Name);
+            if (currCaption != null)
+                this.Text = currCaption.ControlCaption;
+
+            Control nextControl = (Control)this;
+            while (nextControl != null)
+            {
+                try
+                {
+                    currCaption = currLanguage.getControlCaption(currLanguage.FrmRegisterCaptionList, this.GetNextControl(nextControl, true).Name);
+                    if (currCaption != null)
+                        this.GetNextControl(nextControl, true).Text = currCaption.ControlCaption;
+
+                    nextControl = (Control)this.GetNextControl(nextControl, true);
+                }
+                catch (Exception)
+                {
+                    nextControl = null;  
+                }
+            }
+        }
+        #endregion
 	}
 }

@@ -108,6 +108,36 @@ namespace BFToolBox.Tests
 		}
 
 		[Fact]
+		public void OptionsAndRegistrationShowEnglishCaptionsUnderEnglish()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				frmMain main = env.LoadMain();
+				try
+				{
+					string seen = "";
+					TestEnv.OnModal(f => f is frmProgramOptions, f =>
+					{
+						seen += f.Text + ";" + TestEnv.Field<TabPage>(f, "tabGeneral").Text + ";" + TestEnv.Field<Control>(f, "lblGameStartupPath").Text + ";";
+						Press(f, "cmdCancel");
+					});
+					Click(main, "mnuProgramOptions");
+					TestEnv.OnModal(f => f is frmRegister, f =>
+					{
+						seen += f.Text + ";" + TestEnv.Field<Button>(f, "cmdOK").Text;
+						f.Close();
+					});
+					Click(main, "mnuRegister");
+					Assert.Equal("Options;General;Game folder:;Voluntary registration;Register", seen);
+				}
+				finally
+				{
+					TestEnv.CloseMain(main);
+				}
+			}
+		}
+
+		[Fact]
 		public void InfoShowsTheRunningVersion()
 		{
 			using (TestEnv env = new TestEnv())
