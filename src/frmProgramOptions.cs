@@ -558,6 +558,14 @@ namespace BFToolBox
                     nextControl = null;  
                 }
             }
+
+            // The profile grid's column headers are no controls.
+            foreach (DataGridViewColumn currColumn in grdGamePlayerProfiles.Columns)
+            {
+                currCaption = currLanguage.getControlCaption(currLanguage.FrmProgramOptionsCaptionList, currColumn.Name);
+                if (currCaption != null)
+                    currColumn.HeaderText = currCaption.ControlCaption;
+            }
         }
         #endregion
 	}

@@ -118,7 +118,8 @@ namespace BFToolBox.Tests
 					string seen = "";
 					TestEnv.OnModal(f => f is frmProgramOptions, f =>
 					{
-						seen += f.Text + ";" + TestEnv.Field<TabPage>(f, "tabGeneral").Text + ";" + TestEnv.Field<Control>(f, "lblGameStartupPath").Text + ";";
+						seen += f.Text + ";" + TestEnv.Field<TabPage>(f, "tabGeneral").Text + ";" + TestEnv.Field<Control>(f, "lblGameStartupPath").Text + ";"
+							+ TestEnv.Field<DataGridView>(f, "grdGamePlayerProfiles").Columns[1].HeaderText + ";";
 						Press(f, "cmdCancel");
 					});
 					Click(main, "mnuProgramOptions");
@@ -128,7 +129,7 @@ namespace BFToolBox.Tests
 						f.Close();
 					});
 					Click(main, "mnuRegister");
-					Assert.Equal("Options;General;Game folder:;Voluntary registration;Register", seen);
+					Assert.Equal("Options;General;Game folder:;Password;Voluntary registration;Register", seen);
 				}
 				finally
 				{
