@@ -145,8 +145,10 @@ namespace BFToolBox
                     m_Decoder = Encoding.UTF8.GetDecoder();
                     PacketDataTemp = System.Text.Encoding.Default.GetString(ReceiveBytes);
                     // The packet number is the single character nine places after "splitnum", one
-                    // place past the end of that word.
-                    string packetnum = PacketDataTemp.Substring(PacketDataTemp.IndexOf("splitnum") + 9, 1);
+                    // place past the end of that word. It is read as ISO-8859-1, where each byte is
+                    // the character of its value, as the cases below expect.
+                    string packetText = Encoding.GetEncoding("ISO-8859-1").GetString(ReceiveBytes);
+                    string packetnum = packetText.Substring(packetText.IndexOf("splitnum") + 9, 1);
                     // A number with 0x80 set marks the last packet; 0x80 alone means the whole
                     // answer came in one packet.
                     switch (Convert.ToChar(packetnum))
@@ -159,7 +161,9 @@ namespace BFToolBox
                             break;
                         case '\x01':
                             PacketDataBlock01 = PacketDataTemp;
-                            debug = (PacketDataBlock + PacketDataBlock02 != "");
+                            // Packet 1 comes only in a reply of three, so packet 0 and the last
+                            // one are both needed.
+                            debug = (PacketDataBlock != "" && PacketDataBlock02 != "");
                             break;
                         case '\x80':
                             PacketDataBlock = PacketDataTemp;

@@ -11,10 +11,11 @@
 //   name=value          a server property (hostname, mapname, numplayers, bf2_team1, ...)
 //   player=name;team[;score[;ping]]
 //   team=name[;score]
-// '#' starts a comment line. The reply is one packet (number 0x80, which QuerySocket takes as
-// complete; decoded as UTF-8 it is U+FFFD, which its default branch takes as complete too): the
+//   packets=3           the status goes out as three packets instead of one (see below)
+// '#' starts a comment line. The reply is one packet (number 0x80, the last and only one): the
 // properties, then the players' lists (player_, score_, ping_, team_), then the teams' (team_t,
-// score_t).
+// score_t). With packets=3 it is sent as packet 0 (the properties), packet 1 (player_, score_,
+// ping_) and the last, 0x82 (team_ and the teams), in that order.
 // Start: mono GameServer.exe <port> <description file>
 using System;
 using System.Collections.Generic;
@@ -62,10 +63,10 @@ namespace BFToolBox.Stubs
 					try { n = socket.ReceiveFrom(buffer, ref client); }
 					catch (SocketException) { continue; }
 					catch (ObjectDisposedException) { return; }
-					byte[] reply = Answer(buffer, n, client.ToString());
+					List<byte[]> reply = Answer(buffer, n, client.ToString());
 					if (reply != null)
 					{
-						try { socket.SendTo(reply, client); }
+						try { foreach (byte[] packet in reply) socket.SendTo(packet, client); }
 						catch (ObjectDisposedException) { return; }
 						catch (SocketException) { }
 					}
@@ -80,14 +81,14 @@ namespace BFToolBox.Stubs
 			socket.Close();
 		}
 
-		private byte[] Answer(byte[] data, int n, string client)
+		private List<byte[]> Answer(byte[] data, int n, string client)
 		{
 			string text = Encoding.Default.GetString(data, 0, n);
 			if (text.StartsWith("þý\t") && text.Length >= 7)
 			{
 				int challenge = random.Next(1, int.MaxValue);
 				lock (challenges) challenges[client] = challenge;
-				return Encoding.Default.GetBytes("\t" + text.Substring(3, 4) + challenge + "\0");
+				return new List<byte[]> { Encoding.Default.GetBytes("\t" + text.Substring(3, 4) + challenge + "\0") };
 			}
 			if (text.StartsWith("þý\0") && text.Length == 11 && text.EndsWith("ÿÿÿ\x01"))
 			{
@@ -111,15 +112,16 @@ namespace BFToolBox.Stubs
 		}
 
 		/// <summary>
-		/// 00, the request's id, "splitnum" 00, packet number 0x80 (the last and only one), then
+		/// Each packet: 00, the request's id, "splitnum" 00, the packet number, then its part of
 		/// section 00 (name 00 value 00 ... 00), section 01 and 02 (list name 00, offset 00, values
 		/// each ending with 00, 00 after the last).
 		/// </summary>
-		private byte[] Status(byte[] id)
+		private List<byte[]> Status(byte[] id)
 		{
 			StringBuilder keys = new StringBuilder();
 			List<string[]> players = new List<string[]>();
 			List<string[]> teams = new List<string[]>();
+			bool split = false;
 			foreach (string line in File.ReadAllLines(file, Encoding.UTF8))
 			{
 				int eq = line.IndexOf('=');
@@ -128,20 +130,25 @@ namespace BFToolBox.Stubs
 				string value = line.Substring(eq + 1).Trim();
 				if (name == "player") players.Add(value.Split(';'));
 				else if (name == "team") teams.Add(value.Split(';'));
+				else if (name == "packets") split = value == "3";
 				else keys.Append(name + "\0" + value + "\0");
 			}
-			MemoryStream reply = new MemoryStream();
-			reply.WriteByte(0);
-			reply.Write(id, 0, id.Length);
-			Write(reply, "splitnum\0");
-			reply.WriteByte(0x80);
-			reply.WriteByte(0);
-			Write(reply, keys + "\0");
-			reply.WriteByte(1);
-			Write(reply, List("player_", players, 0) + List("score_", players, 2) + List("ping_", players, 3) + List("team_", players, 1) + "\0");
-			reply.WriteByte(2);
-			Write(reply, List("team_t", teams, 0) + List("score_t", teams, 1) + "\0");
-			return reply.ToArray();
+			string properties = "\0" + keys + "\0";
+			string lists = "\x01" + List("player_", players, 0) + List("score_", players, 2) + List("ping_", players, 3);
+			string rest = List("team_", players, 1) + "\0\x02" + List("team_t", teams, 0) + List("score_t", teams, 1) + "\0";
+			if (!split) return new List<byte[]> { Packet(id, 0x80, properties + lists + rest) };
+			return new List<byte[]> { Packet(id, 0, properties), Packet(id, 1, lists), Packet(id, 0x82, "\x01" + rest) };
+		}
+
+		private static byte[] Packet(byte[] id, byte number, string text)
+		{
+			MemoryStream packet = new MemoryStream();
+			packet.WriteByte(0);
+			packet.Write(id, 0, id.Length);
+			Write(packet, "splitnum\0");
+			packet.WriteByte(number);
+			Write(packet, text);
+			return packet.ToArray();
 		}
 
 		private static string List(string name, List<string[]> rows, int column)

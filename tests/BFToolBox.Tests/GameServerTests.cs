@@ -432,6 +432,9 @@ namespace BFToolBox.Tests
 				Assert.Equal("MEC", bf2.getPropertyByName("bf2_team1"));
 				Assert.Equal("", bf2.getPropertyByName("bf2_unlisted"));
 				Assert.Equal(11, bf2.PropertyList.Count);
+				// the same reply in three packets, 0, 1 and the last, in that order
+				File.AppendAllText(s.Bf2File, "packets=3\n");
+				Assert.Equal("Alice:1@Stand-in BF2;Bob:2@Stand-in BF2;Carl:2@Stand-in BF2;Buddy One:1@Stand-in BF2;", Players(Query(GameServer.ServerGametype.bf2, s.Bf2.Port)));
 
 				GameServer bf2142 = Query(GameServer.ServerGametype.bf2142, s.Bf2142.Port);
 				Assert.True(bf2142.Available);
