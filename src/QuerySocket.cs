@@ -42,7 +42,8 @@ namespace BFToolBox
             catch (Exception e)
             {
                 MyIP = getIP(ServerIP);
-                mAddress = IPAddress.Parse(MyIP);
+                // A name that gives no address is answered as an unreachable server is.
+                if (!IPAddress.TryParse(MyIP, out mAddress)) { mSocket.Close(); return null; }
             }
 
             ipendpoint = new IPEndPoint(mAddress, ServerQueryPort);

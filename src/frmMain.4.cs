@@ -372,6 +372,10 @@ namespace BFToolBox
 			catch (Exception e)
 			{
 				e.ToString();
+				// A refresh that fails still ends as one that has finished; an aborted one leaves
+				// the controls to the cancel, new refresh or close that stopped it.
+				if (!(e is ThreadAbortException))
+					this.Invoke(new serverRefresh(setServerListRefresh), new object[] {false , curMDT.DefaultView.Count});
 			}
 		}
 

@@ -537,6 +537,17 @@ namespace BFToolBox.Tests
 					Application.DoEvents();
 					Assert.True(Idle(main));
 					Assert.Equal(2, Grid(main, "grdServerList").Rows.Count);
+
+					// a server by a name that gives no address, listed first, is unavailable; the others are refreshed
+					GameServer named = CentralServerTests.Server("bf2", 29900);
+					named.ServerIP = "nosuchhost.invalid";
+					named.ServerListType = GameServer.ListType.Favorite;
+					main.currList.Insert(0, named);
+					TestEnv.Call(main, "LoadServerList");
+					File.WriteAllText(s.Bf2142File, "hostname=Renamed\n");
+					Update(main);
+					Assert.False(named.Available);
+					Assert.Equal("Renamed", GameServerStandIns.Cell(main, "Name", 2));
 				}
 				finally
 				{
