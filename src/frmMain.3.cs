@@ -180,9 +180,9 @@ namespace BFToolBox
 		public void frmMain_FormClosing(System.Object sender, EventArgs e)
 			{
 			// The window only really closes when m_ReallyClose is set, which Load derives from
-			// CloseAppToTray. Otherwise the close is cancelled and the form goes to the tray
-			// instead.
-			if (e is FormClosingEventArgs && this.m_ReallyClose)
+			// CloseAppToTray, or when Windows shuts down. Otherwise the close is cancelled and the
+			// form goes to the tray instead.
+			if (e is FormClosingEventArgs && (this.m_ReallyClose || ((FormClosingEventArgs)e).CloseReason == CloseReason.WindowsShutDown))
 				{
 				this.formClosed = true;
 				// The grid's current column order, visibility and width are copied back into the

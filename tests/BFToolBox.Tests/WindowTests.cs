@@ -158,6 +158,14 @@ namespace BFToolBox.Tests
 				Assert.Equal("hostname=Fav;hostport=16567;", string.Concat(Array.ConvertAll(savedFav.PropertyList.ToArray(), p => ((GameServerProperty)p).PropertyName + "=" + ((GameServerProperty)p).PropertyValue + ";")));
 				Assert.Empty(savedFav.PlayerList);
 				Assert.Equal(options.ServerTableColumns.Count, saved.ServerTableColumns.Count);
+
+				// Windows shutting down closes the window for good, though it goes to the tray
+				main = env.LoadMain();
+				FormClosingEventArgs shutdown = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+				TestEnv.Call(main, "frmMain_FormClosing", main, shutdown);
+				Assert.False(shutdown.Cancel);
+				Assert.True(main.formClosed);
+				TestEnv.CloseMain(main);
 			}
 		}
 	}
