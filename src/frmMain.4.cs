@@ -435,13 +435,14 @@ namespace BFToolBox
                 // Holen der aktuellen Serverzeit.
                 QueryBFToolBoxServer currQueryBFToolBoxServer = new QueryBFToolBoxServer();
                 // The web service replies with "ServerTime=<seconds>". The prefix is stripped
-                // before Convert.ToInt32, which throws on any other reply.
+                // before the number is read; any other reply ends the sync.
                 string currServerTime = currQueryBFToolBoxServer.requestServer(webserverPath + "getServerTime.php" , 5000);
                 // Without an answer from the web service there is nothing to sync with.
                 if (currServerTime == null) return;
                 currServerTime = currServerTime.Replace("ServerTime=", "");
 
-                int NewServerTime = Convert.ToInt32(currServerTime);
+                int NewServerTime;
+                if (!int.TryParse(currServerTime, out NewServerTime)) return;
                 for (int i = 0; i < currList.Count; i++)
                 {
                     if (((GameServer)currList[i]).DoUpdate  && ! ((GameServer)currList[i]).IsSynced )

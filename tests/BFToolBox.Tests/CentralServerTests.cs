@@ -128,6 +128,14 @@ namespace BFToolBox.Tests
 					main.currList.Add(Server("bf2", 29900));
 					((GameServer)main.currList[0]).DoUpdate = true;
 					TestEnv.Call(main, "syncNow");
+					// nor when something other than the service answers
+					using (System.Net.HttpListener other = new System.Net.HttpListener())
+					{
+						other.Prefixes.Add(main.webserverPath);
+						other.Start();
+						other.BeginGetContext(r => other.EndGetContext(r).Response.Close(System.Text.Encoding.UTF8.GetBytes("<html>Error</html>"), false), null);
+						TestEnv.Call(main, "syncNow");
+					}
 				}
 				finally
 				{
