@@ -244,6 +244,7 @@ namespace BFToolBox
 			{
 				StreamReader FilterFields = new StreamReader(file, System.Text.Encoding.GetEncoding("ISO-8859-1"));									
 				string FilterFieldsString = FilterFields.ReadToEnd();
+				FilterFields.Close();
 				FilterFieldsString = FilterFieldsString.Replace("\r","");
 				
 				string[] FieldArray = FilterFieldsString.Split('\n');

@@ -47,10 +47,12 @@ namespace BFToolBox
 			try
 			{				
 				XmlSerializer SerializerObj = new XmlSerializer(typeof(ProgramOptions));
-				// Create a new file stream to write the serialized object to a file
-				TextWriter WriteFileStream = new StreamWriter(XMLFile,false);
-				SerializerObj.Serialize(WriteFileStream, this);
-				WriteFileStream.Close();
+				// Create a new file stream to write the serialized object to a file; it is closed
+				// also when Serialize throws.
+				using (TextWriter WriteFileStream = new StreamWriter(XMLFile,false))
+				{
+					SerializerObj.Serialize(WriteFileStream, this);
+				}
 			}
 			catch(Exception)
 			{}
@@ -68,12 +70,12 @@ namespace BFToolBox
 				// Deserialize the retrieved object from the file
 				XmlSerializer DeserializerObj = new XmlSerializer(typeof(ProgramOptions));
 				// Create a file stream to read the serialized object
-				// from the file
-				TextReader ReadFileStream = new StreamReader(XMLFile);
-				// Deserialize and cast the object				
-				tempOptions = (ProgramOptions)(DeserializerObj.Deserialize(ReadFileStream));
-				// Close the file
-				ReadFileStream.Close();
+				// from the file; it is closed also when the XML is malformed
+				using (TextReader ReadFileStream = new StreamReader(XMLFile))
+				{
+					// Deserialize and cast the object				
+					tempOptions = (ProgramOptions)(DeserializerObj.Deserialize(ReadFileStream));
+				}
 			}
 			catch(Exception)
 			{}

@@ -54,6 +54,7 @@ namespace BFToolBox
                 Query = "þý" + (char)0 + "BF2Qÿÿÿ" + (char)1;
                 ServerIP = CurrGameServer.ServerIP;
                 ServerQueryPort = CurrGameServer.ServerQueryPort;
+                mSocket.Close();
                 mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                 // Without a receive timeout, ReceiveFrom would wait forever for a server that
                 // never answers.
@@ -77,6 +78,7 @@ namespace BFToolBox
                     int m_recieveLeng = m_Recive.Length;
                     EPServer = ipendpoint;
                     ReceiveStart = 0;
+                    mSocket.Close();
                     mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                     mSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, SocketTimeout);
                     mSocket.SendTo(m_SendBytes, ipendpoint);
@@ -129,6 +131,7 @@ namespace BFToolBox
                 }
                 catch (Exception e)
                 {
+                    mSocket.Close();
                     return null;
                 }
 
@@ -194,6 +197,7 @@ namespace BFToolBox
             }
             catch (SocketException s)
             {
+                mSocket.Close();
                 int errorcode = s.ErrorCode;
                 switch (errorcode)
                 {

@@ -458,6 +458,7 @@ namespace BFToolBox
 			if (resoueceStream != null) {
 				StreamReader myStreamReader = new StreamReader(resoueceStream, Encoding.GetEncoding("ISO-8859-1"));
 				String file = myStreamReader.ReadToEnd();
+				myStreamReader.Close();
 				// CR characters are removed so both CRLF and LF resources split into the same
 				// lines. A trailing newline adds one empty entry.
 				file = file.Replace("\r", "");

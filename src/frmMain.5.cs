@@ -631,6 +631,7 @@ namespace BFToolBox
                 int timeout = 500;
 
                 PingReply mPingReply = mPing.Send(Host, timeout, PingBuffer, PingOptions);
+                mPing.Dispose();
                 if (mPingReply.Status == IPStatus.Success)
                 {
                     return mPingReply.RoundtripTime;
