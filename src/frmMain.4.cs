@@ -165,11 +165,10 @@ namespace BFToolBox
 			// Captions are set after binding, because the grid creates its columns only when
 			// DataSource is assigned.
 			cGridView.Columns["ServerDetailCol_Name"].Width = 200;
-			CaptionItem cBattlefieldParameterToolTips = currLanguage.getControlCaption(currLanguage.FrmMainCaptionList , "ServerDetailCol_Name");
-			cGridView.Columns["ServerDetailCol_Name"].HeaderText = cBattlefieldParameterToolTips.ControlCaption;
+			// A caption the language file lacks leaves the header empty.
+			cGridView.Columns["ServerDetailCol_Name"].HeaderText = getCaption(currLanguage, currLanguage.FrmMainCaptionList, "ServerDetailCol_Name");
 
-			cBattlefieldParameterToolTips = currLanguage.getControlCaption(currLanguage.FrmMainCaptionList , "ServerDetailCol_Value");
-			cGridView.Columns["ServerDetailCol_Value"].HeaderText = cBattlefieldParameterToolTips.ControlCaption ;
+			cGridView.Columns["ServerDetailCol_Value"].HeaderText = getCaption(currLanguage, currLanguage.FrmMainCaptionList, "ServerDetailCol_Value");
 			cGridView.Refresh();
 		}
 

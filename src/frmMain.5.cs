@@ -329,9 +329,10 @@ namespace BFToolBox
             Point p = trvGames.PointToClient(new Point(e.X, e.Y));
             TreeNode tn = trvGames.GetNodeAt(p);
             DataRowView drv = ((DataRowView)e.Data.GetData(typeof(DataRowView)));
-            string cDrvGameType = drv.Row["ToolBoxGameType"].ToString();
+            // Data dragged in from another program holds no row.
+            string cDrvGameType = drv != null ? drv.Row["ToolBoxGameType"].ToString() : "";
 
-            if (tn != null && trvGames.SelectedNode.Name != tn.Name && tn.Name.IndexOf(cDrvGameType + ";") != -1)
+            if (tn != null && drv != null && trvGames.SelectedNode.Name != tn.Name && tn.Name.IndexOf(cDrvGameType + ";") != -1)
             {
                 if ((tn.Name.IndexOf("LocalFavorite") != -1) | (tn.Name.IndexOf("LocalHistory") != -1) | (tn.Name.IndexOf("Favorite") != -1))
                 {

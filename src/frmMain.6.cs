@@ -561,6 +561,9 @@ namespace BFToolBox
 				rowFilter = rowFilter.Substring(0,rowFilter.Length-5);
 				rowFilter = rowFilter.Replace("() and ","");
 				rowFilter = rowFilter.Replace(" and ()","");
+				// A lone "()" from a list with no value ticked would be an invalid expression.
+				if (rowFilter == "()")
+					rowFilter = "";
 			}
 			if (this.chkNotEmpty.Checked)
 			{
@@ -632,6 +635,7 @@ namespace BFToolBox
 				try
 				{
 					queryBTBServer = new QueryBFToolBoxServer();
+					playerName = "";
 					if (currGame.GameSoldierName !="")
 						playerName = currGame.GameSoldierName;
 					else if (currGame.GamePlayerName != "")
