@@ -17,8 +17,8 @@ namespace BFToolBox
         public Language currLanguage = new Language();
 
         /// <summary>
-        /// Empty until Load runs. Directory.Exists on an empty string is false, so before Load both
-        /// folders count as missing.
+        /// Empty until Load runs, and after it for a game the options do not hold. Directory.Exists
+        /// on an empty string is false, so such a folder counts as missing.
         /// </summary>
         public string bf2MoviePath = "";
         public string bf2142MoviePath = "";
@@ -40,10 +40,10 @@ namespace BFToolBox
             bf2 = getGame(Game.Gametype.bf2);
             bf2142 = getGame(Game.Gametype.bf2142);
 
-            // Both paths end in a backslash because bare file names are appended to them, e.g.
+            // A game's path ends in a backslash because bare file names are appended to it, e.g.
             // ...\Movies\ + "Dice.bik".
-            bf2MoviePath = bf2.GameStartupPath + @"\mods\bf2\Movies\";
-            bf2142MoviePath = bf2142.GameStartupPath + @"\mods\bf2142\Movies\";
+            bf2MoviePath = bf2 == null ? "" : bf2.GameStartupPath + @"\mods\bf2\Movies\";
+            bf2142MoviePath = bf2142 == null ? "" : bf2142.GameStartupPath + @"\mods\bf2142\Movies\";
 
             // SelectedIndexChanged does not fire for the tab shown at open, so the handler is
             // called once by hand to warn about a missing folder on that tab.
@@ -176,8 +176,8 @@ namespace BFToolBox
         /// <summary>
         /// Renames every file whose name contains fileName, case-sensitive: to the plain name when
         /// enabled, otherwise to name + ".bak". For example, "Dice.bik.bak" matches "Dice.bik" and
-        /// becomes "Dice.bik" again. MoviePath must end in a backslash. At most one of the two
-        /// names may exist, because MoveTo throws when another file already holds the target name.
+        /// becomes "Dice.bik" again. MoviePath must end in a backslash. A file is left as it is when
+        /// the target name is already taken (by it or another file), as MoveTo would throw.
         /// </summary>
         private void MovieEnabled(string MoviePath, string fileName, bool enabled)
 		{
@@ -186,7 +186,7 @@ namespace BFToolBox
 			
 			foreach (FileInfo fileInfo in listFileInfo)
 			{
-				if (fileInfo.Name.IndexOf(fileName) != -1)
+				if (fileInfo.Name.IndexOf(fileName) != -1 && !File.Exists(MoviePath + fileName + (enabled ? "" : ".bak")))
 				{
 					if (enabled)
 					{

@@ -48,5 +48,42 @@ namespace BFToolBox.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void OnlyOneGameInTheOptionsAndAMovieBesideItsBakCopy()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				string movies = Path.Combine(env.Dir, "BF2", "mods", "bf2", "Movies");
+				Directory.CreateDirectory(movies);
+				foreach (string movie in new[] { "Dice.bik", "Dice.bik.bak", "EA.bik" }) File.WriteAllText(Path.Combine(movies, movie), movie);
+				frmMain main = env.LoadMain();
+				ProgramOptions options = new ProgramOptions().Deserialization(env.ConfigFile);
+				options.GameList.RemoveAt(1);
+				((Game)options.GameList[0]).GameStartupPath = Path.Combine(env.Dir, "BF2");
+				options.Serialization(env.ConfigFile);
+				try
+				{
+					bool bf2142Off = false;
+					Func<string> dialog = TestEnv.OnModal(f => f is frmMovieDisabler, f =>
+					{
+						bf2142Off = !TestEnv.Field<CheckBox>(f, "chkBF2142DiceLogo").Enabled;
+						TestEnv.Field<CheckBox>(f, "chkBF2EAGamesLogo").Checked = false;
+						TestEnv.Field<Button>(f, "cmdOK").PerformClick();
+					});
+					ServerListTests.Click(main, "movieDisablerToolStripMenuItem");
+					Assert.NotNull(dialog());
+					Assert.True(bf2142Off);
+					string[] files = Array.ConvertAll(Directory.GetFiles(movies), Path.GetFileName);
+					Array.Sort(files, StringComparer.Ordinal);
+					Assert.Equal(new[] { "Dice.bik", "Dice.bik.bak", "EA.bik.bak" }, files);
+					Assert.Equal("Dice.bik.bak", File.ReadAllText(Path.Combine(movies, "Dice.bik.bak")));
+				}
+				finally
+				{
+					TestEnv.CloseMain(main);
+				}
+			}
+		}
 	}
 }
