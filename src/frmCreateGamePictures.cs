@@ -370,11 +370,11 @@ namespace BFToolBox
             switch ((string)cboGameType.Text)
             {
                 case "Battlefield 2":
-                    currGameModList.GamePath = bf2.GameStartupPath;
+                    currGameModList.GamePath = bf2 == null ? "" : bf2.GameStartupPath;
                     currGameModList.MainModName = "bf2";
                     break;
                 case "Battlefield 2142":
-                    currGameModList.GamePath = bf2142.GameStartupPath;
+                    currGameModList.GamePath = bf2142 == null ? "" : bf2142.GameStartupPath;
                     currGameModList.MainModName = "bf2142";
                     break;
                 default:

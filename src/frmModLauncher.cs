@@ -66,8 +66,8 @@ namespace BFToolBox
 			// contain.
 			currProgramOptions = currProgramOptions.Deserialization(configFile); 
 
-			// Either field stays null when the config holds no game of that type, and the game
-			// switch and start code read them unchecked.
+			// Either field stays null when the config holds no game of that type; the game switch
+			// then lists no mods and warns of the missing folder, and Start Mod does nothing.
 			bf2		= getGame(Game.Gametype.bf2);
 			bf2142	= getGame(Game.Gametype.bf2142);
 
@@ -208,12 +208,12 @@ namespace BFToolBox
 			switch(cboGameType.Text) 
 			{
 				case "Battlefield 2":
-					currGameModList.GamePath = bf2.GameStartupPath;
+					currGameModList.GamePath = bf2 == null ? "" : bf2.GameStartupPath;
 					currGameModList.MainModName = "bf2";
 
 					break;
 				case "Battlefield 2142":
-					currGameModList.GamePath = bf2142.GameStartupPath;
+					currGameModList.GamePath = bf2142 == null ? "" : bf2142.GameStartupPath;
 					currGameModList.MainModName = "bf2142";
 
 					break;
@@ -341,7 +341,7 @@ namespace BFToolBox
 					break;
 			}
 
-			if(Directory.Exists(currGame.GameStartupPath)) 
+			if(currGame != null && lstMods.SelectedItem != null && Directory.Exists(currGame.GameStartupPath)) 
 			{
 				DirectoryInfo gameStartupPath = new DirectoryInfo(currGame.GameStartupPath);
 				FileInfo gameFile = new FileInfo(gameStartupPath.FullName + "\\" + currGame.GameExe);

@@ -148,6 +148,49 @@ namespace BFToolBox.Tests
 		}
 
 		[Fact]
+		public void ToolsWithoutTheGameInTheOptionsOrWithoutModsWarnAndStartNothing()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				string game = Path.Combine(env.Dir, "game");
+				Directory.CreateDirectory(Path.Combine(game, "mods"));
+				frmMain main = env.LoadMain();
+				ProgramOptions options = new ProgramOptions().Deserialization(env.ConfigFile);
+				options.GameList.RemoveAt(0);
+				Game bf2142 = (Game)options.GameList[0];
+				bf2142.GameStartupPath = game;
+				bf2142.GamePlayerName = "Tester";
+				bf2142.GamePlayerPassword = "secret";
+				bf2142.GamePlayerProfileList.Add(new GamePlayerProfile { Name = "Tester" });
+				options.Serialization(env.ConfigFile);
+				try
+				{
+					Func<string> noGame = TestEnv.OnMessageBox();
+					Exception error = null;
+					OpenTool<frmModLauncher>(main, "cmdModLauncher", f =>
+					{
+						try
+						{
+							TestEnv.Field<Button>(f, "cmdStartMod").PerformClick();
+							TestEnv.Field<ComboBox>(f, "cboGameType").SelectedIndex = 1;
+							TestEnv.Field<Button>(f, "cmdStartMod").PerformClick();
+						}
+						catch (Exception ex) { error = ex; }
+					});
+					Assert.Equal("Game folder missing|Battlefield 2 - the game folder was not found. Please check it in the options.", noGame());
+					Assert.Null(error);
+					int mapMods = -1;
+					OpenTool<frmCreateGamePictures>(main, "cmdCreateGamePictures", f => mapMods = TestEnv.Field<CheckedListBox>(f, "lstMods").Items.Count);
+					Assert.Equal(0, mapMods);
+				}
+				finally
+				{
+					TestEnv.CloseMain(main);
+				}
+			}
+		}
+
+		[Fact]
 		public void MapPicturesImportCheckedModsAsJpegs()
 		{
 			using (TestEnv env = new TestEnv())
