@@ -239,14 +239,18 @@ namespace BFToolBox
 			XmlTextReader reader = new XmlTextReader(ModInfoFile);
 			// No resolver, so external references in the file are not fetched.
 			reader.XmlResolver = null;
-			reader.ReadToFollowing(ElementName);
 			try
 			{
+				reader.ReadToFollowing(ElementName);
 				return reader.ReadElementContentAsString().Trim();      
 			}
 			catch(Exception)
 			{
 				return "";
+			}
+			finally
+			{
+				reader.Close();
 			}
 		}
 

@@ -148,6 +148,29 @@ namespace BFToolBox.Tests
 		}
 
 		[Fact]
+		public void ModLauncherListsTheAddOnsBesideOneWithABrokenDescription()
+		{
+			using (TestEnv env = new TestEnv())
+			{
+				string game = Path.Combine(env.Dir, "game");
+				AddMod(game, "mymod", "map1");
+				AddMod(game, "broken", "map2");
+				File.WriteAllText(Path.Combine(game, "mods", "broken", "mod.desc"), "<mod><title>Broken</title><desc>A & B</desc><version>1.0</version></mod>");
+				frmMain main = StartWithGame(env, game, null);
+				try
+				{
+					string[] mods = null;
+					OpenTool<frmModLauncher>(main, "cmdModLauncher", f => mods = TestEnv.Field<ListBox>(f, "lstMods").Items.Cast<string>().OrderBy(s => s).ToArray());
+					Assert.Equal(new[] { "Broken", "mymod Title" }, mods);
+				}
+				finally
+				{
+					TestEnv.CloseMain(main);
+				}
+			}
+		}
+
+		[Fact]
 		public void ToolsWithoutTheGameInTheOptionsOrWithoutModsWarnAndStartNothing()
 		{
 			using (TestEnv env = new TestEnv())
