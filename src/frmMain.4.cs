@@ -254,10 +254,18 @@ namespace BFToolBox
 		void LoadServerImage(PictureBox PBox, string PFile)
 		{
 
-			// An empty or missing path shows the PictureBox's error image instead of throwing.
+			// An empty or missing path, or a file that is no readable picture, shows the
+			// PictureBox's error image instead of throwing.
 			if ( File.Exists ( PFile ))
 			{
-				PBox.Load (PFile);
+				try
+				{
+					PBox.Load (PFile);
+				}
+				catch (Exception)
+				{
+					PBox.Image =  PBox.ErrorImage ;
+				}
 			}
 			else
 			{

@@ -216,13 +216,31 @@ namespace BFToolBox
         private void frmPictures_Load(object sender, System.EventArgs e)
 		{
             if (System.IO.File.Exists(mapPic))
-                pictureBoxMapPic.Load(mapPic);
+            {
+                try
+                {
+                    pictureBoxMapPic.Load(mapPic);
+                }
+                catch (Exception)
+                {
+                    pictureBoxMapPic.Image = pictureBoxMapPic.ErrorImage;
+                }
+            }
             else
                 pictureBoxMapPic.Image = pictureBoxMapPic.ErrorImage;
 
 
             if (System.IO.File.Exists(panoramaPic))
-                pictureBoxPanoramaPic.Load(panoramaPic);
+            {
+                try
+                {
+                    pictureBoxPanoramaPic.Load(panoramaPic);
+                }
+                catch (Exception)
+                {
+                    pictureBoxPanoramaPic.Image = pictureBoxPanoramaPic.ErrorImage;
+                }
+            }
             else
                 pictureBoxPanoramaPic.Image = pictureBoxPanoramaPic.ErrorImage;
 
