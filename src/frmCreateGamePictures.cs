@@ -83,6 +83,7 @@ namespace BFToolBox
             cmdImportStop.Enabled = true;
             lstMods.Enabled = false;
             cboGameType.Enabled = false;
+            importStopped = false;
 
             picImportThread = new Thread(this.startImport);
             picImportThread.IsBackground = true;
@@ -122,7 +123,7 @@ namespace BFToolBox
                         // The main game's pictures go to images\<main>\<map>\maps. Any other mod
                         // nests under the main game, as images\<main>\<mod>\<map>\maps.
                         // mapsIncomplete builds the same layout and must stay in step with this.
-                        if (currMod.ModName == currGameModList.MainModName)
+                        if (currMod.ModName.ToLower() == currGameModList.MainModName)
                         {
                             pictureImportPath = Application.StartupPath + "\\images\\" + currMod.ModName + "\\" + map.MapName + "\\maps";
                         }
@@ -223,6 +224,7 @@ namespace BFToolBox
                 TmpBitmap.Dispose();
                 picBitmapScaled.Dispose();
                 DDTexture.Dispose();
+                gStream.Dispose();
             }
             catch (Exception e)
             {

@@ -120,6 +120,7 @@ namespace BFToolBox
 			txtModDescriptionInfo.Text	= "";
 			lblModHomePageInfo.Text		= "";
 
+			if(pictureModLogo.Image != null) pictureModLogo.Image.Dispose();
 			pictureModLogo.Image		= null;
 			pictureModLogo.SizeMode		= PictureBoxSizeMode.Normal;
 
@@ -183,7 +184,13 @@ namespace BFToolBox
 			{
                 Texture texture = TextureLoader.FromFile(device, modLogo);
                 GraphicsStream stream = TextureLoader.SaveToStream(ImageFileFormat.Jpg, texture);
-                Bitmap bitmap = new Bitmap(stream);
+                texture.Dispose();
+                // A bitmap read from a stream needs that stream while it lives, so a copy is
+                // returned and the stream is released.
+                Bitmap streamBitmap = new Bitmap(stream);
+                Bitmap bitmap = new Bitmap(streamBitmap);
+                streamBitmap.Dispose();
+                stream.Dispose();
 	
 				return bitmap;
 			}
@@ -465,6 +472,10 @@ namespace BFToolBox
 				if(components != null)
 				{
 					components.Dispose();
+				}
+				if(device != null)
+				{
+					device.Dispose();
 				}
 			}
 			base.Dispose( disposing );

@@ -41,11 +41,15 @@ namespace Microsoft.DirectX.Direct3D
 		public bool Lighting;
 	}
 
-	public class Device
+	public class Device : IDisposable
 	{
 		public RenderStates RenderState = new RenderStates();
 
 		public Device(int adapter, DeviceType deviceType, Control renderWindow, CreateFlags behaviorFlags, PresentParameters presentationParameters)
+		{
+		}
+
+		public void Dispose()
 		{
 		}
 	}
