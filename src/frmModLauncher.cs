@@ -66,8 +66,8 @@ namespace BFToolBox
 			// contain.
 			currProgramOptions = currProgramOptions.Deserialization(configFile); 
 
-			// Either field stays null when the config holds no game of that type, and the game
-			// switch and start code read them unchecked.
+			// Either field stays null when the config holds no game of that type; the game switch
+			// then lists no mods and warns of the missing folder, and Start Mod does nothing.
 			bf2		= getGame(Game.Gametype.bf2);
 			bf2142	= getGame(Game.Gametype.bf2142);
 
@@ -120,6 +120,7 @@ namespace BFToolBox
 			txtModDescriptionInfo.Text	= "";
 			lblModHomePageInfo.Text		= "";
 
+			if(pictureModLogo.Image != null) pictureModLogo.Image.Dispose();
 			pictureModLogo.Image		= null;
 			pictureModLogo.SizeMode		= PictureBoxSizeMode.Normal;
 
@@ -183,7 +184,13 @@ namespace BFToolBox
 			{
                 Texture texture = TextureLoader.FromFile(device, modLogo);
                 GraphicsStream stream = TextureLoader.SaveToStream(ImageFileFormat.Jpg, texture);
-                Bitmap bitmap = new Bitmap(stream);
+                texture.Dispose();
+                // A bitmap read from a stream needs that stream while it lives, so a copy is
+                // returned and the stream is released.
+                Bitmap streamBitmap = new Bitmap(stream);
+                Bitmap bitmap = new Bitmap(streamBitmap);
+                streamBitmap.Dispose();
+                stream.Dispose();
 	
 				return bitmap;
 			}
@@ -208,12 +215,12 @@ namespace BFToolBox
 			switch(cboGameType.Text) 
 			{
 				case "Battlefield 2":
-					currGameModList.GamePath = bf2.GameStartupPath;
+					currGameModList.GamePath = bf2 == null ? "" : bf2.GameStartupPath;
 					currGameModList.MainModName = "bf2";
 
 					break;
 				case "Battlefield 2142":
-					currGameModList.GamePath = bf2142.GameStartupPath;
+					currGameModList.GamePath = bf2142 == null ? "" : bf2142.GameStartupPath;
 					currGameModList.MainModName = "bf2142";
 
 					break;
@@ -341,7 +348,7 @@ namespace BFToolBox
 					break;
 			}
 
-			if(Directory.Exists(currGame.GameStartupPath)) 
+			if(currGame != null && lstMods.SelectedItem != null && Directory.Exists(currGame.GameStartupPath)) 
 			{
 				DirectoryInfo gameStartupPath = new DirectoryInfo(currGame.GameStartupPath);
 				FileInfo gameFile = new FileInfo(gameStartupPath.FullName + "\\" + currGame.GameExe);
@@ -465,6 +472,10 @@ namespace BFToolBox
 				if(components != null)
 				{
 					components.Dispose();
+				}
+				if(device != null)
+				{
+					device.Dispose();
 				}
 			}
 			base.Dispose( disposing );
