@@ -252,30 +252,14 @@ namespace BFToolBox.Tests
 					TestEnv.Call(main, "PicServerPicture_Click", null, EventArgs.Empty);
 					Assert.NotNull(seen());
 					Assert.EndsWith("64.png", mapPic);
-				}
-				finally { TestEnv.CloseMain(main); }
-			}
-		}
 
-		[Fact]
-		public void AMapPictureThatIsNoPictureShowsTheErrorImage()
-		{
-			using (GameServerStandIns s = new GameServerStandIns())
-			{
-				string maps = Path.Combine(TestEnv.AppDir, "images", "bf2", "Strike At Karkand", "maps");
-				Directory.CreateDirectory(maps);
-				File.WriteAllText(Path.Combine(maps, "64.png"), "no picture");
-				frmMain main = s.Main();
-				try
-				{
-					GameServerStandIns.Select(main, "bf2;LocalHistory;Tester");
-					Update(main);
-					Grid(main, "grdServerList").Rows[0].Selected = true;
+					// a map file that is no picture shows the error image, here and in the dialog
+					File.WriteAllText(Path.Combine(maps, "64.png"), "no picture");
 					TestEnv.Call(main, "grdServerList_SelectionChanged", null, EventArgs.Empty);
-					PictureBox shown = TestEnv.Field<PictureBox>(main, "PicServerPicture");
-					Assert.Same(shown.ErrorImage, shown.Image);
+					PictureBox picture = TestEnv.Field<PictureBox>(main, "PicServerPicture");
+					Assert.Same(picture.ErrorImage, picture.Image);
 					bool errorImage = false;
-					Func<string> seen = TestEnv.OnModal(f => f is frmPictures, f =>
+					seen = TestEnv.OnModal(f => f is frmPictures, f =>
 					{
 						PictureBox map = TestEnv.Field<PictureBox>(f, "pictureBoxMapPic");
 						errorImage = map.Image == map.ErrorImage;

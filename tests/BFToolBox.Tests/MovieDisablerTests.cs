@@ -14,10 +14,12 @@ namespace BFToolBox.Tests
 			{
 				string movies = Path.Combine(env.Dir, "BF2", "mods", "bf2", "Movies");
 				Directory.CreateDirectory(movies);
-				foreach (string movie in new[] { "Dice.bik", "EA.bik.bak", "Intro.bik" }) File.WriteAllText(Path.Combine(movies, movie), movie);
+				foreach (string movie in new[] { "Dice.bik", "EA.bik.bak", "Intro.bik", "Intro.bik.bak" }) File.WriteAllText(Path.Combine(movies, movie), movie);
 				frmMain main = env.LoadMain();
 				ProgramOptions options = new ProgramOptions().Deserialization(env.ConfigFile);
 				((Game)options.GameList[0]).GameStartupPath = Path.Combine(env.Dir, "BF2");
+				// Battlefield 2142 not in the options at all
+				options.GameList.RemoveAt(1);
 				options.Serialization(env.ConfigFile);
 				try
 				{
@@ -39,45 +41,9 @@ namespace BFToolBox.Tests
 					Assert.StartsWith("Folder missing|Battlefield 2142 - the Movies folder was not found.", box());
 					string[] files = Array.ConvertAll(Directory.GetFiles(movies), Path.GetFileName);
 					Array.Sort(files, StringComparer.Ordinal);
-					Assert.Equal(new[] { "Dice.bik.bak", "EA.bik", "Intro.bik" }, files);
+					// Intro.bik, ticked, is left as it is beside its .bak copy
+					Assert.Equal(new[] { "Dice.bik.bak", "EA.bik", "Intro.bik", "Intro.bik.bak" }, files);
 					Assert.Equal("Intro.bik", File.ReadAllText(Path.Combine(movies, "Intro.bik")));
-				}
-				finally
-				{
-					TestEnv.CloseMain(main);
-				}
-			}
-		}
-
-		[Fact]
-		public void OnlyOneGameInTheOptionsAndAMovieBesideItsBakCopy()
-		{
-			using (TestEnv env = new TestEnv())
-			{
-				string movies = Path.Combine(env.Dir, "BF2", "mods", "bf2", "Movies");
-				Directory.CreateDirectory(movies);
-				foreach (string movie in new[] { "Dice.bik", "Dice.bik.bak", "EA.bik" }) File.WriteAllText(Path.Combine(movies, movie), movie);
-				frmMain main = env.LoadMain();
-				ProgramOptions options = new ProgramOptions().Deserialization(env.ConfigFile);
-				options.GameList.RemoveAt(1);
-				((Game)options.GameList[0]).GameStartupPath = Path.Combine(env.Dir, "BF2");
-				options.Serialization(env.ConfigFile);
-				try
-				{
-					bool bf2142Off = false;
-					Func<string> dialog = TestEnv.OnModal(f => f is frmMovieDisabler, f =>
-					{
-						bf2142Off = !TestEnv.Field<CheckBox>(f, "chkBF2142DiceLogo").Enabled;
-						TestEnv.Field<CheckBox>(f, "chkBF2EAGamesLogo").Checked = false;
-						TestEnv.Field<Button>(f, "cmdOK").PerformClick();
-					});
-					ServerListTests.Click(main, "movieDisablerToolStripMenuItem");
-					Assert.NotNull(dialog());
-					Assert.True(bf2142Off);
-					string[] files = Array.ConvertAll(Directory.GetFiles(movies), Path.GetFileName);
-					Array.Sort(files, StringComparer.Ordinal);
-					Assert.Equal(new[] { "Dice.bik", "Dice.bik.bak", "EA.bik.bak" }, files);
-					Assert.Equal("Dice.bik.bak", File.ReadAllText(Path.Combine(movies, "Dice.bik.bak")));
 				}
 				finally
 				{

@@ -122,12 +122,17 @@ namespace BFToolBox.Tests
 			{
 				string game = Path.Combine(env.Dir, "game");
 				AddMod(game, "mymod", "map1");
+				// an add-on whose description breaks off in malformed XML is listed all the same
+				AddMod(game, "broken", "map2");
+				File.WriteAllText(Path.Combine(game, "mods", "broken", "mod.desc"), "<mod><title>Broken</title><desc>A & B</desc><version>1.0</version></mod>");
 				frmMain main = StartWithGame(env, game, null);
 				try
 				{
 					string noProfile = null, noFolder = null;
+					string[] mods = null;
 					OpenTool<frmModLauncher>(main, "cmdModLauncher", f =>
 					{
+						mods = TestEnv.Field<ListBox>(f, "lstMods").Items.Cast<string>().OrderBy(s => s).ToArray();
 						Func<string> box = TestEnv.OnMessageBox();
 						TestEnv.Field<Button>(f, "cmdStartMod").PerformClick();
 						TestEnv.WaitFor(() => box() != null);
@@ -137,31 +142,9 @@ namespace BFToolBox.Tests
 						TestEnv.WaitFor(() => box() != null);
 						noFolder = box();
 					});
+					Assert.Equal(new[] { "Broken", "mymod Title" }, mods);
 					Assert.Equal("Player options|Please check the player options.", noProfile);
 					Assert.Equal("Game folder missing|Battlefield 2142 - the game folder was not found. Please check it in the options.", noFolder);
-				}
-				finally
-				{
-					TestEnv.CloseMain(main);
-				}
-			}
-		}
-
-		[Fact]
-		public void ModLauncherListsTheAddOnsBesideOneWithABrokenDescription()
-		{
-			using (TestEnv env = new TestEnv())
-			{
-				string game = Path.Combine(env.Dir, "game");
-				AddMod(game, "mymod", "map1");
-				AddMod(game, "broken", "map2");
-				File.WriteAllText(Path.Combine(game, "mods", "broken", "mod.desc"), "<mod><title>Broken</title><desc>A & B</desc><version>1.0</version></mod>");
-				frmMain main = StartWithGame(env, game, null);
-				try
-				{
-					string[] mods = null;
-					OpenTool<frmModLauncher>(main, "cmdModLauncher", f => mods = TestEnv.Field<ListBox>(f, "lstMods").Items.Cast<string>().OrderBy(s => s).ToArray());
-					Assert.Equal(new[] { "Broken", "mymod Title" }, mods);
 				}
 				finally
 				{
