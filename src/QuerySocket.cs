@@ -107,7 +107,7 @@ namespace BFToolBox
                     SendBytes1[4] = 0;
                     for (int tstr = 0; tstr < 4; tstr++)
                     {
-                        SendBytes1[5 + tstr] = (byte)0;
+                        SendBytes1[5 + tstr] = 0;
                     }
                     // Bytes 7 to 10 carry the challenge, most significant byte first, and
                     // overwrite the zeros set by the loop above.

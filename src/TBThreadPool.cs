@@ -67,7 +67,7 @@ namespace BFToolBox
 				if (((ThreadPoolThread)this[i]).Name ==Thread2Stop.Name)
 				{					
 					((ThreadPoolThread)this[i]).PoolThread.Abort();
-					base.Remove((ThreadPoolThread)this[i]);
+					base.Remove(this[i]);
 				}
 			}
 		}
@@ -80,7 +80,7 @@ namespace BFToolBox
 			{				
 				((ThreadPoolThread)this[i]).PoolThread.Interrupt();
 				((ThreadPoolThread)this[i]).PoolThread.Abort();
-				base.Remove((ThreadPoolThread)this[i]);
+				base.Remove(this[i]);
 			}		
 		}
 

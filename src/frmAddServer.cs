@@ -418,7 +418,7 @@ namespace BFToolBox
             if (currCaption != null)
                 this.Text = currCaption.ControlCaption;
 
-            Control nextControl = (Control)this;
+            Control nextControl = this;
             while (nextControl != null)
             {
                 try
@@ -427,7 +427,7 @@ namespace BFToolBox
                     if (currCaption != null)
                         this.GetNextControl(nextControl, true).Text = currCaption.ControlCaption;
 
-                    nextControl = (Control)this.GetNextControl(nextControl, true);
+                    nextControl = this.GetNextControl(nextControl, true);
                 }
                 catch (Exception)
                 {

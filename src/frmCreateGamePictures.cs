@@ -369,7 +369,7 @@ namespace BFToolBox
             // The mod list is rebuilt for the chosen game. If the text matches neither case, the
             // previous path and main mod name are kept.
             currGameModList.ModList.Clear();
-            switch ((string)cboGameType.Text)
+            switch (cboGameType.Text)
             {
                 case "Battlefield 2":
                     currGameModList.GamePath = bf2 == null ? "" : bf2.GameStartupPath;

@@ -387,7 +387,7 @@ namespace BFToolBox
 					// The loop runs backwards so that RemoveAt does not shift entries that have
 					// not been visited yet. Only the current game's Normal entries are dropped, so
 					// favorites, history and other games stay.
-					if (((GameServer)this.currList[i]).GameType.ToString() == currGameType && (int)((GameServer)this.currList[i]).ServerListType == (int)GameServer.ListType.Normal)
+					if (((GameServer)this.currList[i]).GameType.ToString() == currGameType && ((GameServer)this.currList[i]).ServerListType == GameServer.ListType.Normal)
 					{
 						this.currList.RemoveAt(i);
 					}
@@ -902,7 +902,7 @@ namespace BFToolBox
 		{
 			// The buddy commands only make sense on the buddy tracker tab. On other tabs they are
 			// disabled.
-			if (!((TabPage)this.tabControl1.SelectedTab).Name.Equals("tabBuddyTracker"))
+			if (!this.tabControl1.SelectedTab.Name.Equals("tabBuddyTracker"))
 			{
 				this.mnuBuddyJoinServer.Enabled = false;
 				this.mnuDeleteBuddy.Enabled = false;

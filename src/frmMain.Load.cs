@@ -389,9 +389,9 @@ namespace BFToolBox
 				        // first line, and such entries get no node.
 				        if (currProfile != null)
 					        {
-					        TreeNode currTreeNode = profile.Nodes.Add(cGame.GameType.ToString() + ";" + currProfile.ToString(), currProfile.ToString());
-					        currTreeNode.Nodes.Add(cGame.GameType.ToString() + ";LocalFavorite;" + currProfile.ToString(), "Favoriten");
-					        currTreeNode.Nodes.Add(cGame.GameType.ToString() + ";LocalHistory;" + currProfile.ToString(), "History");
+					        TreeNode currTreeNode = profile.Nodes.Add(cGame.GameType.ToString() + ";" + currProfile, currProfile);
+					        currTreeNode.Nodes.Add(cGame.GameType.ToString() + ";LocalFavorite;" + currProfile, "Favoriten");
+					        currTreeNode.Nodes.Add(cGame.GameType.ToString() + ";LocalHistory;" + currProfile, "History");
 					        }
 				        }
 			        }
@@ -520,7 +520,7 @@ namespace BFToolBox
 					string[] currSplitString = e.Node.Name.Split(new Char[] { ';' });
 					currGameType = currSplitString[0];
 
-					filter = "ToolBoxGameType='" + e.Node.Name.ToString() + "'";
+					filter = "ToolBoxGameType='" + e.Node.Name + "'";
 					filter += " and ServerListType='Normal'";
 
 					if (this.bmnuHideNAServer.Checked == true) 

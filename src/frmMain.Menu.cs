@@ -26,11 +26,11 @@ namespace BFToolBox
 
             // The list type selects which profile command marks this server's lines. Any other
             // list type leaves the prefix empty, so the filter below then matches no line.
-            if (((System.Object) currServer.ServerListType).ToString() == "LocalHistory")
+            if (currServer.ServerListType.ToString() == "LocalHistory")
             {
                 cACUList = "GeneralSettings.addServerHistory";
             }
-            else if (((System.Object) currServer.ServerListType).ToString() == "LocalFavorite")
+            else if (currServer.ServerListType.ToString() == "LocalFavorite")
             {
                 cACUList = "GeneralSettings.addFavouriteServer";
             }
@@ -102,11 +102,11 @@ namespace BFToolBox
             int QueryPort = currServer.ServerQueryPort;
             string cQueryPort = QueryPort.ToString();
 
-            if (((System.Object) currServer.ServerListType).ToString() == "LocalHistory")
+            if (currServer.ServerListType.ToString() == "LocalHistory")
             {
                 cACUList = "GeneralSettings.addServerHistory";
             }
-            else if (((System.Object) currServer.ServerListType).ToString() == "LocalFavorite")
+            else if (currServer.ServerListType.ToString() == "LocalFavorite")
             {
                 cACUList = "GeneralSettings.addFavouriteServer";
             }
@@ -140,7 +140,7 @@ namespace BFToolBox
         {
             foreach (Game currGame in currProgramOptions.GameList)
             {
-                if (((System.Object) currGame.GameType).ToString() == ((System.Object) currServer.GameType).ToString())
+                if (currGame.GameType.ToString() == currServer.GameType.ToString())
                 {
                     currGame.BFToolBoxFavoriteList.Add(currServer);
                     currList.Add(currServer);
@@ -467,7 +467,7 @@ namespace BFToolBox
             string cPlayerName = "";
             foreach (Game currGame in currProgramOptions.GameList)
             {
-                if (((System.Object) currGame.GameType).ToString() == ((System.Object) currServer.GameType).ToString())
+                if (currGame.GameType.ToString() == currServer.GameType.ToString())
                 {
                     if (Directory.Exists(currGame.GameStartupPath))
                     {
@@ -860,7 +860,7 @@ namespace BFToolBox
                             currServer.ServerListType = GameServer.ListType.Favorite;
                             currServer.LocalProfileName = cLocalProfile;
 
-                            GameServer existServer = getServerFromServerList(currServerList, currServer.ServerIP, currServer.ServerQueryPort, cGameType, ((System.Object) currServer.ServerListType).ToString(), "");
+                            GameServer existServer = getServerFromServerList(currServerList, currServer.ServerIP, currServer.ServerQueryPort, cGameType, currServer.ServerListType.ToString(), "");
 
                             if (existServer == null)
                             {
@@ -894,7 +894,7 @@ namespace BFToolBox
                             currServer.LocalProfileName = cLocalProfile;
                             currServer.LocalProfileFile = getGeneralFileByProfileName(cLocalProfile, cGameType);
 
-                            GameServer existServer = getServerFromServerList(currServerList, currServer.ServerIP, currServer.ServerQueryPort, cGameType, ((System.Object) currServer.ServerListType).ToString(), currServer.LocalProfileName);
+                            GameServer existServer = getServerFromServerList(currServerList, currServer.ServerIP, currServer.ServerQueryPort, cGameType, currServer.ServerListType.ToString(), currServer.LocalProfileName);
 
                             if (existServer == null)
                             {
@@ -979,7 +979,7 @@ namespace BFToolBox
         {
             foreach (Game currGame in currProgramOptions.GameList)
             {
-                if (((System.Object)currGame.GameType).ToString() == GameType)
+                if (currGame.GameType.ToString() == GameType)
                 {
                     return currGame;
                 }

@@ -37,8 +37,8 @@ namespace BFToolBox
                 // values are gone (null); such a row counts as no selection.
                 if (grdServerList.SelectedRows.Count > 0 && grdServerList.SelectedRows[0].Index != -1 && grdServerList["IP", grdServerList.SelectedRows[0].Index].Value != null)
                 {
-                    string ServerIP = grdServerList["IP", grdServerList.SelectedRows[0].Index].Value.ToString(); ;
-                    int ServerQueryPort = checkZero(grdServerList["QueryPort", grdServerList.SelectedRows[0].Index].Value.ToString()); ;
+                    string ServerIP = grdServerList["IP", grdServerList.SelectedRows[0].Index].Value.ToString();
+                    int ServerQueryPort = checkZero(grdServerList["QueryPort", grdServerList.SelectedRows[0].Index].Value.ToString());
                     string MapName = grdServerList["Map", grdServerList.SelectedRows[0].Index].Value.ToString();
                     string MapSize = grdServerList["MapSize", grdServerList.SelectedRows[0].Index].Value.ToString();
                     string GameType = grdServerList["ToolBoxGameType", grdServerList.SelectedRows[0].Index].Value.ToString();
@@ -584,33 +584,33 @@ namespace BFToolBox
                 dr["MaxPlayers"] = checkZero(cServer.getPropertyByName("maxplayers"));
                 // Game-specific properties are stored under the game-type prefix, e.g. the key
                 // "<GameType>_mapsize".
-                dr["ResSlots"] = checkZero(cServer.getPropertyByName(((object)cServer.GameType).ToString() + "_reservedslots"));
+                dr["ResSlots"] = checkZero(cServer.getPropertyByName(cServer.GameType.ToString() + "_reservedslots"));
                 dr["Map"] = cServer.getPropertyByName("mapname");
-                dr["MapSize"] = checkZero(cServer.getPropertyByName(((object)cServer.GameType).ToString() + "_mapsize"));
+                dr["MapSize"] = checkZero(cServer.getPropertyByName(cServer.GameType.ToString() + "_mapsize"));
                 dr["Ping"] = cServer.ServerPing;
-                dr["ToolBoxGameType"] = ((object)cServer.GameType).ToString();
-                dr["ServerListType"] = ((object)cServer.ServerListType).ToString();
+                dr["ToolBoxGameType"] = cServer.GameType.ToString();
+                dr["ServerListType"] = cServer.ServerListType.ToString();
                 dr["localProfileName"] = cServer.LocalProfileName;
                 dr["localProfileFile"] = cServer.LocalProfileFile;
                 dr["Version"] = cServer.getPropertyByName("gamever");
                 dr["Mod"] = cServer.getPropertyByName("gamevariant");
                 dr["Country"] = cServer.Country;
-                dr["Ranked"] = checkZero(cServer.getPropertyByName(((object)cServer.GameType).ToString() + "_ranked"));
+                dr["Ranked"] = checkZero(cServer.getPropertyByName(cServer.GameType.ToString() + "_ranked"));
                 dr["Password"] = checkZero(cServer.getPropertyByName("password"));
-                dr["TeamBalance"] = checkZero(cServer.getPropertyByName(((object)cServer.GameType).ToString() + "_autobalanced"));
-                dr["FriendlyFire"] = checkZero(cServer.getPropertyByName(((object)cServer.GameType).ToString() + "_friendlyfire"));
-                dr["Bots"] = checkZero(cServer.getPropertyByName(((object)cServer.GameType).ToString() + "_bots"));
-                dr["Punkbuster"] = checkZero(cServer.getPropertyByName(((object)cServer.GameType).ToString() + "_anticheat"));
-                dr["VOIP"] = checkZero(cServer.getPropertyByName(((object)cServer.GameType).ToString() + "_voip"));
-                dr["Battlerecorder"] = checkZero(cServer.getPropertyByName(((object)cServer.GameType).ToString() + "_autorec"));
-                dr["Globalunlocks"] = checkZero(cServer.getPropertyByName(((object)cServer.GameType).ToString() + "_globalunlocks"));
-                dr["Novehicles"] = checkZero(cServer.getPropertyByName(((object)cServer.GameType).ToString() + "_novehicles"));
+                dr["TeamBalance"] = checkZero(cServer.getPropertyByName(cServer.GameType.ToString() + "_autobalanced"));
+                dr["FriendlyFire"] = checkZero(cServer.getPropertyByName(cServer.GameType.ToString() + "_friendlyfire"));
+                dr["Bots"] = checkZero(cServer.getPropertyByName(cServer.GameType.ToString() + "_bots"));
+                dr["Punkbuster"] = checkZero(cServer.getPropertyByName(cServer.GameType.ToString() + "_anticheat"));
+                dr["VOIP"] = checkZero(cServer.getPropertyByName(cServer.GameType.ToString() + "_voip"));
+                dr["Battlerecorder"] = checkZero(cServer.getPropertyByName(cServer.GameType.ToString() + "_autorec"));
+                dr["Globalunlocks"] = checkZero(cServer.getPropertyByName(cServer.GameType.ToString() + "_globalunlocks"));
+                dr["Novehicles"] = checkZero(cServer.getPropertyByName(cServer.GameType.ToString() + "_novehicles"));
                 dr["NotFull"] = checkZero(cServer.getPropertyByName("notFull"));
                 dr["NotEmpty"] = checkZero(cServer.getPropertyByName("notEmpty"));
                 dr["Rounds"] = checkZero(cServer.getPropertyByName("roundtime"));
                 dr["GameType"] = cServer.getPropertyByName("gametype");
-                dr["Available"] = (bool)cServer.Available;
-                dr["DoUpdate"] = (bool)cServer.DoUpdate;
+                dr["Available"] = cServer.Available;
+                dr["DoUpdate"] = cServer.DoUpdate;
 
 				mDT.Rows.Add(dr);
 			}
@@ -787,8 +787,8 @@ namespace BFToolBox
 			// show maps and sponsorpic
 			if (grdServerList.SelectedRows.Count > 0 && grdServerList.SelectedRows[0].Index != -1)
 			{
-				string ServerIP = grdServerList["IP", grdServerList.SelectedRows[0].Index].Value.ToString(); ;
-				int ServerQueryPort = checkZero(grdServerList["QueryPort", grdServerList.SelectedRows[0].Index].Value.ToString()); ;
+				string ServerIP = grdServerList["IP", grdServerList.SelectedRows[0].Index].Value.ToString();
+				int ServerQueryPort = checkZero(grdServerList["QueryPort", grdServerList.SelectedRows[0].Index].Value.ToString());
 				string MapName = grdServerList["Map", grdServerList.SelectedRows[0].Index].Value.ToString();
 				string MapSize = grdServerList["MapSize", grdServerList.SelectedRows[0].Index].Value.ToString();
 				string GameType = grdServerList["ToolBoxGameType", grdServerList.SelectedRows[0].Index].Value.ToString();

@@ -323,7 +323,7 @@ namespace BFToolBox
             }
             catch (Exception Ex)
             {
-                MessageBox.Show(Ex.Message.ToString(), "Information", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(Ex.Message, "Information", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 PictureBoxSponsorPic.Image = PictureBoxSponsorPic.ErrorImage;
             }
 
@@ -344,7 +344,7 @@ namespace BFToolBox
 
             // This walks the controls in tab order, starting from the form itself. A control with
             // no caption entry keeps its designer text.
-            Control nextControl = (Control)this;
+            Control nextControl = this;
             while (nextControl != null) 
             {
                 try
@@ -353,7 +353,7 @@ namespace BFToolBox
                     if (currCaptionItem != null)
                         this.GetNextControl(nextControl, true).Text = currCaptionItem.ControlCaption;
 
-                    nextControl = (Control)this.GetNextControl(nextControl, true);
+                    nextControl = this.GetNextControl(nextControl, true);
                 }
                 catch (Exception)
                 {

@@ -542,7 +542,7 @@ namespace BFToolBox
             if (currCaption != null)
                 this.Text = currCaption.ControlCaption;
 
-            Control nextControl = (Control)this;
+            Control nextControl = this;
             while (nextControl != null)
             {
                 try
@@ -551,7 +551,7 @@ namespace BFToolBox
                     if (currCaption != null)
                         this.GetNextControl(nextControl, true).Text = currCaption.ControlCaption;
 
-                    nextControl = (Control)this.GetNextControl(nextControl, true);
+                    nextControl = this.GetNextControl(nextControl, true);
                 }
                 catch (Exception)
                 {
