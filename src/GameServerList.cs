@@ -26,18 +26,18 @@ namespace BFToolBox
 		public void refreshServer(GameServer currGameServer, ArrayList FilterFields)
 		{			
 			QuerySocket currQuerySocket = new QuerySocket();
-			string newGameServer = currQuerySocket.getCurrentServerDatas(currGameServer);									
+			string serverReply = currQuerySocket.getCurrentServerDatas(currGameServer);									
 			
-			if(newGameServer != null)
+			if(serverReply != null)
 			{
 				currGameServer.Available = true;
 				// Filtert die Daten aus der Antwort raus.				
-				createGameServerProperties(ref currGameServer, newGameServer,FilterFields);		
+				createGameServerProperties(ref currGameServer, serverReply,FilterFields);		
 				// The game port is the one the server reports, as the grid shows it.
 				currGameServer.ServerGamePort = checkZero(currGameServer.getPropertyByName("hostport"));
 				
 				// liest alle Spieler aus der Serverabfrage und fügt sie der Playerliste des ServerObjektes hinzu
-				createGameServerPlayerList(ref currGameServer, newGameServer);	
+				createGameServerPlayerList(ref currGameServer, serverReply);	
 			}
 			else
 			{
@@ -55,9 +55,7 @@ namespace BFToolBox
 		{
 			if(ResultString != null)
 			{								
-				string ReplacedData = ResultString;
-				
-				string[] SplittedData = ReplacedData.Split('\0');
+				string[] SplittedData = ResultString.Split('\0');
 				
 				// Cleared before refilling, so only filter fields present in the latest reply
 				// remain.
@@ -171,7 +169,7 @@ namespace BFToolBox
 		private Player searchPlayerOnline(Player Buddy, Game.Gametype GameType)
 		{			
 			QueryBFToolBoxServer currBFToolBoxServerQuery = new QueryBFToolBoxServer();
-			ArrayList currStatus = currBFToolBoxServerQuery.getPlayerStaus(Buddy.PlayerName, GameType.ToString());
+			ArrayList currStatus = currBFToolBoxServerQuery.getPlayerStatus(Buddy.PlayerName, GameType.ToString());
 			if(currStatus != null)
 			{
 				GameServer currServer = new GameServer();
@@ -242,9 +240,9 @@ namespace BFToolBox
 			System.IO.Stream file = thisExe.GetManifestResourceStream(FilterFieldFile);			
 			if(file != null)
 			{
-				StreamReader FilterFields = new StreamReader(file, System.Text.Encoding.GetEncoding("ISO-8859-1"));									
-				string FilterFieldsString = FilterFields.ReadToEnd();
-				FilterFields.Close();
+				StreamReader FilterFieldsReader = new StreamReader(file, System.Text.Encoding.GetEncoding("ISO-8859-1"));									
+				string FilterFieldsString = FilterFieldsReader.ReadToEnd();
+				FilterFieldsReader.Close();
 				FilterFieldsString = FilterFieldsString.Replace("\r","");
 				
 				string[] FieldArray = FilterFieldsString.Split('\n');
@@ -272,12 +270,12 @@ namespace BFToolBox
 		}
 		
 		/// <summary>
-		/// holt aus einer Zeichenkette (data) alle Parameter (eingegrenzt von '\0') die dem Paddern paddern entspricht und gibt alle Werte in einem Standart Array zurück.
+		/// holt aus einer Zeichenkette (data) alle Parameter (eingegrenzt von '\0') die dem Pattern pattern entspricht und gibt alle Werte in einem Standart Array zurück.
 		/// </summary>
 		/// <param name="data">Daten aus denen die Parameter geholt werden sollen.</param>
-		/// <param name="paddern">Das Kriterium nach dem gesucht werden soll.</param>
+		/// <param name="pattern">Das Kriterium nach dem gesucht werden soll.</param>
 		/// <returns></returns>
-		private ArrayList getListValues(string data, string paddern)
+		private ArrayList getListValues(string data, string pattern)
 		{
 			ArrayList currList = new ArrayList();
 			bool isStart = false;
@@ -287,23 +285,23 @@ namespace BFToolBox
 			{
 				if(currValue != "")
 				{
-						if(currValue.IndexOf(paddern) > -1)
+						if(currValue.IndexOf(pattern) > -1)
 						{
 							isStart = true;
 						}
 						if(isStart)
 						{
-							isStart = CollectValue(paddern, currValue);
+							isStart = CollectValue(pattern, currValue);
 						}
 	
 						if(isStart)
 						{
-							if(currValue == "\u0001\u0001" + paddern & currList.Count > 0)
+							if(currValue == "\u0001\u0001" + pattern & currList.Count > 0)
 							{				
 								currList.RemoveAt(currList.Count - 1);
 								writeBefore = true;
 							}			
-							if(currValue.IndexOf(paddern) == -1)
+							if(currValue.IndexOf(pattern) == -1)
 							{
 								if(writeBefore)
 								{
@@ -325,13 +323,13 @@ namespace BFToolBox
 		/// Returns false once the value contains any other known list pattern. The check is by
 		/// substring, so "team_t" also contains "team_".
 		/// </summary>
-		private bool CollectValue(string paddern, string value)
+		private bool CollectValue(string pattern, string value)
 		{
 			bool returnValue = true;
-			string[] checkPaddern = new string[]{"BF2Qsplitnum","player_","score_","ping_","deaths_","pid_","skill_","team_","team_t","score_t"};
-			foreach(string pat in checkPaddern)
+			string[] checkPattern = new string[]{"BF2Qsplitnum","player_","score_","ping_","deaths_","pid_","skill_","team_","team_t","score_t"};
+			foreach(string pat in checkPattern)
 			{
-				if(paddern != pat)
+				if(pattern != pat)
 				{
 					if(value.IndexOf(pat) != -1)
 					{						

@@ -104,7 +104,7 @@ namespace BFToolBox
 		/// The server the service knows for the player: [0] name, [1] IP, [2] game port, [3] query
 		/// port; null when it knows none or can't be reached.
 		/// </summary>
-		public ArrayList getPlayerStaus(string playerName, string gameType)
+		public ArrayList getPlayerStatus(string playerName, string gameType)
 		{
 			string reply = requestServer(webserverPath + "getPlayerStatus.php?game=" + esc(gameType) + "&player=" + esc(playerName), timeout);
 			if (reply == null || reply.Trim() == "")

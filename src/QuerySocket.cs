@@ -26,7 +26,7 @@ namespace BFToolBox
             string PacketDataBlock01 = "";
             string PacketDataBlock02 = "";
             string PacketDataTemp = "";
-            bool debug = false;
+            bool allPacketsReceived = false;
 
             IPAddress mAddress;
             IPEndPoint ipendpoint;
@@ -75,7 +75,6 @@ namespace BFToolBox
                     Query = "þý" + '\t' + "{" + "V{•" + (char)6;
                     Byte[] m_Recive = new Byte[50];
                     Byte[] m_SendBytes = System.Text.Encoding.Default.GetBytes(Query);
-                    int m_recieveLeng = m_Recive.Length;
                     EPServer = ipendpoint;
                     ReceiveStart = 0;
                     mSocket.Close();
@@ -85,8 +84,6 @@ namespace BFToolBox
                     // This first reply is read into a 50-byte buffer; only the challenge text in
                     // it is used.
                     mSocket.ReceiveFrom(m_Recive, ReceiveStart, m_Recive.Length - ReceiveStart, SocketFlags.None, ref EPServer);
-                    Decoder m_Decoder;
-                    m_Decoder = Encoding.UTF8.GetDecoder();
                     string connstr = System.Text.Encoding.Default.GetString(m_Recive);
                     connstr = connstr.Substring(5);
                     // The challenge reply holds the number as text from offset 5 up to the first
@@ -105,9 +102,9 @@ namespace BFToolBox
                     SendBytes1[2] = 0x00;  //BF2142
                     SendBytes1[3] = 0;
                     SendBytes1[4] = 0;
-                    for (int tstr = 0; tstr < 4; tstr++)
+                    for (int i = 0; i < 4; i++)
                     {
-                        SendBytes1[5 + tstr] = 0;
+                        SendBytes1[5 + i] = 0;
                     }
                     // Bytes 7 to 10 carry the challenge, most significant byte first, and
                     // overwrite the zeros set by the loop above.
@@ -126,7 +123,7 @@ namespace BFToolBox
                     PacketDataBlock01 = "";
                     PacketDataBlock02 = "";
                     PacketDataTemp = "";
-                    debug = false;
+                    allPacketsReceived = false;
 
                 }
                 catch (Exception e)
@@ -140,13 +137,10 @@ namespace BFToolBox
             {
                 // Loop until every split packet needed is present; each receive waits at most
                 // SocketTimeout, and a timeout throws SocketException, which returns null.
-                while (!debug)
+                while (!allPacketsReceived)
                 {
                     Byte[] ReceiveBytes = new Byte[1400];
                     mSocket.ReceiveFrom(ReceiveBytes, ReceiveStart, ReceiveBytes.Length - ReceiveStart, SocketFlags.None, ref EPServer);
-                    int aa = ReceiveBytes.Length;
-                    Decoder m_Decoder;
-                    m_Decoder = Encoding.UTF8.GetDecoder();
                     PacketDataTemp = System.Text.Encoding.Default.GetString(ReceiveBytes);
                     // The packet number is the single character nine places after "splitnum", one
                     // place past the end of that word. It is read as ISO-8859-1, where each byte is
@@ -161,32 +155,32 @@ namespace BFToolBox
                             PacketDataBlock = PacketDataTemp;
                             // Packets can arrive in any order, so a packet ends the loop only if
                             // another block is already filled.
-                            debug = (PacketDataBlock01 + PacketDataBlock02 != "");
+                            allPacketsReceived = (PacketDataBlock01 + PacketDataBlock02 != "");
                             break;
                         case '\x01':
                             PacketDataBlock01 = PacketDataTemp;
                             // Packet 1 comes only in a reply of three, so packet 0 and the last
                             // one are both needed.
-                            debug = (PacketDataBlock != "" && PacketDataBlock02 != "");
+                            allPacketsReceived = (PacketDataBlock != "" && PacketDataBlock02 != "");
                             break;
                         case '\x80':
                             PacketDataBlock = PacketDataTemp;
-                            debug = true;
+                            allPacketsReceived = true;
                             break;
                         case '\x81':
                             PacketDataBlock01 = PacketDataTemp;
                             // The last of two packets ends the loop only once packet 0 has
                             // arrived.
-                            debug = (PacketDataBlock != "");
+                            allPacketsReceived = (PacketDataBlock != "");
                             break;
                         case '\x82':
                             PacketDataBlock02 = PacketDataTemp;
-                            debug = (PacketDataBlock + PacketDataBlock01 != "");
+                            allPacketsReceived = (PacketDataBlock + PacketDataBlock01 != "");
                             break;
                         // Any other number is treated as a complete single reply.
                         default:
                             PacketDataBlock = PacketDataTemp;
-                            debug = true;
+                            allPacketsReceived = true;
                             break;
                     }
                 }

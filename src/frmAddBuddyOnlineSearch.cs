@@ -188,7 +188,7 @@ namespace BFToolBox
             QueryBFToolBoxServer qbtbs = new QueryBFToolBoxServer();
             qbtbs.currLanguage = this.currLanguage;
             string gameType = ((Game)currProgramOptions.GameList[cboGame.SelectedIndex]).GameType.ToString();
-            ArrayList currStatus = qbtbs.getPlayerStaus(txtPlayerName.Text.Trim(), gameType);
+            ArrayList currStatus = qbtbs.getPlayerStatus(txtPlayerName.Text.Trim(), gameType);
             string serverTime = null;
             if (currStatus == null)
                 serverTime = qbtbs.requestServer(System.Configuration.ConfigurationManager.AppSettings["webserverPath"] + "getServerTime.php", 5000);

@@ -114,7 +114,7 @@ namespace BFToolBox.Tests
 			using (TestEnv env = new TestEnv())
 			{
 				Assert.Null(new QueryBFToolBoxServer().queryServerList("bf2", ""));
-				Assert.Null(new QueryBFToolBoxServer().getPlayerStaus("Tester", "bf2"));
+				Assert.Null(new QueryBFToolBoxServer().getPlayerStatus("Tester", "bf2"));
 				frmMain main = env.LoadMain();
 				try
 				{
@@ -153,9 +153,9 @@ namespace BFToolBox.Tests
 				QueryBFToolBoxServer query = new QueryBFToolBoxServer();
 				query.logClientPlayer("Seen", "bf2");
 				query.updatePlayerServer(new[] { "Elsewhere", "bf2142", "127.0.0.1", "29900" });
-				Assert.Null(query.getPlayerStaus("Nobody", "bf2"));
-				Assert.Null(query.getPlayerStaus("Seen", "bf2"));
-				Assert.Null(query.getPlayerStaus("Elsewhere", "bf2"));
+				Assert.Null(query.getPlayerStatus("Nobody", "bf2"));
+				Assert.Null(query.getPlayerStatus("Seen", "bf2"));
+				Assert.Null(query.getPlayerStatus("Elsewhere", "bf2"));
 			}
 			finally
 			{
@@ -216,7 +216,7 @@ namespace BFToolBox.Tests
 
 					QueryBFToolBoxServer query = new QueryBFToolBoxServer();
 					ArrayList status = null;
-					Assert.True(TestEnv.WaitFor(() => (status = query.getPlayerStaus("Joiner", "bf2")) != null));
+					Assert.True(TestEnv.WaitFor(() => (status = query.getPlayerStatus("Joiner", "bf2")) != null));
 					Assert.Equal("127.0.0.1", status[1]);
 					Assert.Equal(game.Port.ToString(), status[3]);
 				}
