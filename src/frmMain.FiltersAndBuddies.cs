@@ -332,19 +332,19 @@ namespace BFToolBox
 		/// </summary>
 		private void mnuListUpdate_Click(object sender, System.EventArgs e)
 		{
-			string off = this.trvGames.SelectedNode.Name;
-			if (off.IndexOf(";") == -1)
+			string nodeName = this.trvGames.SelectedNode.Name;
+			if (nodeName.IndexOf(";") == -1)
 			{
-				if (off == "bf2" || off == "bf2142")
+				if (nodeName == "bf2" || nodeName == "bf2142")
 				{
 					mnuListLoad_Click(sender,e);
 				}
 			}
 			else
 			{
-				string[] keys = off.Split(';');
-				string gameType = keys[1];
-				if (gameType!="Profile" && gameType!="Filter" && (gameType == "LocalFavorite" || gameType =="LocalHistory" || gameType=="Favorite"))
+				string[] keys = nodeName.Split(';');
+				string listType = keys[1];
+				if (listType!="Profile" && listType!="Filter" && (listType == "LocalFavorite" || listType =="LocalHistory" || listType=="Favorite"))
 				{
 					mnuListRefresh_Click(sender,e);
 				}

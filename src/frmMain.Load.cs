@@ -314,8 +314,7 @@ namespace BFToolBox
 
 		private GameServer parseLocalServer(String LocalServerLine, String currProfileName, GameServer.ServerGametype currGameType, GameServer.ListType currServerListType)
 		{
-		String currLocalLine = LocalServerLine;
-		String[] serverLines = currLocalLine.Split(new Char[] {'\"'});
+		String[] serverLines = LocalServerLine.Split(new Char[] {'\"'});
 		
 		// Lines with an empty IP, or a port that checkZero turns into 0, yield null. Callers skip
 		// null results, so such lines never reach the list.
@@ -424,11 +423,11 @@ namespace BFToolBox
 		}
 		internal static String getProfileName(String ProfileFile)
 		{
-			String[] generalCon =  File.ReadAllLines(ProfileFile);
+			String[] profileCon =  File.ReadAllLines(ProfileFile);
 			
 			// Only the first line is read. It must look like LocalProfile.setName "Name" 2, and
 			// any other first line gives null.
-			String currLine		= generalCon[0]; //LocalProfile.setName "Test Profile" 2
+			String currLine		= profileCon[0]; //LocalProfile.setName "Test Profile" 2
 			String[] currLines	= currLine.Split(new Char[] {'\"'});
 			
 			// The profile named "Default" is left out and yields null.
@@ -443,9 +442,9 @@ namespace BFToolBox
 		private String getResourceFile(String resourceFile)
 		{
 		// A missing resource gives null rather than an exception.
-		Stream resoueceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceFile);
-			if (resoueceStream != null) {
-				StreamReader myStreamReader = new StreamReader(resoueceStream, Encoding.GetEncoding("ISO-8859-1"));
+		Stream resourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceFile);
+			if (resourceStream != null) {
+				StreamReader myStreamReader = new StreamReader(resourceStream, Encoding.GetEncoding("ISO-8859-1"));
 				return myStreamReader.ReadToEnd();
             }
 
@@ -454,9 +453,9 @@ namespace BFToolBox
 		public System.Collections.ArrayList getFilterFields(String FilterFieldFile)
         {
         System.Collections.ArrayList filterFields = new ArrayList();
-		Stream resoueceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(FilterFieldFile);
-			if (resoueceStream != null) {
-				StreamReader myStreamReader = new StreamReader(resoueceStream, Encoding.GetEncoding("ISO-8859-1"));
+		Stream resourceStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(FilterFieldFile);
+			if (resourceStream != null) {
+				StreamReader myStreamReader = new StreamReader(resourceStream, Encoding.GetEncoding("ISO-8859-1"));
 				String file = myStreamReader.ReadToEnd();
 				myStreamReader.Close();
 				// CR characters are removed so both CRLF and LF resources split into the same
@@ -841,7 +840,7 @@ namespace BFToolBox
                     currFilterItem = cGame.getFilterItem("MaxPlayers");
 		            this.chkMaxPlayers.Checked = currFilterItem.Active;
 		            
-		            String currSelectedIndex = "";
+		            String currSelectedValue = "";
 		            for (int i = 0; i < currFilterItem.ValueList.Count; i ++)
 			            {
 			            FilterItemValue v = new FilterItemValue();
@@ -853,16 +852,16 @@ namespace BFToolBox
 			            // text. If none is active, the text stays empty.
 			            if (v.Active == true)
 				            {
-				            currSelectedIndex = v.ItemValue;
+				            currSelectedValue = v.ItemValue;
 				            }
 			            }
-		            this.cboMaxPlayers.Text = currSelectedIndex;
+		            this.cboMaxPlayers.Text = currSelectedValue;
 
 	            //Rounds
                     currFilterItem = cGame.getFilterItem("Rounds");
 		            this.chkRounds.Checked = currFilterItem.Active;
 		            
-		            currSelectedIndex = "";
+		            currSelectedValue = "";
 		            for (int i = 0; i < currFilterItem.ValueList.Count; i ++)
 			            {
 			            FilterItemValue v = new FilterItemValue();
@@ -870,9 +869,9 @@ namespace BFToolBox
 			            v.Active = ((FilterItemValue)currFilterItem.ValueList[i]).Active;
 
 			            this.cboRounds.Items.Add(v.ItemValue);
-			            if (v.Active == true) currSelectedIndex = v.ItemValue;
+			            if (v.Active == true) currSelectedValue = v.ItemValue;
 			            }
-		            this.cboRounds.Text = currSelectedIndex;
+		            this.cboRounds.Text = currSelectedValue;
 	            //Ranked
                     currFilterItem = cGame.getFilterItem("Ranked");
 		            this.chkRanked.Checked = currFilterItem.Active;

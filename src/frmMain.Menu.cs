@@ -20,7 +20,7 @@ namespace BFToolBox
         private void removeFromLocalFile(GameServer currServer)
         {
             string cProfileFile = currServer.LocalProfileFile;
-            string cACUList="";
+            string cProfileCommand="";
             string cIP = currServer.ServerIP;
             string cQueryPort = currServer.ServerQueryPort.ToString();
 
@@ -28,11 +28,11 @@ namespace BFToolBox
             // list type leaves the prefix empty, so the filter below then matches no line.
             if (currServer.ServerListType.ToString() == "LocalHistory")
             {
-                cACUList = "GeneralSettings.addServerHistory";
+                cProfileCommand = "GeneralSettings.addServerHistory";
             }
             else if (currServer.ServerListType.ToString() == "LocalFavorite")
             {
-                cACUList = "GeneralSettings.addFavouriteServer";
+                cProfileCommand = "GeneralSettings.addFavouriteServer";
             }
 
             if (File.Exists(cProfileFile))
@@ -50,17 +50,15 @@ namespace BFToolBox
                 }
 
                 ArrayList cList = new ArrayList();
-                int i = 0;
 
                 foreach (string Line in GeneralFile)
                 {
                     string[] strLine = Line.Split('"');
                     // A line is dropped only if the command, IP and query port all match. Every
                     // other line, including other commands, is kept in its order.
-                    if (!(strLine[0].Trim() == cACUList & strLine.Length >= 4 && strLine[1].Trim() == cIP && strLine[2].Trim() == cQueryPort))
+                    if (!(strLine[0].Trim() == cProfileCommand & strLine.Length >= 4 && strLine[1].Trim() == cIP && strLine[2].Trim() == cQueryPort))
                     {
                         cList.Add(Line);
-                        i += 1;
                     }
                 }
                 // This also strips every empty line from the profile, not just the removed entry.
@@ -90,25 +88,21 @@ namespace BFToolBox
                     List.RemoveAt(i);
                 }
             }
-            string[] strArr = ((string[])(List.ToArray(typeof(string))));
-            return strArr;
+            return (string[])List.ToArray(typeof(string));
         }
 
         private void addToLocalFile(GameServer currServer)
         {
             string cProfileFile = currServer.LocalProfileFile;
-            string cACUList = "";
-            string cIP = currServer.ServerIP;
-            int QueryPort = currServer.ServerQueryPort;
-            string cQueryPort = QueryPort.ToString();
+            string cProfileCommand = "";
 
             if (currServer.ServerListType.ToString() == "LocalHistory")
             {
-                cACUList = "GeneralSettings.addServerHistory";
+                cProfileCommand = "GeneralSettings.addServerHistory";
             }
             else if (currServer.ServerListType.ToString() == "LocalFavorite")
             {
-                cACUList = "GeneralSettings.addFavouriteServer";
+                cProfileCommand = "GeneralSettings.addFavouriteServer";
             }
             
             // Nothing is written and the server is not added to the list when the profile file is
@@ -117,7 +111,7 @@ namespace BFToolBox
             {
                 // The line ends in "\r\n" and WriteLine adds another newline, so each entry is
                 // followed by an empty line. removeFromLocalFile drops such empty lines again.
-                string cLine = cACUList + " " + "\"" + currServer.ServerIP + "\" " + currServer.ServerQueryPort + " " + "\"" + currServer.getPropertyByName("hostname") + "\"\r\n";
+                string cLine = cProfileCommand + " " + "\"" + currServer.ServerIP + "\" " + currServer.ServerQueryPort + " " + "\"" + currServer.getPropertyByName("hostname") + "\"\r\n";
                 bool cFilePropIsReadOnly = generalFileWriteProtected(cProfileFile);
                 setGeneralFileProtectAttribute(cProfileFile, false);
                 // The attribute is reset before appending because AppendText cannot open a
@@ -172,8 +166,6 @@ namespace BFToolBox
         private void trvGames_DragEnter(object sender, DragEventArgs e)
         {
             e.Effect = DragDropEffects.Copy;
-            Point p = trvGames.PointToClient(new Point(e.X, e.Y));
-            TreeNode tn = trvGames.GetNodeAt(p);
         }
 
         /// <summary>
@@ -269,10 +261,9 @@ namespace BFToolBox
                             // and shows no message.
                             if (cLocalProfileFile != "")
                             {
-                                GameServer tmpServer = currServer;
-                                tmpServer.LocalProfileName = cLocalProfile;
-                                tmpServer.LocalProfileFile = cLocalProfileFile;
-                                addToLocalFile(tmpServer);
+                                currServer.LocalProfileName = cLocalProfile;
+                                currServer.LocalProfileFile = cLocalProfileFile;
+                                addToLocalFile(currServer);
                             }
                             break;
                         default:
@@ -451,8 +442,7 @@ namespace BFToolBox
         {
             if (e.RowIndex != -1)
             {
-                System.EventArgs myArg1 = new System.EventArgs();
-                mnuServerJoin_Click(sender, myArg1);
+                mnuServerJoin_Click(sender, new System.EventArgs());
             }
         }
 
@@ -472,7 +462,7 @@ namespace BFToolBox
                     if (Directory.Exists(currGame.GameStartupPath))
                     {
                         DirectoryInfo WorkingDir = new DirectoryInfo(currGame.GameStartupPath);
-                        FileInfo Exeutable = new FileInfo(WorkingDir.FullName + "\\" + currGame.GameExe);
+                        FileInfo Executable = new FileInfo(WorkingDir.FullName + "\\" + currGame.GameExe);
                         // The template placeholders are replaced literally. For example, "+connect
                         // {SERVERIP}:{SERVERPORT}" becomes the server IP, a colon and the game
                         // port. The query port is not used here.
@@ -489,7 +479,7 @@ namespace BFToolBox
                         // starts from its own directory. This stays in effect for the rest of the
                         // program.
                         Directory.SetCurrentDirectory(WorkingDir.FullName);
-                        Process.Start(Exeutable.FullName, ConnectString);
+                        Process.Start(Executable.FullName, ConnectString);
 
                         // The soldier name is preferred and the account name is used only when no
                         // soldier name is set.
@@ -791,8 +781,7 @@ namespace BFToolBox
 
         private string getCaption(Language currLanguage, ArrayList CaptionList, string ControlName)
         {
-            CaptionItem CaptionResult = new CaptionItem();
-            CaptionResult = currLanguage.getControlCaption(CaptionList, ControlName);
+            CaptionItem CaptionResult = currLanguage.getControlCaption(CaptionList, ControlName);
             if (CaptionResult != null)
             {
                 string cText = CaptionResult.ControlCaption;
@@ -813,7 +802,6 @@ namespace BFToolBox
             // game and the target list.
             if (openFileDialog1.FileName != "" && File.Exists(openFileDialog1.FileName))
             {
-                string FileDir = Path.GetDirectoryName(openFileDialog1.FileName);
                 string cSelectedValue = trvGames.SelectedNode.Name;
                 string[] cNodeSplitValue = cSelectedValue.Split(';');
 

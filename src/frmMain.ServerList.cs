@@ -316,10 +316,9 @@ namespace BFToolBox
 			// and change the same GameServer objects at once.
 			mainThreadPool.StopSyncThread();
 
-			DataTable curMDT = new DataTable("TempTable");
 			// Rows are read from a copy, so LoadServerList can clear and refill mDT on the UI
 			// thread while this loop is still running.
-			curMDT = mDT.Copy();
+			DataTable curMDT = mDT.Copy();
 			if (!refreshChecked)
 			{
 				// The refresh ignores the hide-unavailable filter, so servers currently hidden as
@@ -724,10 +723,10 @@ namespace BFToolBox
 			{
 				if (serverTableColumn.Name == ColumnName)
 				{
-					CaptionItem cBattlefieldParameterCaption = currLanguage.getControlCaption(currLanguage.FrmMainCaptionList , "ServerListCol_" + ColumnName);
-					if ( cBattlefieldParameterCaption != null)
+					CaptionItem cColumnCaption = currLanguage.getControlCaption(currLanguage.FrmMainCaptionList , "ServerListCol_" + ColumnName);
+					if ( cColumnCaption != null)
 					{
-						returnValue[0]  = cBattlefieldParameterCaption.ControlCaption;
+						returnValue[0]  = cColumnCaption.ControlCaption;
 					}
 					else
 					{
