@@ -71,11 +71,11 @@ namespace BFToolBox
 		/// </summary>
 		public void setFilterItemValueState(FilterItem fItem, string value, bool state)
 		{
-			foreach(FilterItemValue FilterItemValue in fItem.ValueList)
+			foreach(FilterItemValue currValue in fItem.ValueList)
 			{
-				if(FilterItemValue.ItemValue == value)
+				if(currValue.ItemValue == value)
 				{
-					FilterItemValue.Active = state;
+					currValue.Active = state;
 					break;
 				}
 			}

@@ -105,15 +105,15 @@ namespace BFToolBox
 				System.IO.DirectoryInfo[] modMapList = new System.IO.DirectoryInfo(modPath + "\\Levels").GetDirectories();
 
 				ModMap tmpMap; 
-				foreach(System.IO.DirectoryInfo modListInfos in modMapList)
+				foreach(System.IO.DirectoryInfo mapFolderInfos in modMapList)
 				{
 					tmpMap = new ModMap();
 
 					//Mapname raussuchen
-					tmpMap.MapName = modListInfos.Name;
+					tmpMap.MapName = mapFolderInfos.Name;
                     
 					//Pfad von Map setzen
-					tmpMap.MapPath = modListInfos.FullName;
+					tmpMap.MapPath = mapFolderInfos.FullName;
 
 					//Map-File-Liste von Map laden
 					tmpMap.refreshFileList();

@@ -50,13 +50,13 @@ namespace BFToolBox
 		/// Matches on the translated title, so the call must pass the name as shown after
 		/// refreshModList; every add-on sharing that title is changed.
 		/// </summary>
-		public void setMod2Import(string ModName, bool importPicsFormThis)
+		public void setMod2Import(string ModName, bool importPicsFromThis)
 		{
 			foreach(GameMod GameMod in modList)
 			{
 				if(GameMod.ModRealName == ModName)
 				{
-					GameMod.ImportPictures = importPicsFormThis;
+					GameMod.ImportPictures = importPicsFromThis;
 				}
 			}
 		}

@@ -51,8 +51,8 @@ public class Language {
             new XmlSerializer(typeof(Language));
          // StreamWriter overwrites an existing file. If Serialize throws, the catch swallows it,
          // so the file may be left truncated and the caller gets no signal.
-         using (StreamWriter sr = new StreamWriter(XMLFile)) {
-            serializer.Serialize(sr, this);
+         using (StreamWriter sw = new StreamWriter(XMLFile)) {
+            serializer.Serialize(sw, this);
          }
       }
       catch (Exception) {
@@ -67,7 +67,7 @@ public class Language {
    public Language Deserialization(string XMLFile) {
       // This fallback is returned when the file is missing or unreadable, so callers always get an
       // instance holding empty lists and the default LanguageDev.
-      Language versionInfo = new Language();
+      Language tempLanguage = new Language();
 
       try {
          XmlSerializer serializer =
@@ -76,13 +76,13 @@ public class Language {
          using (StreamReader sr = new StreamReader(XMLFile)) {
             // The result is a new object; this instance is not changed, so callers must use the
             // return value.
-            versionInfo = (Language)serializer.Deserialize(sr);
+            tempLanguage = (Language)serializer.Deserialize(sr);
          }
       }
       catch (Exception) {
       }
 
-      return versionInfo;
+      return tempLanguage;
    }
    #endregion
 

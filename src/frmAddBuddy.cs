@@ -191,9 +191,9 @@ namespace BFToolBox
         /// </summary>
         internal static void showCheckMessage(Language currLanguage, ArrayList CaptionList, string msg)
         {
-            string msgCheckCaption = getCaption(currLanguage, CaptionList, "msgCheckValues");
-            string msgCheckCaption1 = getCaption(currLanguage, CaptionList, "msgCheckValuesCaption");
-            MessageBox.Show(msgCheckCaption + msg, msgCheckCaption1, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            string msgCheckValues = getCaption(currLanguage, CaptionList, "msgCheckValues");
+            string msgCheckValuesCaption = getCaption(currLanguage, CaptionList, "msgCheckValuesCaption");
+            MessageBox.Show(msgCheckValues + msg, msgCheckValuesCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
         private void cmdCancel_Click(object sender, System.EventArgs e)

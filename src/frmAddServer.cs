@@ -211,7 +211,7 @@ namespace BFToolBox
 		private void cmdOK_Click(object sender, System.EventArgs e)
 		{
             string msg = "";
-            string msgCheckCaption = "";
+            string msgCheckValues = "";
             // All failed checks are collected so that one message lists them together.
             if (txtIP.Text.Trim() == "")
                 msg = msg + "Host / IP - keine Leereingabe zugelassen.\n";
@@ -243,11 +243,11 @@ namespace BFToolBox
             {
                 // The localized heading goes before the detail lines. getCaption returns "" when
                 // no entry exists.
-                msgCheckCaption = getCaption(currLanguage, currLanguage.FrmAddServerCaptionList, "msgCheckValues");
-                string msgCheckCaption1 = getCaption(currLanguage, currLanguage.FrmAddServerCaptionList, "msgCheckValuesCaption");
+                msgCheckValues = getCaption(currLanguage, currLanguage.FrmAddServerCaptionList, "msgCheckValues");
+                string msgCheckValuesCaption = getCaption(currLanguage, currLanguage.FrmAddServerCaptionList, "msgCheckValuesCaption");
 
-                msg = msgCheckCaption + msg;
-                MessageBox.Show(msg, msgCheckCaption1, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                msg = msgCheckValues + msg;
+                MessageBox.Show(msg, msgCheckValuesCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
 		}
 
@@ -438,8 +438,7 @@ namespace BFToolBox
 
         private string getCaption(Language currLanguage, ArrayList CaptionList, string ControlName)
         {
-            CaptionItem currCaption = new CaptionItem();
-            currCaption = currLanguage.getControlCaption(CaptionList, ControlName);
+            CaptionItem currCaption = currLanguage.getControlCaption(CaptionList, ControlName);
 
             if (currCaption != null)
             {

@@ -250,9 +250,9 @@ namespace BFToolBox
 
         private void showCheckMessage(string msg)
         {
-            string msgCheckCaption = getCaption(currLanguage, currLanguage.FrmAddServerOnlineSearchCaptionList, "msgCheckValues");
-            string msgCheckCaption1 = getCaption(currLanguage, currLanguage.FrmAddServerOnlineSearchCaptionList, "msgCheckValuesCaption");
-            MessageBox.Show(msgCheckCaption + msg, msgCheckCaption1, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            string msgCheckValues = getCaption(currLanguage, currLanguage.FrmAddServerOnlineSearchCaptionList, "msgCheckValues");
+            string msgCheckValuesCaption = getCaption(currLanguage, currLanguage.FrmAddServerOnlineSearchCaptionList, "msgCheckValuesCaption");
+            MessageBox.Show(msgCheckValues + msg, msgCheckValuesCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
         private void cmdCancel_Click(object sender, System.EventArgs e)

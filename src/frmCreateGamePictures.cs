@@ -143,14 +143,14 @@ namespace BFToolBox
                         }
                         foreach (String item in map.MapFiles)
                         {
-                            FileInfo DDXfile = new FileInfo(item);
+                            FileInfo DDSfile = new FileInfo(item);
                             // The stop flag is checked once per file, so a stop takes effect only
                             // after the current conversion finishes.
                             if (!importStopped)
                             {
                                 //Datei laden und in JPG konvertieren
                                 String FileName;
-                                FileName = DDS2BitmapAndSave(DDXfile, pictureImportPath);
+                                FileName = DDS2BitmapAndSave(DDSfile, pictureImportPath);
                                 try
                                 {
                                     // Runs on the worker thread, so UI updates are marshalled
@@ -335,8 +335,7 @@ namespace BFToolBox
 
         private String getCaption(Language currLanguage, ArrayList CaptionList, String ControlName)
         {
-            CaptionItem currCaptionItem = new CaptionItem();
-            currCaptionItem = currLanguage.getControlCaption(CaptionList, ControlName);
+            CaptionItem currCaptionItem = currLanguage.getControlCaption(CaptionList, ControlName);
             if (currCaptionItem != null)
             {
                 String CaptionText = currCaptionItem.ControlCaption;

@@ -175,7 +175,7 @@ namespace BFToolBox
 		}
 
 		/// <summary>
-		/// Loads any image format Direct3DX reads as a texture and re-encodes it as JPEG so GDI+
+		/// Loads any image format D3DX reads as a texture and re-encodes it as JPEG so GDI+
 		/// can open it; returns null on any failure.
 		/// </summary>
 		private Bitmap Pic2Bitmap(string modLogo)
@@ -207,8 +207,8 @@ namespace BFToolBox
 		/// </summary>
 		private void cboGameType_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			string caption1 = getCaption(currLanguage, currLanguage.FrmModLauncherCaptionList ,"msgModPathNotFound");
-			string caption2 = getCaption(currLanguage, currLanguage.FrmModLauncherCaptionList ,"msgModPathNotFoundCaption");
+			string msgModPathNotFound = getCaption(currLanguage, currLanguage.FrmModLauncherCaptionList ,"msgModPathNotFound");
+			string msgModPathNotFoundCaption = getCaption(currLanguage, currLanguage.FrmModLauncherCaptionList ,"msgModPathNotFoundCaption");
 
 			currGameModList.ModList.Clear();
 
@@ -245,7 +245,7 @@ namespace BFToolBox
 
 			if(Directory.Exists(currGameModList.GamePath) == false) 
 			{
-				MessageBox.Show(cboGameType.Text + " " + caption1, caption2 , MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				MessageBox.Show(cboGameType.Text + " " + msgModPathNotFound, msgModPathNotFoundCaption , MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 
 		}
@@ -290,9 +290,7 @@ namespace BFToolBox
 		/// </summary>
 		private string getCaption(Language currLanguage,  ArrayList CaptionList, string ControlName) 
 		{
-			CaptionItem currCaption = new CaptionItem();
-
-			currCaption = currLanguage.getControlCaption(CaptionList, ControlName);
+			CaptionItem currCaption = currLanguage.getControlCaption(CaptionList, ControlName);
 
 			if(currCaption != null) 
 			{
@@ -439,10 +437,10 @@ namespace BFToolBox
 				}
 				else if(ServerPassword != null) 
 				{
-					string caption1 = getCaption(currLanguage, currLanguage.FrmMainCaptionList, "msgCheckPlayerOptions");
-					string caption2 = getCaption(currLanguage, currLanguage.FrmMainCaptionList, "msgCheckPlayerOptionsCaption");
+					string msgCheckPlayerOptions = getCaption(currLanguage, currLanguage.FrmMainCaptionList, "msgCheckPlayerOptions");
+					string msgCheckPlayerOptionsCaption = getCaption(currLanguage, currLanguage.FrmMainCaptionList, "msgCheckPlayerOptionsCaption");
 
-					MessageBox.Show(caption1, caption2, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					MessageBox.Show(msgCheckPlayerOptions, msgCheckPlayerOptionsCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
 			}
 		}

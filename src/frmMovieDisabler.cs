@@ -256,8 +256,7 @@ namespace BFToolBox
         /// </summary>
         private string getCaption(Language currLanguage, System.Collections.ArrayList CaptionList, string ControlName)
         {
-            CaptionItem currCaptionItem = new CaptionItem();
-            currCaptionItem = currLanguage.getControlCaption(CaptionList, ControlName);
+            CaptionItem currCaptionItem = currLanguage.getControlCaption(CaptionList, ControlName);
 
             if (currCaptionItem != null)
             {

@@ -273,25 +273,25 @@ namespace BFToolBox
         /// </summary>
         private int[] getWindowSize() 
         {
-            int[] arcSize = new int[2]; // width / height
+            int[] arrSize = new int[2]; // width / height
             if (PictureBoxSponsorPic.Image.Width > pictureBoxMapPic.Image.Width)
-                arcSize[0] = PictureBoxSponsorPic.Image.Width;
+                arrSize[0] = PictureBoxSponsorPic.Image.Width;
             else
-                arcSize[0] = pictureBoxMapPic.Image.Width;
+                arrSize[0] = pictureBoxMapPic.Image.Width;
 
-            if (pictureBoxPanoramaPic.Image.Width > arcSize[0])
-                arcSize[0] = pictureBoxPanoramaPic.Image.Width;
+            if (pictureBoxPanoramaPic.Image.Width > arrSize[0])
+                arrSize[0] = pictureBoxPanoramaPic.Image.Width;
 
 
             if (PictureBoxSponsorPic.Image.Height > pictureBoxMapPic.Image.Height)
-                arcSize[1] = PictureBoxSponsorPic.Image.Height;
+                arrSize[1] = PictureBoxSponsorPic.Image.Height;
             else
-                arcSize[1] = pictureBoxMapPic.Image.Height;
+                arrSize[1] = pictureBoxMapPic.Image.Height;
 
-            if (pictureBoxPanoramaPic.Image.Height > arcSize[1])
-                arcSize[1] = pictureBoxPanoramaPic.Image.Height;
+            if (pictureBoxPanoramaPic.Image.Height > arrSize[1])
+                arrSize[1] = pictureBoxPanoramaPic.Image.Height;
 
-            return arcSize;
+            return arrSize;
         }
 
         private void PictureBoxSponsorPic_Click(object sender, System.EventArgs e)

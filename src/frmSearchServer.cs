@@ -33,7 +33,7 @@ namespace BFToolBox
             if (txtSearchFor.Text != "")
             {
                 int gridIndex = 0;
-                bool lastSearch = false;
+                bool found = false;
 
                 // If another row was selected since the last match, the search restarts at the
                 // top. For example, a match in row 4 sets lastIndex to 5, and selecting row 7
@@ -81,7 +81,7 @@ namespace BFToolBox
                         // Relies on the row just selected being the first selected row.
                         lastIndex = currGrid.SelectedRows[0].Index + 1;
 
-                        lastSearch = true;
+                        found = true;
 
                         break;
                     }
@@ -89,7 +89,7 @@ namespace BFToolBox
                     {
                         // With no match up to the last row, the next click begins again at the
                         // top.
-                        if ((x == currGrid.Rows.Count-1) && !lastSearch)
+                        if ((x == currGrid.Rows.Count-1) && !found)
                         {
                             lastIndex = 0;
                         }

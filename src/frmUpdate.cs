@@ -208,8 +208,7 @@ namespace BFToolBox
 
         private string getCaption(Language currLanguage, System.Collections.ArrayList CaptionList, string ControlName)
         {
-            CaptionItem currCaption = new CaptionItem();
-            currCaption = currLanguage.getControlCaption(CaptionList, ControlName);
+            CaptionItem currCaption = currLanguage.getControlCaption(CaptionList, ControlName);
 
             if (currCaption != null)
             {
