@@ -195,9 +195,9 @@ namespace BFToolBox
                 int errorcode = s.ErrorCode;
                 switch (errorcode)
                 {
-                    // 10054 is the connection-reset error reported when nothing listens on the
-                    // query port; every socket error gives null.
-                    case 10054:
+                    // A connection reset is reported when nothing listens on the query port;
+                    // every socket error gives null.
+                    case (int)SocketError.ConnectionReset:
                         return null;
                     default:
                         return null;
