@@ -188,7 +188,7 @@ namespace BFToolBox
             if (currCaption != null)
                 this.Text = currCaption.ControlCaption;
 
-            Control nextControl = (Control)this;
+            Control nextControl = this;
             while (nextControl != null)
             {
                 try
@@ -197,7 +197,7 @@ namespace BFToolBox
                     if (currCaption != null)
                         this.GetNextControl(nextControl, true).Text = currCaption.ControlCaption;
 
-                    nextControl = (Control)this.GetNextControl(nextControl, true);
+                    nextControl = this.GetNextControl(nextControl, true);
                 }
                 catch (Exception)
                 {
@@ -208,8 +208,7 @@ namespace BFToolBox
 
         private string getCaption(Language currLanguage, System.Collections.ArrayList CaptionList, string ControlName)
         {
-            CaptionItem currCaption = new CaptionItem();
-            currCaption = currLanguage.getControlCaption(CaptionList, ControlName);
+            CaptionItem currCaption = currLanguage.getControlCaption(CaptionList, ControlName);
 
             if (currCaption != null)
             {
